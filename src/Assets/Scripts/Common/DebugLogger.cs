@@ -1,0 +1,29 @@
+using UnityEngine;
+
+namespace Common
+{
+    public static class DebugLogger
+    {
+        public static void Log(object obj)
+        {
+            Debug.Log(obj);
+        }
+
+        public static void LogError(object obj)
+        {
+            Debug.LogError(obj);
+        }
+
+        public static void LogWarnning(object obj)
+        {
+            Debug.LogWarning(obj);
+        }
+
+        public static void LogResError(object obj)
+        {
+            Debug.LogWarning(obj);
+        }
+
+
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class DebugLog : MonoBehaviour {
+	
+	// Use this for initialization
+	void Awake () 
+	{
+	}
+	
+	private void LogCallBack(string text)
+	{
+
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BookCoverData {
+	
+	public int markerIndex;
+	
+	public string bookID;
+	
+}
