@@ -43,6 +43,7 @@ namespace Common
             www = new WWW(m_TargetPath);
         }
         public WWW www { get; private set; }
+        public string error { get { return www.error; } }
         public void Dispose()
         {
             www.Dispose();

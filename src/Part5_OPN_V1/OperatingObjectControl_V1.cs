@@ -74,6 +74,7 @@ public class OperatingObjectControl_V1 : MonoBehaviour
         InitJoystickAndButtons();
         InitSound();
         InitAnimation();
+        InitGameObejct();
         InitAnimationEvent();
         InitHitPoint();
         InitOperationObjectPosition();

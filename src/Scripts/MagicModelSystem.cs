@@ -384,7 +384,7 @@ public class MagicModelSystem : MonoBehaviour
 
                 if (TimeDelayEventSystem[i].IsTriggerOnlyOnce)
                 {
-                    TimeDelayEventSystem[i].IsTriggerOnCollider = false;
+                    TimeDelayEventSystem[i].IsTriggerOnEventEnd = false;
                 }
             }
         }
@@ -646,7 +646,7 @@ public class MagicModelSystem : MonoBehaviour
 
                 if (TimeDelayEventSystem[i].IsTriggerOnlyOnce)
                 {
-                    TimeDelayEventSystem[i].IsTriggerOnCollider = false;
+                    TimeDelayEventSystem[i].IsTriggerOnMoveEnd = false;
                 }
             }
         }

@@ -79,6 +79,7 @@ public class VJsonParse : MonoBehaviour
     public void ReadCustomMarkerTrackingButtons(string bookName, int markerIndex)
     {
         int markerIdValue = GameGlobal.m_vxmlparse.GetMarkerNameValue(markerIndex);
+        currentMarkerID = markerIdValue.ToString();
         customFilePath = GameGlobal.appPath + GameGlobal.defaultResourcePath + bookName + "/customBtn/" + markerIdValue + ".json";
 
         customFilePathNew = GameGlobal.appPath + GameGlobal.defaultResourcePath + bookName + "/customBtn/ugcConfig.json";

@@ -195,7 +195,7 @@ public class HomePageControl : MonoBehaviour
                 FindObjectOfType<UIImageManager>().ChangeScreen();
 
                 GameManager._Instance.ResetHomePageModeTrans(ScreenState);
-                GameManager._Instance.SetModelTransformPos();
+                StartCoroutine(GameManager._Instance.SetModelTransformPos());
                 break;
             case NewCourseWareModes.KeJian_PML:
                 break;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using NormalGameController = NormalGameController_v201;
 using System.Collections;
 using DG.Tweening;
 using System.Linq;

@@ -1,4 +1,3 @@
-using CalveZaGame;
 using DG.Tweening;
 using MiniJSON;
 using System;
@@ -8,7 +7,6 @@ using System.IO;
 using System.Xml;
 using UnityEngine;
 using UnityEngine.UI;
-using Belravel;
 
 public class PanoramaBookControl : MonoBehaviour
 {

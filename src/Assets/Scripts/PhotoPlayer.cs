@@ -495,7 +495,7 @@ public class PhotoPlayer : MonoBehaviour
 
     string getAppRootPath()
     {
-        AndroidJavaClass jc = new AndroidJavaClass("com.tellalor.dreambook.constant.TELLALORConstant");
+        AndroidJavaClass jc = new AndroidJavaClass("com.tellalor.oldapp.dreambook.constant.TELLALORConstant");
         string path = jc.GetStatic<string>("APP_ROOT_PATH");
         path = path + "A1BE7B838B3E4FB7A52114D31F41178E/others/";
         

@@ -236,6 +236,6 @@ public class ScanCoverToBookControl:MonoBehaviour
     //加载"扫一扫--封面转绘本功能"的识别文件
     public void loadMarkerRec()
     {
-        milpc.Options.Recognizer.loadMarker("/storage/emulated/0/DreamBook/bookicons/bookCover.tellalor");
+        milpc.Options.Recognizer.loadMarker(GameInteraction.MsgGetBookCoverFloder() + "/bookCover.tellalor");
     }
 }

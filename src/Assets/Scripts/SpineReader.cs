@@ -1,3 +1,4 @@
+using Common;
 using Spine.Unity;
 using System;
 using System.Collections;

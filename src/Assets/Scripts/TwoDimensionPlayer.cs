@@ -1,3 +1,4 @@
+using Common;
 using LitJson;
 using QuaneLor;
 using System.Collections;

@@ -68,7 +68,7 @@ public class UIControl : Singleton<UIControl> {
     }
 
 	string getAppRootPath(){
-		AndroidJavaClass jc = new AndroidJavaClass("com.tellalor.dreambook.constant.TELLALORConstant");
+		AndroidJavaClass jc = new AndroidJavaClass("com.tellalor.oldapp.dreambook.constant.TELLALORConstant");
 		string path = jc.GetStatic<string>("APP_ROOT_PATH");
 		path=path+"A1BE7B838B3E4FB7A52114D31F41178E/others/";
 
@@ -82,7 +82,7 @@ public class UIControl : Singleton<UIControl> {
 		float h = Screen.height/10;
 
 		if (Application.isEditor && GUI.Button(new Rect(Screen.width-w*2, 30, w, h), "LoadImg")) {
-		
+			LoadImg(getPic(), getVoice());
 		}
 
 		if (_bIsPhoto)

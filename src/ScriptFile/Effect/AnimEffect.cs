@@ -83,6 +83,7 @@ namespace KeJian.Effect
         {
             m_Animator = gameObject.GetComponent<Animator>();
             m_AnimSpeed = m_Animator.speed;
+            m_AnimHash = m_Animator.GetCurrentAnimatorStateInfo(0).shortNameHash;
 
             PlayEffAction = PlayAnimatorEff;
             StopEffAction = StopAnimatorEff;

@@ -6,7 +6,7 @@ public class Gyro : MonoBehaviour
 {
 	static bool gyroBool;
 	Gyroscope gyro;
-	milGPSLoc GPS;
+	milGPSLoc GPS = new milGPSLoc();
 	Rect LabelGyroRect = new Rect(0,0,0,0);
 	Rect LabelDispRect = new Rect(0,0,0,0);
 	Rect LabelCamPosRect = new Rect(0,0,0,0);

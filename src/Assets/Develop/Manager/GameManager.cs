@@ -4,7 +4,7 @@ using KeJian.Data;
 
 namespace KeJian.Manager
 {
-	public class GameManager : MonoBehaviour
+	public partial class GameManager : MonoBehaviour
 	{
 		public static GameManager _Instance;
         public GameObject[] KnowledgePages;

@@ -4,7 +4,7 @@ using System;
 
 namespace CustomTemplet
 {
-    public class UIImageManager : MonoBehaviour
+    public partial class UIImageManager : MonoBehaviour
     {
         public Material m_LineMat;
 

@@ -2,6 +2,7 @@ using System.Collections;
 using NetModel.Data;
 using UnityEngine;
 using NetModel.Player;
+using LormeTec;
 
 namespace JoystickTemplet
 {

@@ -1,4 +1,3 @@
-using NetModel.Config;
 using NetModel.Data;
 using NetModel.Player;
 using UnityEngine;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using NetModel.Player;
+using LormeTec;
 using NetModel.Data;
 
 namespace JoystickTemplet

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using NetModel.Config;
 using NetModel.Data;
 using NetModel.Player;
 using UnityEngine;

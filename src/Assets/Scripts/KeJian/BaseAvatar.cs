@@ -4,7 +4,8 @@ using KeJian.Data;
 using UnityEngine;
 using KeJian.Effect;
 using Common;
-using ECM;
+using TaltaVel;
+using Others;
 
 namespace KeJian
 {
@@ -179,7 +180,7 @@ namespace KeJian
                 GameObject lineObj = Instantiate(linePrefab, lineTarget.localPosition, lineTarget.localRotation) as GameObject;
                 yield return lineObj;
                 lineObj.GetComponent<LineRenderer>().enabled = false;
-                lineObj.GetComponent<ModelTagLine>().DrawLine(lineObj.transform, textObj.transform);
+                lineObj.GetComponent<ModelTagLine>().DrawLine_New(textObj.transform, textObj.transform.FindChild("Word/BG").localScale * 0.5f);
 
 
                 textObj.transform.SetParent(textTarget);

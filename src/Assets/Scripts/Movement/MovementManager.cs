@@ -175,7 +175,7 @@ namespace JoystickTemplet
 				float dir_abs_y = Mathf.Abs(dir.y);
 				move = this.transform.forward;
 
-				this.transform.localPosition += move * GameManager._Instance.m_JoyStickData.moveSpeed * ratio;
+				this.transform.localPosition += move * (float)GameManager._Instance.m_JoyStickData.moveSpeed * ratio;
 
 				if (GameManager._Instance.m_JoyStickData.b_Type.Equals(B_Type.Auto))
 				{
@@ -205,7 +205,7 @@ namespace JoystickTemplet
 		//right joystick for moving up and down
 		public void onMoveRightJoystick(Vector2 dir)
 		{
-			this.transform.localPosition += new Vector3(0,dir.y*GameManager._Instance.m_JoyStickData.moveSpeed_UpDown*ratio, 0);
+			this.transform.localPosition += new Vector3(0,dir.y*(float)GameManager._Instance.m_JoyStickData.moveSpeed_UpDown*ratio, 0);
 		}
 
 		public void onMoveEndRightJoystick()
@@ -358,7 +358,7 @@ namespace JoystickTemplet
 
 					if (m_CurrentTriggerObject != null)
 					{
-						this.transform.position = Vector3.MoveTowards(transform.position, m_CurrentTriggerObject.transform.localPosition, GameManager._Instance.m_JoyStickData.moveSpeed * Time.deltaTime*0.22f);//Lerp
+						this.transform.position = Vector3.MoveTowards(transform.position, m_CurrentTriggerObject.transform.localPosition, (float)GameManager._Instance.m_JoyStickData.moveSpeed * Time.deltaTime*0.22f);//Lerp
 					}
 				}
 

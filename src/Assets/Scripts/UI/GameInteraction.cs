@@ -471,7 +471,7 @@ public class GameInteraction : MonoBehaviour
 	{
 		if(sAndroidJavaObject!=null)
         {
-			sAndroidJavaObject.Call<bool>("MsgIsNewCwResetMode");
+			sAndroidJavaObject.Call("MsgIsNewCwResetMode",bl);
         }
 
 	}

@@ -131,7 +131,7 @@ public class KnowledgePointBtn : MonoBehaviour,
         m_LinkModelTrans.gameObject.SetActive(true);
         float endvalue = 1 - m_LinkModelRen.material.color.a;
         iTween.Stop(gameObject);
-        iTween.ValueTo(gameObject, iTween.Hash("from", endvalue, "to", 1, "time", 0.5f, "easetype", iTween.EaseType.easeInOutQuad, "onupdate", "ApplayLineMat", "onupdatetarget", gameObject, "onstart", "ToggleLine", "onstarttarget",gameObject, "onstartparams", true));
+        iTween.ValueTo(gameObject, iTween.Hash("from", endvalue, "to", 1, "time", 0.5f, "easetype", iTween.EaseType.easeInOutQuad, "onupdate", "ApplayLineMat", "onupdatetarget", gameObject, "onstart", "ShowOrHideLinkModel", "onstarttarget",gameObject, "onstartparams", true));
     }
     public void OnHide(float time = 0)
     {
@@ -140,7 +140,7 @@ public class KnowledgePointBtn : MonoBehaviour,
         {
             float endvalue = 1 - m_LinkModelRen.material.color.a;
             iTween.Stop(gameObject);
-            iTween.ValueTo(gameObject, iTween.Hash("from", endvalue, "to", 0, "time", time, "easetype", iTween.EaseType.easeInOutQuad, "onupdate", "ApplayLineMat", "onupdatetarget", gameObject, "oncomplete", "ToggleLine", "oncompletetarget", gameObject, "oncompleteparams", false));
+            iTween.ValueTo(gameObject, iTween.Hash("from", endvalue, "to", 0, "time", time, "easetype", iTween.EaseType.easeInOutQuad, "onupdate", "ApplayLineMat", "onupdatetarget", gameObject, "oncomplete", "ShowOrHideLinkModel", "oncompletetarget", gameObject, "oncompleteparams", false));
 
             m_LinkModelTrans.gameObject.SetActive(false);
         }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using NewLineType = LineType;
 
 public class Line : MonoBehaviour
 {

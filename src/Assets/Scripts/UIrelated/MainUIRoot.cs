@@ -32,6 +32,7 @@ public class MainUIRoot : MonoBehaviour
 
     void Start()
     {
+        InitBtns(m_TestBtnNames);
         InitLines(m_Btns, m_BriefCtrl.m_Briefs);
     }
 
@@ -123,7 +124,7 @@ public class MainUIRoot : MonoBehaviour
                 Transform trans1 = btns[index].transform.GetChild(1);
 
                 Vector3[] positions = GetLinePostions(trans1, briefs[index].m_LinkPoint, index, btns.Length - 1);
-                m_Lines[index] = new VectorLine("line" + index, positions, m_LineMat, m_LineWidth, LineType.Continuous, Joins.Fill);
+                m_Lines[index] = new VectorLine("line" + index, positions, m_LineMat, m_LineWidth, Vectrosity.LineType.Continuous, Joins.Fill);
                 DrawLine(positions, m_Lines[index]);
             }
         }

@@ -3,9 +3,9 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using KeJian.Data.UIImageData;
+using static KeJian.Data.UIImageData;
 
-public class UIImageManager : BaseMono
+public partial class UIImageManager : BaseMono
 {
     public Material m_LineMat;
 
@@ -158,13 +158,13 @@ public class UIImageManager : BaseMono
         if (isVertical)
         {
             iTween.MoveTo(image.gameObject,
-                iTween.Hash("x", PosX, "time", 0.3f, "islocal", true, "oncomplete", "ClearImg", "oncompleteparams",
+                iTween.Hash("x", PosX, "time", 0.3f, "islocal", true, "oncomplete", "ClearImg", "oncompletetarget", gameObject, "oncompleteparams",
                     image));
         }
         else
         {
             iTween.MoveTo(image.gameObject,
-                iTween.Hash("y", PosX, "time", 0.3f, "islocal", true, "oncomplete", "ClearImg", "oncompleteparams",
+                iTween.Hash("y", PosX, "time", 0.3f, "islocal", true, "oncomplete", "ClearImg", "oncompletetarget", gameObject, "oncompleteparams",
                     image));
         }
         image.gameObject.GetComponent<Line>().Show(false);

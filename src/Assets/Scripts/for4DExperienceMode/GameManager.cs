@@ -8,7 +8,6 @@ using NetModel.Data;
 using NetModel.Player;
 using NetModel.Resource;
 using Common;
-using NetModel.Networking;
 using UnityEngine.UI;
 
 namespace CustomTemplet
@@ -81,9 +80,9 @@ namespace CustomTemplet
 		/// <param name="actor">Actor.</param>
 		public IEnumerator startLoad(string nmlPath, string customTempletePath, CustomActor actor)
 		{
-			Debug.Log("startLoad_DataPath:  " + customTempletePath + "/" + GenelDefine.s_DataName_Custom);
-			ResRootPath = customTempletePath.Substring(7,customTempletePath.Length-7)+"/"+GenelDefine.s_CustomVideoPath;
-			CustomWWW customDataWWW = new CustomWWW(customTempletePath + "/" + GenelDefine.s_DataName_Custom);
+			Debug.Log("startLoad_DataPath:  " + customTempletePath + "/" + Common.GenelDefine.s_DataName_Custom);
+			ResRootPath = customTempletePath.Substring(7,customTempletePath.Length-7)+"/"+Common.GenelDefine.s_CustomVideoPath;
+			CustomWWW customDataWWW = new CustomWWW(customTempletePath + "/" + Common.GenelDefine.s_DataName_Custom);
 
 
 			yield return customDataWWW.www;
@@ -108,9 +107,9 @@ namespace CustomTemplet
 			}
 			
 			byte[] bytes = nmlDataWWW.www.bytes;
-				if (ByteHelper.DefineIsRSA (ref bytes)) {
+				if (TaltaVel.ByteHelper.DefineIsRSA (ref bytes)) {
 
-					if (ByteHelper.DecodeBytes (ref bytes)) {
+					if (TaltaVel.ByteHelper.DecodeBytes (ref bytes)) {
 						AssetBundleCreateRequest abcr = AssetBundle.CreateFromMemory (bytes);
 						yield return abcr;
 						nmlBundle = abcr.assetBundle;
@@ -183,8 +182,8 @@ namespace CustomTemplet
 			}
 			
 			byte[] bytes = nmlDataWWW.www.bytes;
-			if (ByteHelper.DefineIsRSA (ref bytes)) {
-				if (ByteHelper.DecodeBytes (ref bytes)) {
+			if (TaltaVel.ByteHelper.DefineIsRSA (ref bytes)) {
+				if (TaltaVel.ByteHelper.DecodeBytes (ref bytes)) {
 					AssetBundleCreateRequest abcr = AssetBundle.CreateFromMemory (bytes);
 					yield return abcr;
 					nmlBundle = abcr.assetBundle;
@@ -303,7 +302,7 @@ namespace CustomTemplet
 			if(string.IsNullOrEmpty(interaction.clipName))
 				yield break;
 			
-			string clipPath = string.Format("{0}/{1}/{2}", interResPath, GenelDefine.s_CustomDubbingPath, interaction.clipName);
+			string clipPath = string.Format("{0}/{1}/{2}", interResPath, Common.GenelDefine.s_CustomDubbingPath, interaction.clipName);
 			Debug.Log("==clipPath=="+clipPath);
 			CustomWWW www = new CustomWWW (clipPath);
 			yield return www.www;
@@ -343,7 +342,7 @@ namespace CustomTemplet
 			if(string.IsNullOrEmpty(interaction.imageName))
 				yield break;
 			
-			string imagePath = string.Format("{0}/{1}/{2}", interResPath, GenelDefine.s_CustomImagePath, interaction.imageName);
+			string imagePath = string.Format("{0}/{1}/{2}", interResPath, Common.GenelDefine.s_CustomImagePath, interaction.imageName);
 			CustomWWW www = new CustomWWW (imagePath);
 			yield return www.www;
 			

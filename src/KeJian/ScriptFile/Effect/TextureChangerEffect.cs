@@ -67,8 +67,8 @@ namespace KeJian.Effect
         {
             if (
                 !m_Material.HasProperty(m_ProgressName)
-                || !m_Material.HasProperty(m_ProgressName)
-                || !m_Material.HasProperty(m_ProgressName))
+                || !m_Material.HasProperty(m_Texture0Name)
+                || !m_Material.HasProperty(m_Texture1Name))
             {
                 Debug.Log("m_Material.shader.name" + m_Material.shader.name);
 

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using NetModel.Player;
+using LormeTec;
 using NetModel.Data;
 using NetModel.Resource;
 using System.Collections;

@@ -256,7 +256,7 @@ namespace LormeTec
 
         private GameObject InitMainKnowLedgePointStyle(bool ableMainKnowPoint)
         {
-            return ableMainKnowPoint ? m_Prefab_ModelToggle : m_Prefab_ModelMainToggle;
+            return ableMainKnowPoint ? m_Prefab_ModelMainToggle : m_Prefab_ModelToggle;
         }
 
         private void BindModelToggle(Data_Nml nmlData, GameObject toggleObj, ToggleGroup toggleGroup, int index)

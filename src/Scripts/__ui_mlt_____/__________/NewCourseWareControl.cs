@@ -5,6 +5,7 @@ using System.IO;
 using LormeTec;
 using UnityStandardAssets.ImageEffects;
 using KeJian.Manager;
+using NewFourDManager = KeJian.Manager.GameManager;
 using NetModel;
 using NetModel.Resource;
 
@@ -188,6 +189,8 @@ public class NewCourseWareControl : MonoBehaviour
 				break;
 			case NewCourseWareModes.JoystickTemplete:
 				yield return 2;
+				if (GetComponent<ResourcesManager>() == null)
+					gameObject.AddComponent<ResourcesManager>();
 				if (m_PrefabDatas[1].actorPrefab != null)
 				{
 					GameObject actorObj = (GameObject)GameObject.Instantiate(m_PrefabDatas[1].actorPrefab);

@@ -76,7 +76,7 @@ public class TrackerManager : MonoBehaviour
 	
 	private static readonly int[] MirrorIdx = new int[] { 0, 1, 2, 3, 5, 4 };
 	
-	private milGPSLoc GPS;
+	private milGPSLoc GPS = new milGPSLoc();
 	private Gyroscope gyro;
 	private Quaternion gyroQuat = new Quaternion();
 	public bool isGyroTrackingMode = false;

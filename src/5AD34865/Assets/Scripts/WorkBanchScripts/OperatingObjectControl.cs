@@ -286,6 +286,7 @@ public class OperatingObjectControl : MonoBehaviour
         InitJoystickAndButtons();
         InitSound();
         InitAnimation();
+        InitGameObejct();
         InitAnimationEvent();
         InitHitPoint();
         InitLineRenderer();

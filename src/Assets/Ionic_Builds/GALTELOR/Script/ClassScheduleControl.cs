@@ -8,7 +8,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using DG.Tweening;
-using milpc;
+using static milpc;
 
 public class ClassScheduleControl : MonoBehaviour
 {

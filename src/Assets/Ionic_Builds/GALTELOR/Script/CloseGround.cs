@@ -1,5 +1,5 @@
 using UnityEngine;
-using milpc;
+using static milpc;
 
 /// <summary>
 /// 关闭与地面重叠物体

@@ -1,4 +1,4 @@
-using milpc;
+using static milpc;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -275,7 +275,7 @@ namespace RensaVex.Player
 
         private void PlayInterAudio(AudioClip clip)
         {
-            m_AudioPlayer.PlayInterClip(clip);
+            m_AudioPlayer.PlayInterClip(clip, null);
         }
 
         private void PlayInterSubTitle(string TextString)

@@ -4,6 +4,7 @@ using RensaVex.Data;
 using UnityEngine.Events;
 using System.Collections.Generic;
 using LormeTec;
+using TaltaVel;
 
 namespace RensaVex.Player
 {

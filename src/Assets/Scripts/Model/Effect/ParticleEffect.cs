@@ -61,7 +61,7 @@ namespace RensaVex.Effect
                 {
                     if (s_ParticleEffectQueue.First().m_Particle.isPlaying)
                     {
-                        OnPlay(gameObject);
+                        StartCoroutine(OnPlay(gameObject));
                     }
                     else
                     {
@@ -80,7 +80,7 @@ namespace RensaVex.Effect
                 }
                 else
                 {//队列中没东西   不是正在播放的活跃物体
-                    OnPlay(gameObject);
+                    StartCoroutine(OnPlay(gameObject));
                 }
             }
             else

@@ -47,8 +47,8 @@ namespace RensaVex.Effect
 
         bool DefineShader()
         {
-            if (!m_Material.HasProperty(m_ProgressName) || !m_Material.HasProperty(m_ProgressName) ||
-                !m_Material.HasProperty(m_ProgressName))
+            if (!m_Material.HasProperty(m_ProgressName) || !m_Material.HasProperty(m_Texture0Name) ||
+                !m_Material.HasProperty(m_Texture1Name))
             {
                Debug.LogError("Wrong Shader Selected: ____________________" + m_Material.shader.name);
                 return false;

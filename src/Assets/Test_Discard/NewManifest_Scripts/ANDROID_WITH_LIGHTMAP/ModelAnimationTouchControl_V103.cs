@@ -120,7 +120,7 @@ public class ModelAnimationTouchControl_V103 : MonoBehaviour
                     {
                         case AnimationState.idleAnimation:
 
-                            if(touchObjects[0].allAnimation.Length == 2)
+                            if(touchObjects[i].allAnimation.Length == 2)
                             {
                                 isAddIndex = true;
                             }
@@ -129,7 +129,7 @@ public class ModelAnimationTouchControl_V103 : MonoBehaviour
                             break;
                         case AnimationState.processAnimation:
 
-                            if (touchObjects[0].allAnimation.Length == 2)
+                            if (touchObjects[i].allAnimation.Length == 2)
                             {
                                 isAddIndex = false;
                                 PlayProcessAnimation();

@@ -285,7 +285,7 @@ public class MagicModelSystem_v1 : MonoBehaviour
 					
 					TempCameraAnimalDistance = Vector2.Distance(new Vector2(mainCam.transform.position.x,mainCam.transform.position.z),TempAnimalPosV2);
 					
-					if(TempCameraAnimalDistance < MoveToSystem_v1.CloseDistance)
+					if(TempCameraAnimalDistance < MoveToSystem_v1.StopFollowDistance)
 					{
 						//停止遊戲物件追蹤主相機
 						for(int i = 0 ; i < MoveToSystem_v1.DistanceStopFollowObj.Length ; i++)
@@ -501,7 +501,7 @@ public class MagicModelSystem_v1 : MonoBehaviour
 					
 					TempCameraAnimalDistance = Vector2.Distance(new Vector2(mainCam.transform.position.x,mainCam.transform.position.z),TempAnimalPosV2);
 					
-					if(TempCameraAnimalDistance < MoveToSystem_v1.CloseDistance)
+					if(TempCameraAnimalDistance < MoveToSystem_v1.StopFollowDistance)
 					{
 						//停止遊戲物件追蹤主相機
 						for(int i = 0 ; i < MoveToSystem_v1.DistanceStopFollowObj.Length ; i++)
@@ -818,7 +818,7 @@ public class MagicModelSystem_v1 : MonoBehaviour
 				//設定僅觸發設定
 				if(TimeDelayEventSystem_v1[i].IsTriggerOnlyOnce == true)
 				{
-					TimeDelayEventSystem_v1[i].IsTriggerOnCollider = false;
+					TimeDelayEventSystem_v1[i].IsTriggerOnEventEnd = false;
 				}
 			}
 		}
@@ -867,7 +867,7 @@ public class MagicModelSystem_v1 : MonoBehaviour
 					//設定僅觸發設定
 					if(TimeDelayEventSystem_v1[i].IsTriggerOnlyOnce == true)
 					{
-						TimeDelayEventSystem_v1[i].IsTriggerOnCollider = false;
+						TimeDelayEventSystem_v1[i].IsTriggerOnMoveBackStart = false;
 					}
 				}
 			}
@@ -916,7 +916,7 @@ public class MagicModelSystem_v1 : MonoBehaviour
 				//設定僅觸發設定
 				if(TimeDelayEventSystem_v1[i].IsTriggerOnlyOnce == true)
 				{
-					TimeDelayEventSystem_v1[i].IsTriggerOnCollider = false;
+					TimeDelayEventSystem_v1[i].IsTriggerOnMoveBackEnd = false;
 				}
 			}
 		}
@@ -1434,7 +1434,7 @@ public class MagicModelSystem_v1 : MonoBehaviour
 				//設定僅觸發設定
 				if(TimeDelayEventSystem_v1[i].IsTriggerOnlyOnce == true)
 				{
-					TimeDelayEventSystem_v1[i].IsTriggerOnCollider = false;
+					TimeDelayEventSystem_v1[i].IsTriggerOnMoveEnd = false;
 				}
 			}
 		}
@@ -1889,10 +1889,7 @@ public class MagicModelSystem_v1 : MonoBehaviour
 	{
 		yield return new WaitForSeconds(TempTimeDelayEventSystem.DelayTime);
 		
-		for(int i = 0 ; i < TempTimeDelayEventSystem.StopAudio.Length ; i++)
-		{
-			TempTimeDelayEventSystem.ParticleSystemObj.Play();
-		}
+		TempTimeDelayEventSystem.ParticleSystemObj.Play();
 		
 		//執行事件完成後開啟事件
 		OnEventFinish(TempTimeDelayEventSystem);
@@ -1903,10 +1900,7 @@ public class MagicModelSystem_v1 : MonoBehaviour
 	{
 		yield return new WaitForSeconds(TempTimeDelayEventSystem.DelayTime);
 		
-		for(int i = 0 ; i < TempTimeDelayEventSystem.StopAudio.Length ; i++)
-		{
-			TempTimeDelayEventSystem.ParticleSystemObj.Stop();
-		}
+		TempTimeDelayEventSystem.ParticleSystemObj.Stop();
 		
 		//執行事件完成後開啟事件
 		OnEventFinish(TempTimeDelayEventSystem);

@@ -830,7 +830,7 @@ public class GameControl : MonoBehaviour
 				
 				GameGlobal.m_puzzlecontrol.dreamBookMode = refreshMode;
 				GameGlobal.m_taobaocardmodelcontrol.dreamBookMode = refreshMode;
-				
+				GameGlobal.m_drawbookcontrol.dreamBookMode = refreshMode;
 				GameGlobal.m_baikebookcontrol.dreamBookMode = refreshMode;
 				GameGlobal.m_classschedulecontrol.dreamBookMode = refreshMode;
 				GameGlobal.m_fourdexperiencecontrol.dreamBookMode = refreshMode;
@@ -929,7 +929,7 @@ public class GameControl : MonoBehaviour
 				
 				GameGlobal.m_puzzlecontrol.dreamBookMode = refreshMode;
 				GameGlobal.m_taobaocardmodelcontrol.dreamBookMode = refreshMode;
-				
+				GameGlobal.m_drawbookcontrol.dreamBookMode = refreshMode;
 				GameGlobal.m_baikebookcontrol.dreamBookMode = refreshMode;
 				GameGlobal.m_classschedulecontrol.dreamBookMode = refreshMode;
 				GameGlobal.m_fourdexperiencecontrol.dreamBookMode = refreshMode;
@@ -1001,6 +1001,8 @@ public class GameControl : MonoBehaviour
         GameGlobal.m_magicMirrorBookControl.setBookName = bookName;
 		
 		GameGlobal.m_vxmlparse.ReadMarkerTrackingMode(bookName);
+		GameGlobal.m_drawbookcontrol.dreamBookMode = dreamBookMode;
+		GameGlobal.m_courseWareControl.dreamBookMode = dreamBookMode;
 		
 		GameGlobal.m_drawbookcontrol.m_BookGUID = bookName;
 
@@ -2472,7 +2474,7 @@ public class GameControl : MonoBehaviour
 		
 		GameInteraction.MsgRealChangeLandScape();
 			Debug.Log ("== Screen.orientation = ScreenOrientation.LandscapeLeft==444");
-		canChange = true;
+		canChange = true; ResetUIPosAndScale.canChange = true;
 		ResetUIPosAndrScale();
 		if(OritationController.GetInstace().GetOritationTYPE().Equals(Oritation_TYPE.Landscape)){
 			ScanUI.transform.localScale = Vector3.one;
@@ -2536,7 +2538,7 @@ public class GameControl : MonoBehaviour
 			}
 		}else{
 			if(oritation.Equals("Landscape")){
-				canChange = true;
+				canChange = true; ResetUIPosAndScale.canChange = true;
 				ResetUIPosAndrScale();
 				if(!dreamBookMode.Equals(DreamBookModes.DrawBooksMode)){
 					ResetUIPosAndScale.canChange = false;
@@ -2820,7 +2822,7 @@ public class GameControl : MonoBehaviour
             }
         }else if(dreamBookMode.Equals(DreamBookModes.DrawBooksMode)) {
             if(GameGlobal.m_drawbookcontrol.getModel != null) {
-                uc = GameGlobal.m_baikebookcontrol.getModel.GetComponentInChildren<UIController>();
+                uc = GameGlobal.m_drawbookcontrol.getModel.GetComponentInChildren<UIController>();
             }
         }
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.IO;
 using System;
 using NetModel.Data;
-using General;
 
 public class FourDExperienceControl : MonoBehaviour {
 	
@@ -287,7 +286,7 @@ public class FourDExperienceControl : MonoBehaviour {
 				fourDModelGameObject.AddComponent<GestureControlForARGyro>();
 				GestureControlForARGyro m_gesturecontrolforargyro = fourDModelGameObject.GetComponent<GestureControlForARGyro>();
 				if (m_gesturecontrolforargyro != null){
-					m_gesturecontrolforargyro.switchGestureMode(GestureControlForARGyro.GestureControlMode.GestureMode);
+					m_gesturecontrolforargyro.switchGestureMode(3);
 				}
 				
 				m_setmodeltransform.setIsSupportGyro = false;

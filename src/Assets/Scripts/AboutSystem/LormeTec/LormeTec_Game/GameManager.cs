@@ -6,9 +6,9 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using TaltaVel;
-using RensaVex.Base;
+//using RensaVex.Base;
 using RensaVex.Player;
-using RensaVex.Model;
+//using RensaVex.Model;
 using RensaVex.Data;
 #endregion
 
@@ -135,7 +135,7 @@ namespace LormeTec
             }
 
             Debug.Log(bornEffPath);
-            string effPath = string.Format("{0}/{1}/{2}", bornEffPath, bornEffData.effName, GenelDefine.BornEffectName);
+            string effPath = string.Format("{0}/{1}/{2}", bornEffPath, bornEffData.effName, TaltaVel.GenelDefine.BornEffectName);
             Debug.Log(effPath);
 
             CustomWWW cwww = new CustomWWW(effPath);

@@ -21,12 +21,12 @@ namespace NetModel.Data
         {
             base.Init(actorTrans);
 
-            NetModel.Effect.AnimEffect animEff = actorTrans.FindChild(m_AnimObjPath).gameObject.GetComponent<NetModel.Effect.AnimEffect>();
+            RensaVex.Effect.AnimEffect animEff = actorTrans.FindChild(m_AnimObjPath).gameObject.GetComponent<RensaVex.Effect.AnimEffect>();
 
             if (animEff)
                 return;
 
-            animEff = actorTrans.FindChild(m_AnimObjPath).gameObject.AddComponent<NetModel.Effect.AnimEffect>();
+            animEff = actorTrans.FindChild(m_AnimObjPath).gameObject.AddComponent<RensaVex.Effect.AnimEffect>();
             UnityEngine.Animator animator = animEff.gameObject.AddComponent<UnityEngine.Animator>();
             animator.runtimeAnimatorController = m_AnimatorCtrl;
             animEff.m_AutoClose = m_AutoClose;

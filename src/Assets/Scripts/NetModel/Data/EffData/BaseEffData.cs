@@ -1,4 +1,4 @@
-using NetModel.Effect;
+using RensaVex.Effect;
 
 namespace NetModel.Data
 {
@@ -16,7 +16,7 @@ namespace NetModel.Data
         /// 运行时 引用对象
         /// </summary>
         [UnityEngine.HideInInspector]
-        public NetModel.Effect.BaseEffect m_Eff;
+        public RensaVex.Effect.BaseEffect m_Eff;
 
         public BaseEffData() { }
 

@@ -22,7 +22,7 @@ namespace NetModel.Data
         {
             base.Init(actorTrans);
 
-            NetModel.Effect.ChangeMatEffect changeMat = actorTrans.FindChild(m_ChangeMatObjPAth).gameObject.AddComponent<NetModel.Effect.ChangeMatEffect>();
+            RensaVex.Effect.ChangeMatEffect changeMat = actorTrans.FindChild(m_ChangeMatObjPAth).gameObject.AddComponent<RensaVex.Effect.ChangeMatEffect>();
             changeMat.m_AutoClose = m_AutoClose;
             changeMat.m_TargetMat = m_TargetMat;
             changeMat.Init();

@@ -43,7 +43,7 @@ namespace NetModel.Data
         {
             base.Init(actorTrans);
 
-            NetModel.Effect.ColorSwiperEffect colorSwiper = actorTrans.FindChild(m_ColorSwipeObjPath).gameObject.AddComponent<NetModel.Effect.ColorSwiperEffect>();
+            RensaVex.Effect.ColorSwiperEffect colorSwiper = actorTrans.FindChild(m_ColorSwipeObjPath).gameObject.AddComponent<RensaVex.Effect.ColorSwiperEffect>();
             colorSwiper.m_AutoClose = m_AutoClose;
             colorSwiper.m_Color0 = m_Color0;
             colorSwiper.m_Color1 = m_Color1;

@@ -25,7 +25,7 @@ namespace NetModel.Data
         /// <summary>
         /// 播放方式
         /// </summary>
-        public NetModel.Effect.ParticleEffect.SpaceType m_SpaceType = NetModel.Effect.ParticleEffect.SpaceType.Local;
+        public RensaVex.Effect.ParticleEffect.SpaceType m_SpaceType = RensaVex.Effect.ParticleEffect.SpaceType.Local;
 
         public ParticleEffData() { }
 
@@ -43,7 +43,7 @@ namespace NetModel.Data
             GameObject par = Object.Instantiate(m_ParticlePrefab) as GameObject;
             par.transform.SetParent(parent);
 
-            NetModel.Effect.ParticleEffect particle = par.AddComponent<NetModel.Effect.ParticleEffect>();
+            RensaVex.Effect.ParticleEffect particle = par.AddComponent<RensaVex.Effect.ParticleEffect>();
             particle.m_AutoClose = m_AutoClose;
             particle.m_SpaceType = m_SpaceType;
             particle.m_IsMuti = m_IsMuti;

@@ -41,7 +41,7 @@ namespace NetModel.Data
         {
             base.Init(actorTrans);
 
-            NetModel.Effect.TextureChangerEffect texChanger = actorTrans.FindChild(m_TexChangeObjPath).gameObject.AddComponent<NetModel.Effect.TextureChangerEffect>();
+            RensaVex.Effect.TextureChangerEffect texChanger = actorTrans.FindChild(m_TexChangeObjPath).gameObject.AddComponent<RensaVex.Effect.TextureChangerEffect>();
             texChanger.m_AutoClose = m_AutoClose;
             texChanger.m_DefultTexIndex = m_DefultTexIndex;
             texChanger.m_Duration = m_Duration;

@@ -5,7 +5,7 @@ namespace NetModel.Data
         /// <summary>
         /// 要设置为哪种状态
         /// </summary>
-        public NetModel.Effect.ToggleDisAbleEffect.AbleType m_AbleType;
+        public RensaVex.Effect.ToggleDisAbleEffect.AbleType m_AbleType;
 
         /// <summary>
         /// 要修改的物体
@@ -18,7 +18,7 @@ namespace NetModel.Data
         {
             base.Init(actorTrans);
 
-            NetModel.Effect.ToggleDisAbleEffect toggleDisable = actorTrans.FindChild(m_ToggleObjPath).gameObject.AddComponent<NetModel.Effect.ToggleDisAbleEffect>();
+            RensaVex.Effect.ToggleDisAbleEffect toggleDisable = actorTrans.FindChild(m_ToggleObjPath).gameObject.AddComponent<RensaVex.Effect.ToggleDisAbleEffect>();
             toggleDisable.m_AutoClose = false;
             toggleDisable.m_AbleType = m_AbleType;
             toggleDisable.Init();

@@ -242,7 +242,7 @@ public class SecuritySystem_v1 : MonoBehaviour {
 		for (int a = 0; a < SecurityWaitSystem.Length; a++) {
 			if (SecurityWaitSystem [a].SecurityStep.Equals (SecurityStep)) {
 				if (SecurityWaitSystem [a].IsEventStartChangeStep) {
-					StartCoroutine (DoChangeStep (SecurityWaitSystem [a].EventEndWaitTime, false));
+					StartCoroutine (DoChangeStep (SecurityWaitSystem [a].EventStartWaitTime, false));
 				}
 			}
 		}

@@ -69,7 +69,7 @@ namespace KeJian.Data
                 string value = string.Empty;
                 string btnPos = m_BtnLocalPos.ToString("f4");
                 string btnScale = m_BtnLocalScale.ToString("f4");
-                string data0 = btnPos + ";" + btnPos; // 暂时存储俩个坐标
+                string data0 = btnPos + ";" + btnScale; // 暂时存储俩个坐标
                 string data1 = m_IsMuti.ToString();
                 string data2 = string.Empty;
                 for (int i = 0; i < m_Datas.Length; i++)

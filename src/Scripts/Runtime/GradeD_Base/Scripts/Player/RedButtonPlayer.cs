@@ -25,7 +25,7 @@ namespace RensaVex.Player
                     if (redButtonObj == null)
                     {
                         Debug.LogError("Not Found RedButton:" + redButtonDatas[i].redButtonTarget);
-                        break;
+                        continue;
                     }
                     RedButton redButton = redButtonObj.gameObject.AddComponent<RedButton>();
                     yield return redButton;

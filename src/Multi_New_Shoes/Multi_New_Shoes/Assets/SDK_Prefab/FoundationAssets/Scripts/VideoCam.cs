@@ -586,9 +586,9 @@ public class VideoCam : MonoBehaviour
 
                     Vector3 HeadPos   = new Vector3((float)result.Pos.X/fValue, -(float)result.Pos.Y/fValue, (float)result.Pos.Z/fValue);
                     Vector3 RightEye  = new Vector3((float)result.Face3DPts[4].X / fValue, -(float)result.Face3DPts[4].Y / fValue, (float)result.Face3DPts[4].Z/fValue);
-                    Vector3 LeftEye   = new Vector3((float)result.Face3DPts[9].X /fValue, -(float)result.Face3DPts[9].Y/fValue, (float)result.Face3DPts[4].Z/fValue);
-                    Vector3 Mouth     = new Vector3((float)result.Face3DPts[24].X/fValue, -(float)result.Face3DPts[24].Y/fValue, (float)result.Face3DPts[4].Z/fValue);
-                    Vector3 Nose      = new Vector3((float)result.Face3DPts[28].X/fValue, -(float)result.Face3DPts[28].Y/fValue, (float)result.Face3DPts[4].Z/fValue);
+                    Vector3 LeftEye   = new Vector3((float)result.Face3DPts[9].X /fValue, -(float)result.Face3DPts[9].Y/fValue, (float)result.Face3DPts[9].Z/fValue);
+                    Vector3 Mouth     = new Vector3((float)result.Face3DPts[24].X/fValue, -(float)result.Face3DPts[24].Y/fValue, (float)result.Face3DPts[24].Z/fValue);
+                    Vector3 Nose      = new Vector3((float)result.Face3DPts[28].X/fValue, -(float)result.Face3DPts[28].Y/fValue, (float)result.Face3DPts[28].Z/fValue);
                     Quaternion FaceQuat = new Quaternion((float)result.Rot.r, -(float)result.Rot.i, (float)result.Rot.j, -(float)result.Rot.k);
 
                     Globals.RightEye.transform.localPosition = Camera.main.transform.TransformPoint(RightEye);

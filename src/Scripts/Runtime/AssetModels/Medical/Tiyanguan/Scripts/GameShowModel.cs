@@ -1,4 +1,5 @@
 using UnityEngine;
+using NormalGameController = NormalGameController_v201;
 using UnityEngine.UI;
 public class GameShowModel : MonoBehaviour
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using BaseEffData = NetModel.Data.BaseEffData;
 namespace RensaVex.Data
 {
     /// <summary>

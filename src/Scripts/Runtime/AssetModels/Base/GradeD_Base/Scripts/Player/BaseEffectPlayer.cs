@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using RensaVex.Data;
 using UnityEngine;
 using UnityEngine.Events;
+using BaseEffData = NetModel.Data.BaseEffData;
 
 namespace RensaVex.Player
 {

@@ -166,7 +166,7 @@ public class WordTagDragControl : MonoBehaviour, IPointerUpHandler, IDragHandler
 
         if (nowTagClone != null)
         {
-            nowTagClone.GetComponent<RectTransform>().pivot.Set(0, 0);
+            nowTagClone.GetComponent<RectTransform>().pivot = Vector2.zero;
 
             RectTransform canvasRectTransform = m_Canvas.transform as RectTransform;
 

@@ -1,0 +1,27 @@
+//延時事件名稱（MagicModelSystem_v1 中以 "IE" + 名稱 啟動的協程）
+public enum TimeDelayEventSystemName_v1{
+	StopAllIE,
+	StopChoosenIE,
+	ChangeMoveSpeed,
+	StartMove,
+	StopMove,
+	PauseMove,
+	ContinueMove,
+	ReStartMove,
+	OpenObj,
+	CloseObj,
+	PlayAni,
+	PlayAudio,
+	StopAudio,
+	PlayParticleSystem,
+	StopParticleSystem,
+	ChangePosition,
+	ChangeEulerAngles,
+	ChangeScale,
+	ChangeParent,
+	ChangeFogSet,
+	SetGameObjectTrackMainCamera,
+	LookAtObj,
+	ChangeCameraFarClippingPlanes,
+	ChangeFeiChuanRotation
+}

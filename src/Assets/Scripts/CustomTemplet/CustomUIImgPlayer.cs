@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace CustomTemplet
+{
+    /// <summary>
+    /// 交互图片：在模型旁边弹出，用线连到模型
+    /// </summary>
+    public class CustomUIImgPlayer : MonoBehaviour
+    {
+        UIImageManager m_UiImageManager;
+
+        List<Sprite> m_ShowingSprites = new List<Sprite>();
+
+        public void Init(UIImageManager uiImageManager)
+        {
+            m_UiImageManager = uiImageManager;
+        }
+
+        public void Play(Sprite sprite)
+        {
+            if (sprite == null)
+            {
+                return;
+            }
+
+            m_UiImageManager.ShowImage(sprite, transform);
+
+            if (!m_ShowingSprites.Contains(sprite))
+            {
+                m_ShowingSprites.Add(sprite);
+            }
+        }
+
+        public void Clear()
+        {
+            for (int i = 0; i < m_ShowingSprites.Count; i++)
+            {
+                m_UiImageManager.HideImage(m_ShowingSprites[i]);
+            }
+            m_ShowingSprites.Clear();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine.UI;
+
+namespace CustomTemplet
+{
+    public partial class UIImageManager
+    {
+        /// <summary>
+        /// 图片移出屏幕后清空
+        /// </summary>
+        void ClearImg(Image image)
+        {
+            image.sprite = null;
+            image.GetComponent<Line>().Toggle(null);
+        }
+    }
+}

@@ -1,0 +1,4 @@
+public enum CameraPixelFormat {
+  YUY2,
+  RGB24
+}

@@ -1,0 +1,5 @@
+public enum GPSProvider {
+  GPS_PROV_GPS,
+  GPS_PROV_NETWORK,
+  GPS_PROV_UNKNOWN
+}

@@ -1,0 +1,5 @@
+public enum ThreadMode {
+  THREAD_AUTO,
+  THREAD_MANUAL,
+  THREAD_SINGLE
+}

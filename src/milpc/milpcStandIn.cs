@@ -1,0 +1,13 @@
+// Stand-in for the native tracking library milpc: what its camera sees, which the real library gets from the
+// device camera. Only the start and the tests call it; libmilpc.so built from stubs/milpc answers it.
+using System.Runtime.InteropServices;
+
+public static class milpcStandIn {
+  [DllImport("milpc", EntryPoint="MIL_StandIn_See")]
+  static extern void MIL_StandIn_See(int markerIndex);
+
+  // The camera sees the loaded marker markerIndex (0 = the first marker image loaded), or nothing (-1).
+  public static void See(int markerIndex) {
+    MIL_StandIn_See(markerIndex);
+  }
+}

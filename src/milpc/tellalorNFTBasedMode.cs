@@ -1,0 +1,5 @@
+public enum tellalorNFTBasedMode {
+  TELLALOR_NFT_BASED_NFTDB,
+  TELLALOR_NFT_BASED_QR,
+  TELLALOR_NFT_BASED_GPS
+}

@@ -1,0 +1,3 @@
+public enum tellalorVideoRegionMode {
+  TELLALOR_VIDREG_MOTION
+}

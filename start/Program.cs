@@ -1,0 +1,75 @@
+// The start: does what Unity and the Android app do for DreamBook — builds the main scene, runs the player loop
+// frame by frame, and reads the Android app's messages and what the camera sees from a script file or standard input.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+
+namespace DreamBookStart
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
+            MainScene.Build();
+            PlayerLoop.Run(1);
+            string line;
+            while (!PlayerLoop.QuitRequested && (line = input.ReadLine()) != null)
+            {
+                if (!Execute(line)) break;
+            }
+            return 0;
+        }
+
+        // One input line; false on quit.
+        public static bool Execute(string line)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#")) return true;
+            string[] parts = line.Split(new[] { ' ' }, 2);
+            string rest = parts.Length > 1 ? parts[1].Trim() : "";
+            switch (parts[0])
+            {
+                case "send":
+                    {
+                        string[] p = rest.Split(new[] { ' ' }, 3);
+                        if (p.Length < 2) { Console.WriteLine("usage: send <GameObject> <Method> [argument]"); return true; }
+                        GameObject target = GameObject.Find(p[0]);
+                        if (target == null) { Debug.LogError("SendMessage: GameObject " + p[0] + " not found"); return true; }
+                        target.SendMessage(p[1], p.Length > 2 ? p[2] : "");
+                        PlayerLoop.Run(1);
+                        return true;
+                    }
+                case "see":
+                    MainScene.See(int.Parse(rest, CultureInfo.InvariantCulture));
+                    PlayerLoop.Run(2);
+                    return true;
+                case "lose":
+                    MainScene.See(-1);
+                    PlayerLoop.Run(2);
+                    return true;
+                case "tap":
+                    {
+                        string[] p = rest.Split(' ');
+                        Input.Tap(float.Parse(p[0], CultureInfo.InvariantCulture), float.Parse(p[1], CultureInfo.InvariantCulture));
+                        PlayerLoop.Run(2);
+                        return true;
+                    }
+                case "key":
+                    Input.PressKey(Input.Parse(rest));
+                    PlayerLoop.Run(2);
+                    return true;
+                case "wait":
+                    PlayerLoop.Run(rest.Length == 0 ? 1 : int.Parse(rest, CultureInfo.InvariantCulture));
+                    return true;
+                case "quit":
+                    return false;
+                default:
+                    Console.WriteLine("unknown command: " + parts[0]);
+                    return true;
+            }
+        }
+    }
+}
