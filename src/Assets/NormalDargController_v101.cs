@@ -456,6 +456,9 @@ IPointerDownHandler
 			levelindex ++;
 		}
 
+		HasDragObj.Clear ();
+		HasChooseAnswer.Clear ();
+		ObjPrePos.Clear ();
 		for (int i = 0; i < Levels[levelindex].ItemPs.Count; i++) {
 	    	List<GameObject> tmp = new List<GameObject>();
 	    	HasDragObj.Add (tmp);
