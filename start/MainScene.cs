@@ -3,10 +3,17 @@ using UnityEngine;
 
 namespace DreamBookStart
 {
-    public static class MainScene
+    public static partial class MainScene
     {
         public static void Build()
         {
+            BuildApp();
+            BuildBookModes();
+            BuildVR();
+            BuildKeJian();
+            BuildLormeTec();
+            BuildCustomTemplet();
+            BuildJoystick();
         }
 
         // What the camera sees: a marker index, or -1 for nothing.

@@ -13,6 +13,7 @@ namespace DreamBookStart
         public static int Main(string[] args)
         {
             TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
+            milpc.MILThread_SetCallBack(s_TrackerLog);
             MainScene.Build();
             PlayerLoop.Run(1);
             string line;
@@ -22,6 +23,9 @@ namespace DreamBookStart
             }
             return 0;
         }
+
+        // What the tracking library logs (its device log), one line each.
+        static readonly milLogCallback s_TrackerLog = message => Console.WriteLine("[milpc] " + message);
 
         // One input line; false on quit.
         public static bool Execute(string line)

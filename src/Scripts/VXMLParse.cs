@@ -531,18 +531,8 @@ public class VXMLParse : MonoBehaviour
 
         if (buttonType == 2)
         {
+            //模型的加载者按引擎版本换成它的 AssetBundle 文件名
             string modelPath = GetResourcePath("model", ChildText(parameters, "model_id"));
-            if (!modelPath.Equals(string.Empty) && modelPath.LastIndexOf('.') > 0)
-            {
-                if (GameGlobal.unityVersionValue >= 4f)
-                {
-                    modelPath = modelPath.Substring(0, modelPath.LastIndexOf('.')) + GameGlobal.unityVersionInt + "x_android.unity3d";
-                }
-                else
-                {
-                    modelPath = modelPath.Substring(0, modelPath.LastIndexOf('.')) + "_android.unity3d";
-                }
-            }
             float scale = ChildFloat(parameters, "scale", 1f);
             string loop = ChildText(parameters, "loop");
             string animationName = ChildText(parameters, "animation");

@@ -43,7 +43,7 @@ namespace UnityEngine
         public static bool isMobilePlatform { get { return true; } }
         public static bool isPlaying { get { return true; } }
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.ChineseSimplified;
-        public static string unityVersion { get { return "stand-in"; } }
+        public static string unityVersion { get { return "5.6.7f1"; } }
         public static string version { get { return "1.0"; } }
         public static int targetFrameRate { get; set; } = -1;
         public static bool runInBackground { get; set; }

@@ -78,6 +78,7 @@ namespace UnityEngine
                 foreach (Type t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                     if (t != null && GetComponent(t) == null) AddComponent(t);
             Component c = (Component)Activator.CreateInstance(componentType, true);
+            if (c is MonoBehaviour) Serialization.FillDefaults(c, typeof(MonoBehaviour), 0);
             c.m_GameObject = this;
             m_Components.Add(c);
             if (activeInHierarchy) PlayerLoop.ComponentAdded(c);
@@ -288,11 +289,7 @@ namespace UnityEngine
                 for (Type t = from.GetType(); t != null && t != stop; t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        object v = f.GetValue(from);
-                        Object uo = v as Object;
-                        Object mapped;
-                        if (uo != null && map.TryGetValue(uo, out mapped)) v = mapped;
-                        f.SetValue(to, v);
+                        f.SetValue(to, CopyFieldValue(f, f.GetValue(from), map));
                     }
                 Behaviour fb = from as Behaviour;
                 if (fb != null) ((Behaviour)to).m_Enabled = fb.m_Enabled;

@@ -128,6 +128,7 @@ namespace UnityEngine
         public static ScriptableObject CreateInstance(Type type)
         {
             ScriptableObject so = (ScriptableObject)Activator.CreateInstance(type, true);
+            Serialization.FillDefaults(so, typeof(ScriptableObject), 0);
             PlayerLoop.CallScriptableObject(so, "Awake");
             PlayerLoop.CallScriptableObject(so, "OnEnable");
             return so;

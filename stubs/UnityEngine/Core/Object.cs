@@ -132,7 +132,11 @@ namespace UnityEngine
                     found.Add(c);
                 }
             }
-            return found.ToArray();
+            // An array of the asked type, as Unity's, so that a cast to T[] holds.
+            if (!typeof(Object).IsAssignableFrom(type)) return found.ToArray();
+            Object[] result = (Object[])Array.CreateInstance(type, found.Count);
+            found.CopyTo(result);
+            return result;
         }
     }
 }

@@ -42,6 +42,8 @@ namespace UnityEngine
                 Call(mb, "Start");
             }
             CallAll("FixedUpdate");
+            Physics.SimulateContacts();
+            Input.SendMouseEvents();
             CallAll("Update");
             RunInvokes();
             ResumeCoroutines(false);
@@ -61,6 +63,7 @@ namespace UnityEngine
             s_PendingDestroy.Clear();
             s_Invokes.Clear();
             QuitRequested = false;
+            Physics.ResetContacts();
             Time.Reset();
             Input.Reset();
         }

@@ -70,7 +70,7 @@ namespace UnityEngine
                 bool inRange = e.time > from && e.time <= to || (from <= 0f && e.time == 0f && to >= 0f && from < to);
                 if (!inRange || target == null) continue;
                 e.animationState = state;
-                target.SendMessage(e.functionName, e.Argument, e.messageOptions);
+                target.SendMessage(e.functionName, e.ArgumentFor(target), e.messageOptions);
             }
         }
         public void SampleAnimation(GameObject go, float time) { }

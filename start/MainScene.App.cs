@@ -1,0 +1,260 @@
+// The app's part of the main scene: what GameGlobal, GameControl and the tracker find.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
+
+namespace DreamBookStart
+{
+    public static partial class MainScene
+    {
+        // The number of sounds SoundControl plays by index (the highest index used is 13).
+        const int k_SoundCount = 16;
+        // The kinds of hotspot buttons MXRSDKFunction shows (video, audio, model, links, image, 3dvdo, couwa, games, custo, anima, jsxfm).
+        const int k_ButtonKinds = 11;
+
+        static void BuildApp()
+        {
+            // The scene's roots are built inactive and woken at the end, "Game" last: GameGlobal.Awake finds all the others.
+            List<GameObject> roots = new List<GameObject>();
+
+            // Prefabs: kept under an inactive holder, so that they are not found by name and their scripts do not run.
+            GameObject prefabs = AppRoot(roots, "Prefabs");
+            GameObject[] singleBooks = new GameObject[4];
+            for (int i = 0; i < singleBooks.Length; i++)
+            {
+                singleBooks[i] = AppChild(prefabs, "SingleBook" + i);
+                AppChild(singleBooks[i], "LoadModel");
+                AppChild(singleBooks[i], "ARUI");
+            }
+            GameObject onLineButtonPrefab = AppButton(prefabs, "OnLineButton", "OnLineButton");
+            GameObject[] onlineButtons = new GameObject[k_ButtonKinds];
+            GameObject[] customButtons = new GameObject[k_ButtonKinds];
+            for (int i = 0; i < k_ButtonKinds; i++)
+            {
+                onlineButtons[i] = AppButton(prefabs, "OnLineButton" + i, "OnLineButton");
+                customButtons[i] = AppButton(prefabs, "CustomButton" + i, "CustomButton");
+            }
+            GameObject scanDot = AppQuad(prefabs, "ScanDot");
+            scanDot.AddComponent<ScanDotControl>();
+
+            // The camera: tracker, video background, gyro, lines.
+            GameObject sdk = AppRoot(roots, "SDK");
+            GameObject cam = AppChild(sdk, "Main Camera");
+            cam.tag = "MainCamera";
+            Camera mainCamera = cam.AddComponent<Camera>();
+            cam.AddComponent<AudioListener>();
+            cam.AddComponent<DrawLine>();
+            cam.AddComponent<GyroGameUpdate>().enabled = false;
+            cam.AddComponent<VideoCam>();
+            cam.AddComponent<TrackerOptions>();
+            cam.AddComponent<TrackerManager>();
+            GameObject tempCamera = AppRoot(roots, "TempCamera");
+
+            GameObject uiRoot = AppRoot(roots, "UI Root");
+            GameObject uiCamObject = AppChild(uiRoot, "Camera");
+            Camera uiCamera = uiCamObject.AddComponent<Camera>();
+
+            GameObject eventSystem = AppRoot(roots, "EventSystem");
+            eventSystem.AddComponent<EventSystem>();
+
+            // Sounds, by index.
+            GameObject sound = AppRoot(roots, "Sound");
+            for (int i = 0; i < k_SoundCount; i++) AppChild(sound, "Sound" + i).AddComponent<AudioSource>();
+            sound.AddComponent<SoundControl>();
+
+            // The scan line with its dots and text.
+            GameObject scanFrame = AppQuad(null, "ScanFrame");
+            AppKeep(roots, scanFrame);
+            GameObject line = AppQuad(scanFrame, "ScanLine");
+            GameObject scanText = AppChild(scanFrame, "ScanText");
+            scanText.SetActive(false);
+            GameObject scanTextLandscape = AppChild(scanFrame, "ScanText_Landscape");
+            scanTextLandscape.SetActive(false);
+            AppChild(scanFrame, "ScanDots");
+            LineMove lineMove = scanFrame.AddComponent<LineMove>();
+            lineMove.line = line;
+            lineMove.scanDotPrefab = scanDot;
+            lineMove.scanDotPrefabAndroid = scanDot;
+            lineMove.scanLineParent = scanFrame;
+            lineMove.scanText = scanText;
+            lineMove.scanText_Landscape = scanTextLandscape;
+            lineMove.enabled = false;
+
+            // The hint overlays.
+            GameObject tipUI = AppKeep(roots, AppQuad(null, "TipUI"));
+            SwitchTipUI switchTipUI = tipUI.AddComponent<SwitchTipUI>();
+            switchTipUI.tipUIs = new Texture2D[] { new Texture2D(4, 4), new Texture2D(4, 4), new Texture2D(4, 4) };
+            switchTipUI.saomiaoUIs = new Renderer[] { AppQuad(tipUI, "SaoMiao0").GetComponent<Renderer>(), AppQuad(tipUI, "SaoMiao1").GetComponent<Renderer>() };
+            switchTipUI.drawBookUIs_En = new Texture2D[] { new Texture2D(4, 4), new Texture2D(4, 4), new Texture2D(4, 4), new Texture2D(4, 4) };
+
+            GameObject aimAtUI = AppKeep(roots, AppQuad(null, "AimATUI"));
+            aimAtUI.AddComponent<AimAtUIControl>().aimAtUITex = new Texture2D[] { new Texture2D(4, 4), new Texture2D(4, 4), new Texture2D(4, 4) };
+
+            GameObject recWordTipUI = AppKeep(roots, AppQuad(null, "RecWordTipUI"));
+            recWordTipUI.AddComponent<Animation>();
+            UITipRecWordControl recWordTip = recWordTipUI.AddComponent<UITipRecWordControl>();
+            recWordTip.enabled = false;
+
+            GameObject scheduleTipUI = AppKeep(roots, AppQuad(null, "ScheduleBookTipUI"));
+            scheduleTipUI.AddComponent<Animation>();
+            scheduleTipUI.AddComponent<UITipClassScheduleWordControl>().enabled = false;
+
+            GameObject waterMark = AppKeep(roots, AppQuad(null, "WaterMark"));
+            waterMark.AddComponent<Watermark>();
+
+            // The book modes' controllers, each on the object GameGlobal finds.
+            GameObject drawBook = AppRoot(roots, "DrawBook");
+            drawBook.AddComponent<DrawBookControl>();
+            drawBook.AddComponent<TaoBaoCardModeControl>();
+            AppRoot(roots, "FourDExperience").AddComponent<FourDExperienceControl>();
+            AppRoot(roots, "Puzzle").AddComponent<PuzzleControl>();
+            AppRoot(roots, "WordRecognition").AddComponent<WordRecognitionControl>();
+            AppRoot(roots, "WordRecognitionForBtnList").AddComponent<WordRecognitionControlForBtnList>();
+            AppRoot(roots, "BaiKeBook").AddComponent<BaiKeBookControl>();
+            AppRoot(roots, "ClassSchedule").AddComponent<ClassScheduleControl>();
+            AppRoot(roots, "MagicMirrorBook").AddComponent<MagicMirrorBookControl>();
+            AppRoot(roots, "CourseWareBook").AddComponent<CourseWareControl>();
+            AppRoot(roots, "PanoramaBook").AddComponent<PanoramaBookControl>();
+            AppRoot(roots, "NewCourseWareBook").AddComponent<NewCourseWareControl>();
+            AppKeep(roots, AppQuad(null, "ShotBackground")).AddComponent<ShotBackgroundControl>();
+            AppRoot(roots, "ScanCoverToBook").AddComponent<ScanCoverToBookControl>();
+
+            // The camera picture and the page video.
+            GameObject videoPlane = AppKeep(roots, AppQuad(null, "VideoPlane"));
+            GameObject videoTrackingPlane = AppKeep(roots, AppQuad(null, "VideoTrackingPlane"));
+            videoTrackingPlane.AddComponent<MoviePlayer>();
+            videoTrackingPlane.AddComponent<MoviePlayTrackControl>();
+
+            // The shake ("yaoyiyao") gaze hint and the UI GameControl shows.
+            GameObject yaoyiyaoUI = AppChild(uiRoot, "YaoyiyaoUI");
+            UITexture yaoyiyaoTexture = yaoyiyaoUI.AddComponent<UITexture>();
+            yaoyiyaoUI.SetActive(false);
+            GameObject[] uiTips = new GameObject[6];
+            for (int i = 0; i < uiTips.Length; i++) uiTips[i] = AppQuad(uiRoot, "UITip" + i);
+
+            // "Game": the app's controller and its helpers. GameGlobal first, so that it wakes before the others on "Game".
+            GameObject game = AppRoot(roots, "Game");
+            game.AddComponent<GameGlobal>();
+            GameControl gameControl = game.AddComponent<GameControl>();
+            gameControl.yaoyiyaoUI = yaoyiyaoUI;
+            gameControl.cameraShowMat = videoPlane.GetComponent<Renderer>().sharedMaterial;
+            gameControl.RecWordTipUIGM = recWordTip;
+            gameControl.ShenDengUIList = new GameObject[5];
+            for (int i = 0; i < gameControl.ShenDengUIList.Length; i++)
+            {
+                GameObject ui = AppChild(uiRoot, "ShenDengUI" + i);
+                ui.AddComponent<Image>();
+                ui.AddComponent<Button>();
+                ui.SetActive(false);
+                gameControl.ShenDengUIList[i] = ui;
+            }
+            gameControl.ShenDengShotBtnUI = new Sprite[4];
+            gameControl.shenDengUI_En = new Sprite[5];
+            gameControl.m_Light = new Light[] { AppChild(game, "Light0").AddComponent<Light>(), AppChild(game, "Light1").AddComponent<Light>() };
+            gameControl.m_NoCameraBg = AppChild(uiRoot, "NoCameraBg");
+            gameControl.m_NoCameraBg.SetActive(false);
+            gameControl.ScanUI = AppChild(uiRoot, "ScanUI");
+            gameControl.m_GroundButton = AppChild(uiRoot, "GroundButton");
+            MXRSDKFunction mxr = game.AddComponent<MXRSDKFunction>();
+            mxr.singleBooks = singleBooks;
+            mxr.onLineButtonPrefab = onLineButtonPrefab;
+            mxr.onlineButtons = onlineButtons;
+            mxr.customButtons = customButtons;
+            game.AddComponent<VXMLParse>();
+            game.AddComponent<VJsonParse>();
+            game.AddComponent<ModelClickControlForProduct>().uiCamera = uiCamera;
+            game.AddComponent<PointControl>();
+            YaoyiyaoScript yaoyiyao = game.AddComponent<YaoyiyaoScript>();
+            yaoyiyao.RayCamera = mainCamera;
+            yaoyiyao.ShowTexture = yaoyiyaoTexture;
+            game.AddComponent<UITipControl>().uiTips = uiTips;
+            game.AddComponent<GameInteraction>();
+            game.AddComponent<ModelOperate>();
+            game.AddComponent<ModelUIControl>();
+            game.AddComponent<VideoPlaneControl>();
+
+            // As Unity's scene loading: the serialized fields nothing set hold empty values, then the objects wake.
+            foreach (GameObject root in roots) Deserialize(root);
+            // The mode controllers take Camera.main when they wake, GyroGameUpdate the "TempCamera".
+            tempCamera.SetActive(true);
+            sdk.SetActive(true);
+            foreach (GameObject root in roots)
+                if (root != prefabs && root != game) root.SetActive(true);
+            game.SetActive(true);
+        }
+
+        // What Unity's serializer gives a field the scene leaves empty: "" for a string, an empty array or list,
+        // a new instance of a [Serializable] class; references to objects stay null.
+        static void Deserialize(GameObject root)
+        {
+            foreach (MonoBehaviour mb in root.GetComponentsInChildren<MonoBehaviour>(true)) AppFill(mb, 0);
+        }
+        static void AppFill(object target, int depth)
+        {
+            const BindingFlags k_Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            for (Type t = target.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(k_Fields | BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || f.GetValue(target) != null) continue;
+                    if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+                    object value = AppEmpty(f.FieldType, depth);
+                    if (value != null) f.SetValue(target, value);
+                }
+            }
+        }
+        static object AppEmpty(Type type, int depth)
+        {
+            if (type == typeof(string)) return "";
+            if (type.IsArray && type.GetArrayRank() == 1) return Array.CreateInstance(type.GetElementType(), 0);
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
+            if (depth < 7 && type.IsClass && !type.IsAbstract && !typeof(Object).IsAssignableFrom(type)
+                && type.IsDefined(typeof(SerializableAttribute), false) && type.GetConstructor(Type.EmptyTypes) != null)
+            {
+                object value = Activator.CreateInstance(type);
+                AppFill(value, depth + 1);
+                return value;
+            }
+            return null;
+        }
+
+        static GameObject AppRoot(List<GameObject> roots, string name)
+        {
+            return AppKeep(roots, new GameObject(name));
+        }
+        static GameObject AppKeep(List<GameObject> roots, GameObject go)
+        {
+            go.SetActive(false);
+            roots.Add(go);
+            return go;
+        }
+        static GameObject AppChild(GameObject parent, string name)
+        {
+            GameObject go = new GameObject(name);
+            if (parent != null) go.transform.SetParent(parent.transform, false);
+            return go;
+        }
+        // An object with something to draw.
+        static GameObject AppQuad(GameObject parent, string name)
+        {
+            GameObject go = AppChild(parent, name);
+            go.AddComponent<MeshFilter>();
+            go.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Unlit/Transparent"));
+            return go;
+        }
+        // A hotspot button: the tapped collider on the button, its icon on the first child.
+        static GameObject AppButton(GameObject parent, string name, string tag)
+        {
+            GameObject button = AppChild(parent, name);
+            button.tag = tag;
+            button.AddComponent<BoxCollider>();
+            GameObject icon = AppQuad(button, "Icon");
+            icon.AddComponent<LoadOnLineButtonTexture>();
+            return button;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+// Stand-in for Unity's serializer defaults: Unity is not available here; as Unity does for a new script, its serialized
+// fields that are null get their empty value (an empty string, array or list, a new [Serializable] object).
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    internal static partial class Serialization
+    {
+        const int k_MaxDepth = 7;
+
+        internal static void FillDefaults(object target, Type stop, int depth)
+        {
+            const BindingFlags k_Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            for (Type t = target.GetType(); t != null && t != stop && t != typeof(object); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(k_Fields))
+                {
+                    if (f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0 || f.GetValue(target) != null) continue;
+                    if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) continue;
+                    object value = Empty(f.FieldType, depth);
+                    if (value != null) f.SetValue(target, value);
+                }
+        }
+
+        static object Empty(Type type, int depth)
+        {
+            if (type == typeof(string)) return "";
+            if (type.IsArray && type.GetArrayRank() == 1) return Array.CreateInstance(type.GetElementType(), 0);
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
+            if (depth < k_MaxDepth && type.IsClass && !type.IsAbstract && !typeof(Object).IsAssignableFrom(type) && !typeof(Delegate).IsAssignableFrom(type)
+                && type.IsDefined(typeof(SerializableAttribute), false) && type.GetConstructor(Type.EmptyTypes) != null)
+            {
+                object value = Activator.CreateInstance(type);
+                FillDefaults(value, typeof(object), depth + 1);
+                return value;
+            }
+            return null;
+        }
+    }
+}

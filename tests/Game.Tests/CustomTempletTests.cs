@@ -1,0 +1,249 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using DreamBookStart;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+using Xunit.Abstractions;
+
+namespace Game.Tests
+{
+    [Collection("Scene")]
+    public class CustomTempletTests
+    {
+        readonly ITestOutputHelper m_Out;
+        public CustomTempletTests(ITestOutputHelper o) { m_Out = o; }
+
+        const string CustomDataJson = "{\"wordTagDic\":{\"Idle\":[\"\",\"tail\"]},\"animInteractions\":["
+            + "{\"interactionType\":0,\"openTime\":0,\"triggerPos\":{\"x\":0,\"y\":0,\"z\":0},\"triggerScale\":{\"x\":1,\"y\":1,\"z\":1},"
+            + "\"interactionDatas\":[{\"type\":\"InteractionData_URLPlay\",\"url\":\"http://example.org/a\"},{\"type\":\"InteractionData_VideoPlay\",\"videoName\":\"v.mp4\"}]},"
+            + "{\"interactionType\":1,\"openTime\":2,\"triggerPos\":{\"x\":2,\"y\":0,\"z\":0},\"interactionDatas\":[{\"type\":\"InteractionData_AudioPlay\",\"showName\":\"say\",\"clipName\":\"hi.wav\"}]}]}";
+
+        static string Write(string path, byte[] bytes)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, bytes);
+            return path;
+        }
+
+        // A two-stage-node book: its model pack (RSA-tagged) and the common folder with the pre-process data and the template's data.
+        static string[] Book()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "ct-" + Guid.NewGuid().ToString("N"));
+            string book = root + "/book", common = root + "/common";
+            Write(book + "/NMLBundle/NmlBundle.unity3d", Encoding.ASCII.GetBytes("RSAEnCode" + new string('x', 300)));
+            Write(common + "/PreProcessData.nml", Encoding.UTF8.GetBytes("{\"editMode\":\"CustomTemplete\",\"idleAnimName\":\"Idle\",\"bgmName\":\"\",\"bornEffData\":{\"effName\":\"\"}}"));
+            Write(common + "/CustomTemplete/CustomData.nml", Encoding.UTF8.GetBytes(CustomDataJson));
+            return new[] { book, common };
+        }
+
+        // The host opens the book; the template's data is read and its objects made (the model pack is refused: see below).
+        static CustomTemplet.GameManager Open(string[] b)
+        {
+            Program.Execute("send Game getNewCourseWareModelPath " + b[0]);
+            Program.Execute("send Game getNewCourseWareResPath " + b[1]);
+            Program.Execute("send Game getCustomModel");
+            Program.Execute("wait 20");
+            return CustomTemplet.GameManager._Instance;
+        }
+
+        // What startLoad does once the model is in: the hotspots on the actor, the actor placed.
+        static GameObject Place(CustomTemplet.GameManager manager)
+        {
+            GameObject model = manager.m_Actor.transform.parent.gameObject;
+            GameGlobal.m_NewCourseWareControl.Init_ModelTransform(model);
+            PlayerLoop.Run(2);
+            return model;
+        }
+
+        static void Hotspots(CustomTemplet.GameManager manager)
+        {
+            typeof(CustomTemplet.GameManager).GetMethod("InitTriggers", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(manager, new object[] { manager.m_CustomData.animInteractions });
+            Place(manager);
+            foreach (CustomTemplet.Trigger_Base t in Object.FindObjectsOfType<CustomTemplet.Trigger_Base>()) t.Open();
+            PlayerLoop.Run(1);
+        }
+
+        void Dump()
+        {
+            foreach (var l in TestScene.Logs) m_Out.WriteLine(l);
+            foreach (var l in TestScene.HostCalls) m_Out.WriteLine(l);
+        }
+
+        static void Tap(Vector3 world)
+        {
+            Vector3 p = Camera.main.WorldToScreenPoint(world);
+            Program.Execute("tap " + p.x.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + p.y.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        // The model's word labels as the actor makes them for one animation: a point and a text node on the model per label.
+        static CustomTemplet.CustomWordTagPlayer Labels(CustomTemplet.GameManager manager, params string[] words)
+        {
+            Transform model = new GameObject("Model").transform;
+            model.SetParent(manager.m_Actor.transform, false);
+            NetModel.Data.BaseAnimClipInfoData clip = new NetModel.Data.BaseAnimClipInfoData { animClipName = "Idle", wordTags = new System.Collections.Generic.List<NetModel.Data.WordTag>() };
+            for (int i = 0; i < words.Length; i++)
+            {
+                new GameObject("p" + i).transform.SetParent(model, false);
+                new GameObject("t" + i).transform.SetParent(model, false);
+                model.Find("t" + i).localPosition = new Vector3(i, 1, 0);
+                clip.wordTags.Add(new NetModel.Data.WordTag { lineTarget = "p" + i, textTarget = "t" + i, textString = words[i] });
+            }
+            CustomTemplet.CustomWordTagPlayer player = manager.m_Actor.GetComponentInChildren<CustomTemplet.CustomWordTagPlayer>();
+            player.StartCoroutine(player.Init(new System.Collections.Generic.List<NetModel.Data.BaseAnimClipInfoData> { clip }, model));
+            PlayerLoop.Run(words.Length + 2);
+            return player;
+        }
+
+        static UnityEngine.EventSystems.PointerEventData On(GameObject target)
+        {
+            return new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current) { pointerCurrentRaycast = new UnityEngine.EventSystems.RaycastResult { gameObject = target } };
+        }
+
+        // A chip of the game dragged and let go on a label.
+        static void Drop(WordTagDragControl game, string word, NetModel.Player.WordTag_New label)
+        {
+            GameObject chip = game.m_GameParent.GetComponentsInChildren<UnityEngine.UI.Text>().First(t => t.enabled && t.text == word).transform.parent.gameObject;
+            game.OnPointerDown(On(chip));
+            game.OnPointerUp(On(label.gameObject));
+            PlayerLoop.Run(1);
+        }
+
+        [Fact]
+        public void OpeningATwoStageNodeBookReadsTheTemplateAndRefusesTheUnsignedModelPack()
+        {
+            TestScene.Fresh();
+            CustomTemplet.GameManager manager = Open(Book());
+
+            CustomTemplet.CustomData data = manager.m_CustomData;
+            Assert.Equal(new[] { CustomTemplet.InteractionType.Normal, CustomTemplet.InteractionType.Sub }, data.animInteractions.Select(a => a.interactionType));
+            Assert.IsType<CustomTemplet.InteractionData_URLPlay>(data.animInteractions[0].interactionDatas[0]);
+            Assert.True(data.animInteractions[0].interactionDatas[1].m_Single);
+            Assert.Equal("say", data.animInteractions[1].interactionDatas[0].showName);
+            Assert.Equal("tail", data.wordTagDic["Idle"][1]);
+            Assert.NotNull(manager.m_Actor);
+            Assert.Contains(TestScene.Logs, l => l.Contains("CryptographicException"));
+            Assert.Null(manager.m_Data_Nml);
+            Assert.False(TestScene.HostWasAsked("MsgRemoveCWModelLoadingView"));
+        }
+
+        [Fact]
+        public void TappingAHotspotOpensItsWebPageAndVideoInTheHost()
+        {
+            TestScene.Fresh();
+            string[] book = Book();
+            CustomTemplet.GameManager manager = Open(book);
+            Hotspots(manager);
+
+            Tap(manager.m_Actor.transform.position);
+
+            Assert.True(TestScene.HostWasAsked("MsgPlayKnowledageWebview"));
+            Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgPlayKnowledageVideo(\"" + book[1] + "/CustomTemplete/Video/v.mp4\")"));
+        }
+
+        [Fact]
+        public void ASubHotspotOpensAfterItsTimeAndASecondTapClosesItsMenu()
+        {
+            TestScene.Fresh();
+            CustomTemplet.GameManager manager = Open(Book());
+            Hotspots(manager);
+            GameObject button = GameGlobal.m_NewCourseWareControl.triggerObj.GetComponentsInChildren<UnityEngine.UI.Button>(true).First(b => b.name == "Button_Action0").gameObject;
+            Vector3 hotspot = manager.m_Actor.transform.TransformPoint(new Vector3(2, 0, 0));
+
+            Tap(hotspot);
+            Assert.False(button.activeSelf);
+
+            PlayerLoop.Run(70);
+            Tap(hotspot);
+            Assert.True(button.activeSelf);
+            Assert.Equal("say", button.transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text);
+
+            Tap(hotspot);
+            Assert.False(button.activeSelf);
+        }
+
+        [Fact]
+        public void TheModelsWordLabelsAskTheHostForTheGameButtonAndShowWhenPlayed()
+        {
+            TestScene.Fresh();
+            CustomTemplet.GameManager manager = Open(Book());
+            CustomTemplet.CustomWordTagPlayer player = Labels(manager, "head", "tail");
+            NetModel.Player.WordTag_New label = player.GetComponentsInChildren<NetModel.Player.WordTag_New>(true).First(t => t.content == "tail");
+            Assert.False(label.gameObject.activeSelf);
+
+            player.ShowWordTag("Idle", 1);
+            PlayerLoop.Run(2);
+
+            Assert.True(TestScene.HostWasAsked("MsgShowBuiltInGameBtn"));
+            Assert.True(label.gameObject.activeSelf);
+            Assert.Equal("tail", label.GetTagText().text);
+        }
+
+        [Fact]
+        public void TheWordDragGameCountsDropsAndScoresTheRightLabels()
+        {
+            TestScene.Fresh();
+            CustomTemplet.GameManager manager = Open(Book());
+            Place(manager);
+            CustomTemplet.CustomWordTagPlayer player = Labels(manager, "head", "tail", "leg");
+            NetModel.Player.WordTag_New[] labels = player.GetComponentsInChildren<NetModel.Player.WordTag_New>(true);
+            WordTagDragControl game = manager.m_WordTagDragControl;
+            for (int i = 0; i < labels.Length; i++) player.ShowWordTag("Idle", i);
+            PlayerLoop.Run(2);
+
+            Program.Execute("send Game unityStartBuiltInGame");
+            Assert.True(manager.isGaming);
+            Assert.True(TestScene.HostWasAsked("MsgHideHeadViews"));
+            Assert.Contains("MsgSetHeadFooterVisibility(false)", TestScene.HostCalls.Last(c => c.Contains("MsgSetHeadFooterVisibility")));
+            Assert.Equal(new[] { "head", "leg", "tail" }, game.m_GameParent.GetComponentsInChildren<UnityEngine.UI.Text>().Select(t => t.text).OrderBy(w => w));
+            Assert.All(labels, l => Assert.False(l.GetTagText().enabled));
+
+            Drop(game, "head", labels[0]);
+            Assert.Equal("已完成 1/3", game.m_ProgressRate.text);
+            Drop(game, "leg", labels[1]);
+            Drop(game, "tail", labels[2]);
+            Assert.True(game.m_Btn_Submit.activeSelf);
+
+            manager.WordTagSubmitSelect();
+            Assert.Equal("正确率: <color=#00D2FF>1</color>/3", game.m_ProgressRate.text);
+            Assert.True(labels[1].isWrong && labels[2].isWrong && !labels[0].isWrong);
+
+            game.ExitGame();
+            Assert.False(manager.isGaming);
+            Assert.Contains("MsgShowOperatinView(true)", TestScene.HostCalls.Last(c => c.Contains("MsgShowOperatinView")));
+        }
+
+        [Fact]
+        public void PreviewingAnUnsignedModelPackMakesNoAnimationButtons()
+        {
+            TestScene.Fresh();
+            string[] book = Book();
+
+            Program.Execute("send Game ShowCustom4DCourseWareByPreviewModel file://" + book[0] + "/NMLBundle/NmlBundle.unity3d");
+            Program.Execute("wait 20");
+
+            Assert.NotNull(CustomTemplet.GameManager._Instance.m_Actor);
+            Assert.Contains(TestScene.Logs, l => l.Contains("CryptographicException"));
+            Assert.Null(GameObject.Find("CanvasPreview"));
+            Assert.False(TestScene.HostWasAsked("MsgRemoveCWModelLoadingView"));
+        }
+
+        [Fact]
+        public void PlacingTheModelPutsItBeforeTheCameraFacingTheViewer()
+        {
+            TestScene.Fresh();
+            CustomTemplet.GameManager manager = Open(Book());
+
+            GameObject model = Place(manager);
+
+            Assert.Equal(new Vector3(0, 0, 5), model.transform.position);
+            Assert.Equal(180f, model.transform.eulerAngles.y, 3);
+            Assert.NotNull(model.GetComponent<GestureControlForARGyro>());
+            Assert.True(GameGlobal.canMove);
+            foreach (var l in TestScene.Logs) m_Out.WriteLine(l);
+        }
+    }
+}
