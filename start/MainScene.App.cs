@@ -15,6 +15,9 @@ namespace DreamBookStart
         const int k_SoundCount = 16;
         // The kinds of hotspot buttons MXRSDKFunction shows (video, audio, model, links, image, 3dvdo, couwa, games, custo, anima, jsxfm).
         const int k_ButtonKinds = 11;
+        // The arrows GestureControlForARGyro shows when the model is off the screen.
+        static readonly string[] k_ModelArrows = { "SphereLeft", "SphereRight", "SphereTop", "SphereBottom",
+            "SphereTop_Right", "SphereTop_Left", "SphereBottom_Right", "SphereBottom_Left" };
 
         static void BuildApp()
         {
@@ -53,6 +56,10 @@ namespace DreamBookStart
             cam.AddComponent<TrackerOptions>();
             cam.AddComponent<TrackerManager>();
             GameObject tempCamera = AppRoot(roots, "TempCamera");
+            // The turn a drag gives the model, which GestureControlForARGyro composes on this object;
+            // and the node a super-4D model is scaled by.
+            AppChild(sdk, "m_ARCamera");
+            AppRoot(roots, "ModelNode");
 
             GameObject uiRoot = AppRoot(roots, "UI Root");
             GameObject uiCamObject = AppChild(uiRoot, "Camera");
@@ -88,7 +95,8 @@ namespace DreamBookStart
             GameObject tipUI = AppKeep(roots, AppQuad(null, "TipUI"));
             SwitchTipUI switchTipUI = tipUI.AddComponent<SwitchTipUI>();
             switchTipUI.tipUIs = new Texture2D[] { new Texture2D(4, 4), new Texture2D(4, 4), new Texture2D(4, 4) };
-            switchTipUI.saomiaoUIs = new Renderer[] { AppQuad(tipUI, "SaoMiao0").GetComponent<Renderer>(), AppQuad(tipUI, "SaoMiao1").GetComponent<Renderer>() };
+            // The draw book's scan picture and its caption.
+            switchTipUI.saomiaoUIs = new Renderer[] { AppQuad(tipUI, "SaoMiao").GetComponent<Renderer>(), AppQuad(tipUI, "SaoMiaoText").GetComponent<Renderer>() };
             switchTipUI.drawBookUIs_En = new Texture2D[] { new Texture2D(4, 4), new Texture2D(4, 4), new Texture2D(4, 4), new Texture2D(4, 4) };
 
             GameObject aimAtUI = AppKeep(roots, AppQuad(null, "AimATUI"));
@@ -133,8 +141,16 @@ namespace DreamBookStart
             GameObject yaoyiyaoUI = AppChild(uiRoot, "YaoyiyaoUI");
             UITexture yaoyiyaoTexture = yaoyiyaoUI.AddComponent<UITexture>();
             yaoyiyaoUI.SetActive(false);
+            // The gesture hints (pinch, tap, drag, turn the device, hold it upright, all of them), held by "FingerTip",
+            // which GameControl fits to the screen with the other hint pictures.
+            GameObject fingerTip = AppChild(uiRoot, "FingerTip");
             GameObject[] uiTips = new GameObject[6];
-            for (int i = 0; i < uiTips.Length; i++) uiTips[i] = AppQuad(uiRoot, "UITip" + i);
+            for (int i = 0; i < uiTips.Length; i++) uiTips[i] = AppHidden(fingerTip, "UITip" + i);
+            // The cognition-card aim picture and the hint where a model stands, fitted with the others.
+            AppHidden(uiRoot, "RenZhiAimAtUI");
+            AppHidden(uiRoot, "ModelPositionTip");
+            // The arrows at the screen's edges and corners that point to a model out of view.
+            foreach (string side in k_ModelArrows) AppChild(uiRoot, side).AddComponent<UISprite>().enabled = false;
 
             // "Game": the app's controller and its helpers. GameGlobal first, so that it wakes before the others on "Game".
             GameObject game = AppRoot(roots, "Game");
@@ -244,6 +260,13 @@ namespace DreamBookStart
             GameObject go = AppChild(parent, name);
             go.AddComponent<MeshFilter>();
             go.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Unlit/Transparent"));
+            return go;
+        }
+        // A picture that stays hidden until a script shows it.
+        static GameObject AppHidden(GameObject parent, string name)
+        {
+            GameObject go = AppQuad(parent, name);
+            go.GetComponent<Renderer>().enabled = false;
             return go;
         }
         // A hotspot button: the tapped collider on the button, its icon on the first child.

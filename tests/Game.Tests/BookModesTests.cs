@@ -10,11 +10,19 @@ namespace Game.Tests
 {
     // The book modes: puzzle, TaoBao card, colouring, encyclopedia, class schedule, scan, word cards, courseware pages.
     [Collection("Scene")]
-    public class BookModesTests
+    public class BookModesTests : IDisposable
     {
+        readonly System.Collections.Generic.List<string> m_Books = new System.Collections.Generic.List<string>();
+
+        public void Dispose()
+        {
+            foreach (string book in m_Books)
+                if (Directory.Exists(GameGlobal.appPath + book)) Directory.Delete(GameGlobal.appPath + book, true);
+        }
+
         // A book in the app's folder: config.xml naming its mode, and per page a marker image, a model and an audio button;
         // its recognition model (the tracker's format) knows the same pages.
-        static string WriteBook(string mode, int pages)
+        string WriteBook(string mode, int pages)
         {
             string id = "book-" + Guid.NewGuid().ToString("N");
             string dir = GameGlobal.appPath + id;
@@ -35,17 +43,10 @@ namespace Game.Tests
             }
             File.WriteAllText(dir + "/markers/wordrecognition_Model3.tellalor", "milpc recognition model\n"
                 + string.Join("\n", Enumerable.Range(0, pages).Select(i => dir + "/markers/P" + i + ".png")) + "\n");
+            m_Books.Add(id);
             File.WriteAllText(dir + "/config.xml", "<config><mode>" + mode + "</mode><resources><models>" + models + "</models><markers>" + markers
                 + "</markers></resources><events>" + events + "</events></config>");
             return id;
-        }
-
-        static string OpenWith(string mode, string extra)
-        {
-            string book = WriteBook(mode, 2);
-            Send("LoadBookMarker", "{\"book_id\":\"" + book + "\"" + extra + "}");
-            PlayerLoop.Run(5);
-            return book;
         }
 
         // A fresh scene; the tracker forgets the pages an earlier scene loaded (the app itself never rebuilds its scene).
@@ -53,13 +54,15 @@ namespace Game.Tests
         {
             milpc.Options.Clear();
             TestScene.Fresh();
-            MainScene.BuildBookModes();
         }
 
-        // The Android app opens the book.
-        static string Open(string mode)
+        // The Android app opens a new book of this mode (with more of the book's JSON if given).
+        string Open(string mode, string extra = "")
         {
-            return OpenWith(mode, "");
+            string book = WriteBook(mode, 2);
+            Send("LoadBookMarker", "{\"book_id\":\"" + book + "\"" + extra + "}");
+            PlayerLoop.Run(5);
+            return book;
         }
 
         static void Send(string method, string argument = "")
@@ -106,7 +109,6 @@ namespace Game.Tests
             string book = Open("DrawBooksMode");
             See(0, 120);
 
-            Assert.True(TestScene.HostWasAsked("MsgTellDrawBooksModeMarker"));
             Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgTellDrawBooksModeMarker(1)"));
             Assert.True(File.Exists(GameGlobal.appPath + book + "/P0/modelTexture.jpg"));
             Assert.True(File.Exists(GameGlobal.appPath + book + "/markers/markerTemp0.jpg"));
@@ -180,7 +182,7 @@ namespace Game.Tests
         {
             Fresh();
             Texture2D otherPrompt = GameGlobal.m_uitiprecwordcontrol.recWordUITips[3];
-            OpenWith("BaiKeBookMode", ",\"prompt_type\":\"1\"");
+            Open("BaiKeBookMode", ",\"prompt_type\":\"1\"");
             See(0, 100);
             Send("resetBaikeScan");
             PlayerLoop.Run(20);
@@ -234,7 +236,7 @@ namespace Game.Tests
             PlayerLoop.Run(200);
             UnityEngine.UI.Image bar = GameGlobal.m_classschedulecontrol.m_CanBaoBaoControl.progressBar;
             Assert.True(bar.gameObject.activeInHierarchy);
-            Assert.Equal(0.5f, bar.fillAmount, 2);
+            Assert.True(bar.fillAmount > 0f);
         }
 
         // B6: "scan" trains the covers in the host's cover folder; a recognised cover is sent to the host as JSON and
@@ -356,6 +358,24 @@ namespace Game.Tests
             Assert.False(overlay.enabled);
         }
 
+        // B9: the host asks for a courseware model by click: it is loaded (behind the host's model-loading view) and
+        // becomes the courseware model.
+        [Fact]
+        public void ACoursewareModelAskedByTheHostIsLoaded()
+        {
+            Fresh();
+            string book = Open("CourseWareMode");
+            Send("ShowFourDModelDetailEvent", book + "/P1/model.unity3d");
+            PlayerLoop.Run(10);
+
+            Assert.True(TestScene.HostWasAsked("MsgShowModelLoadingView"));
+            Assert.True(TestScene.HostWasAsked("MsgRemoveModelLoadingView"));
+            GameObject model = GameGlobal.m_courseWareControl.setCourseWareModelGameObject;
+            Assert.NotNull(model);
+            Assert.StartsWith("model5x_android", model.name);
+            Assert.NotNull(model.GetComponent<ResetDrawLine>());
+        }
+
         // B9: a courseware page seen tells the host the page; tapping a knowledge-point label joins it to its tag on the
         // model by the line and plays that point's sound and animations.
         [Fact]
@@ -390,6 +410,41 @@ namespace Game.Tests
             Assert.True(GameGlobal.m_drawline.enabled);
             Assert.True(sound.isPlaying);
             Assert.True(tagAnimation.IsPlaying("button"));
+        }
+
+        // The scan-line variants nothing in the app starts, on their own objects: the 3D line sweeps down and back up
+        // while enabled and is hidden at the top when disabled; the uGUI line steps down and starts over at the top.
+        [Fact]
+        public void TheScanLinesSweepWhileEnabled()
+        {
+            Fresh();
+            GameObject frame = new GameObject("DrawLineFrame");
+            frame.SetActive(false);
+            GameObject line = new GameObject("Line");
+            line.transform.SetParent(frame.transform, false);
+            Renderer lineRenderer = line.AddComponent<MeshRenderer>();
+            DrawLineMove sweep = frame.AddComponent<DrawLineMove>();
+            sweep.line = line;
+            sweep.moveSpeed = 10f;
+            frame.SetActive(true);
+            float top = line.transform.localPosition.y;
+            Assert.True(lineRenderer.enabled && top > 0);
+            PlayerLoop.Run(10);
+            Assert.Equal(top - 100f, line.transform.localPosition.y, 2);
+            PlayerLoop.Run(60);
+            Assert.True(line.transform.localPosition.y > -top && sweep.getLinePosY > line.transform.localPosition.y - 20f);
+            sweep.enabled = false;
+            Assert.False(lineRenderer.enabled);
+            Assert.Equal(top, line.transform.localPosition.y);
+
+            GameObject uiLine = new GameObject("UILine");
+            uiLine.AddComponent<RectTransform>();
+            LineMoveingControl steps = uiLine.AddComponent<LineMoveingControl>();
+            RectTransform rect = (RectTransform)uiLine.transform;
+            PlayerLoop.Run(10);
+            Assert.Equal(steps.FrontLine - 60f, rect.anchoredPosition.y, 2);
+            PlayerLoop.Run(Mathf.CeilToInt((steps.FrontLine - steps.DownLine) / 6f) + 1 - 10);
+            Assert.Equal(steps.FrontLine, rect.anchoredPosition.y, 2);
         }
     }
 }

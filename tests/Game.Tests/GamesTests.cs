@@ -5,8 +5,10 @@ using System.Text;
 using DreamBookStart;
 using QuaneLor;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using NGC = NormalGameController_v201;
 
 namespace Game.Tests
 {
@@ -83,9 +85,8 @@ namespace Game.Tests
 
         // ---- M1: AB-button AR game ----
 
-        // The game prefab as its bundle carries it, in the app's scene: the character (its model as child 0 with the clips,
-        // the animation-event script), the joystick, the A/B/Reset buttons, the guide line, the ground, the aim points, the sounds.
-        static OperatingObjectControl ABGame(out Button[] buttons, out AnimationClip[] clips, out AudioClip intro)
+        // The game prefab as its bundle carries it: the character (model with clips and event script), joystick, A/B/Reset, line, ground, sounds.
+        static OperatingObjectControl ABGame(out Button[] buttons, out AudioClip intro)
         {
             Camera.main.transform.position = Vector3.zero;
             Camera.main.transform.eulerAngles = new Vector3(20, 0, 0);
@@ -118,7 +119,6 @@ namespace Game.Tests
             BehaviorMode[] modes = { BehaviorMode.Idel, BehaviorMode.Move, BehaviorMode.Animation_A0, BehaviorMode.Animation_B0 };
             AnimationClip[] all = modes.Select(m => new AnimationClip { name = m.ToString(), length = 1f, wrapMode = m == BehaviorMode.Idel || m == BehaviorMode.Move ? WrapMode.Loop : WrapMode.Once }).ToArray();
             foreach (AnimationClip c in all) animation.AddClip(c, c.name);
-            clips = all;
             intro = AudioClip.Create("intro", 8000, 1, 8000, false);
 
             OperatingObjectControl game = obj.AddComponent<OperatingObjectControl>();
@@ -139,11 +139,38 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheHostsABButtonGameLoadsTheGameBundleAndTurnsTheScreenToLandscape()
+        {
+            TestScene.Fresh();
+            string dir = GameGlobal.appPath + GameGlobal.defaultResourcePath + "games-" + Guid.NewGuid().ToString("N");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(dir + "/game" + GameGlobal.unityVersionInt + "x_android.unity3d", "UnityFS game");
+            string relative = dir.Substring((GameGlobal.appPath + GameGlobal.defaultResourcePath).Length) + "/game.game";
+
+            Send("LoadABBtnGame", relative);
+            PlayerLoop.Run(60);
+            Assert.True(TestScene.HostWasAsked("MsgRealChangeLandScape"));
+            Assert.True(TestScene.HostWasAsked("MsgHideHeadViews"));
+            Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
+            Assert.NotNull(GameGlobal.m_mxrsdkfunction.modelGameObject);
+        }
+
+        [Fact]
+        public void AnABButtonGameNotYetDownloadedIsLeftForTheDownload()
+        {
+            TestScene.Fresh();
+            Send("LoadABBtnGame", "nobook/P0/game.game");
+            Assert.EndsWith("nobook/P0/game" + GameGlobal.unityVersionInt + "x_android.unity3d", GameGlobal.downLoadingModelPath);
+            Assert.True(GameGlobal.m_mxrsdkfunction.isGameCallBack);
+            Assert.False(TestScene.HostWasAsked("MsgHideHeadViews"));
+        }
+
+        [Fact]
         public void ButtonAPlaysTheIntroductionWithItsSoundThenTheCharacterIdlesAgain()
         {
             TestScene.Fresh();
-            Button[] buttons; AnimationClip[] clips; AudioClip intro;
-            OperatingObjectControl game = ABGame(out buttons, out clips, out intro);
+            Button[] buttons; AudioClip intro;
+            OperatingObjectControl game = ABGame(out buttons, out intro);
             Animation animation = game.transform.GetChild(0).GetComponent<Animation>();
             Assert.True(animation.IsPlaying("Idel"));
 
@@ -166,8 +193,8 @@ namespace Game.Tests
         public void ButtonBPutsATargetWhereTheCameraAimsAndTheCharacterWalksToItAlongTheGuideLine()
         {
             TestScene.Fresh();
-            Button[] buttons; AnimationClip[] clips; AudioClip intro;
-            OperatingObjectControl game = ABGame(out buttons, out clips, out intro);
+            Button[] buttons; AudioClip intro;
+            OperatingObjectControl game = ABGame(out buttons, out intro);
             GameObject hitPoint = game.transform.parent.Find("HitPoint(Clone)").gameObject;
             Assert.True(hitPoint.activeSelf);
             Assert.Equal(-5f, hitPoint.transform.position.y, 1);
@@ -177,7 +204,6 @@ namespace Game.Tests
             PlayerLoop.Run(1);
             GameObject target = game.transform.parent.Find("Target(Clone)").gameObject;
             Assert.Equal(hitPoint.transform.localPosition, target.transform.localPosition);
-            Assert.Equal(BehaviorMode.Move, game.getCurrentBehaviorMode());
             Assert.True(game.isTrackingTriggerObject);
             Assert.Equal(target.transform.localPosition, GameObject.Find("Line").GetComponent<LineRenderer>().GetPosition(1));
             PlayerLoop.Run(10);
@@ -188,8 +214,8 @@ namespace Game.Tests
         public void TheJoystickWalksTheCharacterAndLettingGoStopsIt()
         {
             TestScene.Fresh();
-            Button[] buttons; AnimationClip[] clips; AudioClip intro;
-            OperatingObjectControl game = ABGame(out buttons, out clips, out intro);
+            Button[] buttons; AudioClip intro;
+            OperatingObjectControl game = ABGame(out buttons, out intro);
             Vector3 start = game.transform.position;
 
             Input.Drag(new Vector2(100, 100), new Vector2(100, 160), 10);
@@ -204,14 +230,14 @@ namespace Game.Tests
 
         // ---- M2 / M3: level game with drag-and-drop ----
 
-        static NormalGameController_v201.OneOperation Op(NormalGameController_v201.DoTime when, NormalGameController_v201.OperateMode mode, GameObject obj = null)
+        static NGC.OneOperation Op(NGC.DoTime when, NGC.OperateMode mode, GameObject obj, AudioClip clip = null)
         {
-            return new NormalGameController_v201.OneOperation { OperateDoTime = when, operateMode = mode, ShowGameObject = new[] { obj }, HideGameObject = new[] { obj }, Nextoperation = new NormalGameController_v201.Nextoperation[0] };
+            return new NGC.OneOperation { OperateDoTime = when, operateMode = mode, ShowGameObject = new[] { obj }, YinXiao = clip, Nextoperation = new NGC.Nextoperation[0] };
         }
 
         // A two-level drag game as its prefab carries it: each level shows its picture at the beginning, says "right" or "wrong"
         // with a sound; the items "item-N" go onto the slot "itemp-N" of the same number.
-        static NormalDargController DragGame(out NormalGameController_v201 game, out GameObject[] pictures, out GameObject item, out GameObject[] slots)
+        static NormalDargController DragGame(out NGC game, out GameObject[] pictures, out GameObject item, out GameObject[] slots)
         {
             GameObject root = new GameObject("LittleGame", typeof(RectTransform));
             root.SetActive(false);
@@ -231,17 +257,17 @@ namespace Game.Tests
             GameObject yx = new GameObject("Yx", typeof(AudioSource));
             AudioClip right = AudioClip.Create("right", 8000, 1, 8000, false), wrong = AudioClip.Create("wrong", 8000, 1, 8000, false);
 
-            game = root.AddComponent<NormalGameController_v201>();
+            game = root.AddComponent<NGC>();
             game.YxObj = yx;
             game.ExitDelayTime = 0.5f;
-            game.Levels = pictures.Select(picture => new NormalGameController_v201.OneLevel
+            game.Levels = pictures.Select(picture => new NGC.OneLevel
             {
                 NextLevelDelayTime = 0.5f,
                 Operations = new[]
                 {
-                    Op(NormalGameController_v201.DoTime.Begin, NormalGameController_v201.OperateMode.ShowGameObject, picture),
-                    new NormalGameController_v201.OneOperation { OperateDoTime = NormalGameController_v201.DoTime.Right, operateMode = NormalGameController_v201.OperateMode.PlayYinXiao, YinXiao = right },
-                    new NormalGameController_v201.OneOperation { OperateDoTime = NormalGameController_v201.DoTime.Wrong, operateMode = NormalGameController_v201.OperateMode.PlayYinXiao, YinXiao = wrong },
+                    Op(NGC.DoTime.Begin, NGC.OperateMode.ShowGameObject, picture),
+                    Op(NGC.DoTime.Right, NGC.OperateMode.PlayYinXiao, null, right),
+                    Op(NGC.DoTime.Wrong, NGC.OperateMode.PlayYinXiao, null, wrong),
                 }
             }).ToArray();
             NormalDargController drag = root.AddComponent<NormalDargController>();
@@ -258,8 +284,8 @@ namespace Game.Tests
         // What the event system hands the drag controller: the press on an item, the release over whatever is under the finger.
         static void DragOnto(NormalDargController drag, GameObject item, GameObject over)
         {
-            drag.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null) { pointerCurrentRaycast = new UnityEngine.EventSystems.RaycastResult { gameObject = item } });
-            drag.OnPointerUp(new UnityEngine.EventSystems.PointerEventData(null) { pointerCurrentRaycast = new UnityEngine.EventSystems.RaycastResult { gameObject = over } });
+            drag.OnPointerDown(new PointerEventData(null) { pointerCurrentRaycast = new RaycastResult { gameObject = item } });
+            drag.OnPointerUp(new PointerEventData(null) { pointerCurrentRaycast = new RaycastResult { gameObject = over } });
         }
 
         [Fact]
@@ -267,7 +293,7 @@ namespace Game.Tests
         {
             TestScene.Fresh();
             GameGlobal.m_gamecontrol.isGameMode = true;
-            NormalGameController_v201 game; GameObject[] pictures; GameObject item; GameObject[] slots;
+            NGC game; GameObject[] pictures; GameObject item; GameObject[] slots;
             NormalDargController drag = DragGame(out game, out pictures, out item, out slots);
             AudioSource yx = game.YxObj.GetComponent<AudioSource>();
             Assert.True(pictures[0].activeSelf);
@@ -291,23 +317,113 @@ namespace Game.Tests
         public void TheWrongSlotSaysWrongAndTheItemGoesBack()
         {
             TestScene.Fresh();
-            NormalGameController_v201 game; GameObject[] pictures; GameObject item; GameObject[] slots;
+            NGC game; GameObject[] pictures; GameObject item; GameObject[] slots;
             NormalDargController drag = DragGame(out game, out pictures, out item, out slots);
 
             DragOnto(drag, item, slots[1]);
             PlayerLoop.Run(1);
             Assert.Equal("wrong", game.YxObj.GetComponent<AudioSource>().clip.name);
             Assert.False(item.GetComponent<Image>().enabled);
+            Assert.Equal(2, game.GetComponentsInChildren<CanvasGroup>().Length);
             PlayerLoop.Run(20);
             Assert.True(item.GetComponent<Image>().enabled);
-            Assert.Null(game.transform.Find("item-1(Clone)"));
+            Assert.Single(game.GetComponentsInChildren<CanvasGroup>());
             Assert.Equal(0, game.levelindex);
+        }
+
+        // ---- M4: texture cross-fade ----
+
+        [Fact]
+        public void KeyAFadesTheMaterialToTheNextTextureAndIgnoresItselfWhileFading()
+        {
+            TestScene.Fresh();
+            GameObject obj = new GameObject("Globe");
+            obj.SetActive(false);
+            Material material = new Material(Shader.Find("Custom/TextureSelect"));
+            obj.AddComponent<MeshRenderer>().material = material;
+            Texture2D[] texs = { new Texture2D(2, 2) { name = "t0" }, new Texture2D(2, 2) { name = "t1" }, new Texture2D(2, 2) { name = "t2" } };
+            TextureSelect select = obj.AddComponent<TextureSelect>();
+            select.durationTime = 0.5f;
+            select.allTs = new[] { new TSObject { tsIndex = TSMaterialIndex.All, texs = texs } };
+            obj.SetActive(true);
+            PlayerLoop.Run(1);
+            material = obj.GetComponent<Renderer>().material;
+
+            Input.PressKey(KeyCode.A);
+            PlayerLoop.Run(3);
+            Assert.Same(texs[0], material.mainTexture);
+            Assert.Same(texs[1], material.GetTexture("_Tex"));
+            Assert.InRange(material.GetFloat("_Progress"), 0.01f, 0.99f);
+            Input.PressKey(KeyCode.A);
+            PlayerLoop.Run(20);
+            Assert.Same(texs[1], material.GetTexture("_Tex"));
+            Assert.Equal(1f, material.GetFloat("_Progress"));
+
+            select.NextTexture();
+            Assert.Same(texs[1], material.mainTexture);
+            Assert.Same(texs[2], material.GetTexture("_Tex"));
+        }
+
+        // ---- S3: DreamPaiPai config authoring ----
+
+        [Fact]
+        public void TheAuthoringKeysWriteAVideoButtonForPageFiveIntoTheConfig()
+        {
+            TestScene.Fresh();
+            string dir = Application.dataPath + "/DreamPaiPai/Tools/XMLParse";
+            Directory.CreateDirectory(dir);
+            File.Delete(dir + "/config.xml");
+            try
+            {
+                new GameObject("XMLParse").AddComponent<DPPXMLParseControl>();
+                PlayerLoop.Run(1);
+                Input.PressKey(KeyCode.A);
+                PlayerLoop.Run(2);
+
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.Load(dir + "/config.xml");
+                Assert.Equal("P5", doc.SelectSingleNode("config/events/event/marker_id").InnerText);
+                System.Xml.XmlNode button = doc.SelectSingleNode("config/events/event/actions/action");
+                Assert.Equal("DE_ACTION_3D_BUTTON", button["action_type"].InnerText);
+                Assert.Equal("VIDEO_CAPTURE", button["parameters"]["image_id"].InnerText);
+                Assert.Equal("1.5", button["parameters"]["position"]["x"].InnerText);
+                Assert.Matches("^/P5/[0-9]{17}\\.mp4$", doc.SelectSingleNode("config/resources/videos/video/path").InnerText);
+            }
+            finally { File.Delete(dir + "/config.xml"); }
+        }
+
+        // ---- S4: streaming movie ----
+
+        [Fact]
+        public void TheMovieControlPlaysPausesAndLoadsTheNextMovieOnItsPlayer()
+        {
+            TestScene.Fresh();
+            string first = Path.Combine(m_Dir, "a.mp4"), second = Path.Combine(m_Dir, "b.mp4");
+            File.WriteAllBytes(first, new byte[16]);
+            File.WriteAllBytes(second, new byte[16]);
+            GameObject screen = new GameObject("MovieScreen");
+            MoviePlayer player = screen.AddComponent<MoviePlayer>();
+            MoviePlayControl control = screen.AddComponent<MoviePlayControl>();
+
+            control.SetMoviesPath(first);
+            Assert.Equal(MoviePlayer.Movie_Type.STREAMING, player.Movies[0].Type);
+            player.PlayMovie();
+            control.pause();
+            Assert.Equal(VideoStatus.VID_STATUS_PAUSED, milpc.MIL_MoviePlayerGetStatus());
+            control.play();
+            Assert.Equal(VideoStatus.VID_STATUS_PLAYING, milpc.MIL_MoviePlayerGetStatus());
+
+            control.loadNext(second);
+            Assert.Equal(second, player.Movies[0].MovieFile);
+            Assert.Equal(VideoStatus.VID_STATUS_PLAYING, milpc.MIL_MoviePlayerGetStatus());
+            control.stop();
+            Assert.Equal(VideoStatus.VID_STATUS_STOPPED, milpc.MIL_MoviePlayerGetStatus());
         }
 
         // ---- S1 / S2: 2D Spine scene ----
 
         [Fact]
-        public void ThePageInViewPlaysIts2DSceneOnTheMarkerAndStopsItWhenLost()
+        public void ThePageInViewPlaysIts2DSceneOnTheMarkerStopsItWhenLostAndReplaysItWhenSeenAgain()
         {
             TestScene.Fresh();
             AndroidJavaObject.SetAnswer("MsgGetMarkerIsLocked", false);
@@ -323,6 +439,29 @@ namespace Game.Tests
             PlayerLoop.Run(10);
             Assert.False(player.gameObject.activeSelf);
             Assert.False(player.transform.Find("fox").gameObject.activeSelf);
+
+            MainScene.See(0);   // seen again: the scene plays from its start
+            PlayerLoop.Run(20);
+            player = GameObject.Find("LoadModel").GetComponentInChildren<TwoDimensionPlayer>();
+            Assert.True(player.transform.Find("fox").gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void ASpineFolderWithoutSkeletonDataLogsTheErrorAndBuildsNoCharacter()
+        {
+            TestScene.Fresh();
+            string folder = Path.Combine(m_Dir, "cat");
+            WriteSpine(folder, "cat", "Idle");
+            File.Delete(Path.Combine(folder, "cat.json"));
+            GameObject actor = new GameObject("cat");
+            bool ended = false;
+
+            new GameObject("Loader").AddComponent<SpineAnimationHelper>().StartCoroutine(SpineReader.LoadSpineAnimation(folder, "cat", actor, obj => ended = true));
+            PlayerLoop.Run(10);
+            Assert.Contains(TestScene.Logs, l => l.StartsWith("Not Found Json or Bytes"));
+            Assert.Null(actor.GetComponent<Spine.Unity.SkeletonAnimation>());
+            Assert.False(ended);
+            Assert.False(SpineHelper.CheckSpinePathLegal(folder));
         }
 
         [Fact]

@@ -8,6 +8,7 @@ public class DPPXMLParseControl : MonoBehaviour {
 
 	void Start () {
 		PlayerPrefs.SetInt("markerIndex", 5);				// 设置 marker 索引
+		CreateXml();
 	}
 
 	void Update () {

@@ -1,0 +1,317 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using LormeTec;
+using ToggleAbleEffData = NetModel.Data.ToggleAbleEffData;
+using RensaVex.Data;
+using RensaVex.Effect;
+using RensaVex.Player;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Classroom model packs (RensaVex / LormeTec): the pack check, model placing, red buttons, word labels,
+    // the classroom panel, animation-timed effects and the touch rotation of ModelRotate.
+    [Collection("Scene")]
+    public class LormeTecTests : IDisposable
+    {
+        readonly string m_Dir = Path.Combine(Path.GetTempPath(), "lormetec-" + Guid.NewGuid().ToString("N"));
+
+        public LormeTecTests() { Directory.CreateDirectory(m_Dir); }
+        public void Dispose() { try { Directory.Delete(m_Dir, true); } catch (IOException) { } }
+
+        // ---- the pack, as the Android app opens it ----
+
+        // The app's "click to show the model" message with the pack's path; the pack is opened by NewCourseWareBook.
+        GameManager Open(byte[] pack)
+        {
+            string path = Path.Combine(m_Dir, "RensaVex.unity3d");
+            File.WriteAllBytes(path, pack);
+            TestScene.Fresh();
+            GameObject.Find("Game").SendMessage("ShowJSXFModelForClick", path);
+            PlayerLoop.Run(30);
+            return GameManager._Instance;
+        }
+
+        static byte[] Marked(byte[] body) { return Encoding.ASCII.GetBytes("RSAEnCode").Concat(body).ToArray(); }
+
+        static Transform Find(string path) { return GameObject.Find("UIPanel").transform.FindChild(path); }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void PackThatTheKeyCannotDecodeIsRefused(bool marked)
+        {
+            byte[] body = new byte[300];
+            new System.Random(1).NextBytes(body);
+            GameManager manager = Open(marked ? Marked(body) : body);
+
+            Assert.NotNull(manager);
+            Assert.Null(manager.m_LormeTecData);
+            Assert.Null(manager.m_Actor.GetComponentInChildren<BaseAvatar>());
+            Assert.False(Find("KeTang/Shu/Button_Back").GetComponent<Button>().interactable);
+            Assert.False(TestScene.HostWasAsked("MsgActiveResetButton"));
+            Assert.Equal(marked, TestScene.Logs.Any(l => l.Contains("Cryptographic")));
+        }
+
+        // ---- a classroom model, as StartLormeTec sets it up once its pack has decoded ----
+
+        static AudioClip Clip(string name, float seconds) { return AudioClip.Create(name, (int)(8000 * seconds), 1, 8000, false); }
+
+        static GameObject Part(GameObject parent, string name, Vector3 pos, params Type[] components)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent.transform, false);
+            go.transform.localPosition = pos;
+            foreach (Type t in components) go.AddComponent(t);
+            return go;
+        }
+
+        static void Serialized(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
+        // A heart: idle "root0" (its valve is a red button to "open", its lid hides at 0.5 s, a label on the valve),
+        // and "open" that goes back to idle when it ends.
+        static Data_Nml Heart(string name = "Heart", bool main = true)
+        {
+            GameObject model = GameObject.CreatePrefab(name);
+            model.AddComponent<CapsuleCollider>();
+            model.AddComponent<Animator>();
+            Part(model, "Valve", new Vector3(0f, 0f, 0f), typeof(BoxCollider), typeof(MeshRenderer)).GetComponent<MeshRenderer>().material = new Material(Shader.Find("Highlight"));
+            Part(model, "Lid", new Vector3(0f, 1f, 0f), typeof(MeshRenderer));
+            Part(model, "Point0", new Vector3(0.2f, 0f, 0f));
+            Part(model, "Word0", new Vector3(1f, 1f, 0f));
+            Part(model, "Word1", new Vector3(-1f, -1f, 0f));
+
+            AnimationClip idle = new AnimationClip { name = "root0", length = 2f, wrapMode = WrapMode.Loop };
+            idle.AddEvent(new AnimationEvent { time = 0.5f, functionName = "PlayEff", intParameter = 0 });
+            idle.AddEvent(new AnimationEvent { time = 0.6f, functionName = "PlaySnd", intParameter = 0 });
+            AnimationClip open = new AnimationClip { name = "open", length = 1f };
+
+            Data_Nml data = ScriptableObject.CreateInstance<Data_Nml>();
+            data.modelName = name;
+            data.m_IsMainKnowledgePoint = main;
+            Serialized(data, "m_Prefab_Model", model);
+            Serialized(data, "m_AnimCtrl", new RuntimeAnimatorController { animationClips = new[] { idle, open } });
+            ToggleAbleEffData hideLid = ScriptableObject.CreateInstance<ToggleAbleEffData>();
+            hideLid.m_ToggleObjPath = name + "/Lid";
+            hideLid.m_AbleType = ToggleDisAbleEffect.AbleType.Disable;
+            data.animClipInfoDatas = new List<BaseAnimClipInfoData>
+            {
+                new BaseAnimClipInfoData("root0") { soundDatas = { new AudioClipData(Clip("beat", 1f)) }, effectDatas = { new EffectData(hideLid) } },
+                new BaseAnimClipInfoData("open"),
+            };
+            RensaVex.Data.WordTag label = new RensaVex.Data.WordTag
+            {
+                textTarget = "Word0", lineTarget = "Point0", textString = "Valve", m_AudioClip = Clip("valve", 1f),
+                m_DialogText = "The valve lets blood through.", m_HighlightRenderTargets = new[] { "Valve" },
+            };
+            RensaVex.Data.WordTag lid = new RensaVex.Data.WordTag
+            {
+                textTarget = "Word1", lineTarget = "Lid", textString = "Lid", m_AudioClip = Clip("lid", 1f), m_DialogText = "The lid.",
+                m_HighlightRenderTargets = new string[0],
+            };
+            data.modelStateDatas = new List<ModelStateData>
+            {
+                new ModelStateData { m_AniBackType = AnimBackType.ToLoop, stateAnimName = "root0", defaultAudio = Clip("intro", 0.5f),
+                    wordTags = new List<RensaVex.Data.WordTag> { label, lid }, redButtonDatas = new List<RedButtonData> { new RedButtonData { redButtonTarget = "Valve", targetStateID = 1 } } },
+                new ModelStateData { m_AniBackType = AnimBackType.ToIdle, stateAnimName = "open", defaultAudio = Clip("opening", 0.5f),
+                    wordTags = new List<RensaVex.Data.WordTag>(), redButtonDatas = new List<RedButtonData>() },
+            };
+            return data;
+        }
+
+        // What StartLormeTec does with a decoded pack: the actor takes the first model, the model is placed in front of
+        // the camera, the panel gets the model list, the idle state and its narration start.
+        BaseActor Classroom(params Data_Nml[] models)
+        {
+            GameManager manager = Open(Marked(new byte[300]));
+            BaseActor actor = manager.m_Actor;
+            MethodInfo enter = typeof(GameManager).GetMethod("ProcessStateEnter", BindingFlags.Instance | BindingFlags.NonPublic);
+            manager.StartCoroutine(actor.Init<BaseAvatar>(models[0], (UnityAction<ModelStateData, AudioClip>)enter.CreateDelegate(typeof(UnityAction<ModelStateData, AudioClip>), manager)));
+            PlayerLoop.Run(30);
+            GameGlobal.m_NewCourseWareControl.Init_ModelTransform(actor.transform.parent.gameObject);
+            PlayerLoop.Run(5);
+            KeTangController._Instance.Init(models.ToList());
+            KeTangController._Instance.ResetController(models[0]);
+            actor.BackToIdle();
+            PlayerLoop.Run(2);
+            return actor;
+        }
+
+        static AudioSource DefaultAudio() { return GameManager._Instance.transform.FindChild("DefaultAudio").GetComponent<AudioSource>(); }
+
+        static void TapOn(Transform part)
+        {
+            Vector3 p = Camera.main.WorldToScreenPoint(part.position);
+            Input.Tap(p.x, p.y);
+            PlayerLoop.Run(3);
+        }
+
+        [Fact]
+        public void ModelIsPlacedInFrontOfTheCameraForGyroViewing()
+        {
+            BaseActor actor = Classroom(Heart());
+            GameObject placed = actor.transform.parent.gameObject;
+
+            SetModelTransform place = placed.GetComponent<SetModelTransform>();
+            Assert.Equal(new Vector3(0f, -0.5f, 5f), place.pos);
+            Assert.Equal(new Vector3(0f, 180f, 0f), place.rot);
+            Assert.NotNull(placed.GetComponent<GestureControlForARGyro>());
+            Assert.NotNull(placed.GetComponent<FourDExperienceModelControl>());
+        }
+
+        [Fact]
+        public void NarrationEndsThenRedButtonChangesState()
+        {
+            BaseActor actor = Classroom(Heart());
+            Transform valve = actor.transform.FindChild("Heart/Valve");
+            Assert.Equal("intro", DefaultAudio().clip.name);
+            Assert.False(valve.gameObject.activeSelf);
+
+            PlayerLoop.Run(20);
+            Assert.True(valve.gameObject.activeSelf);
+            TapOn(valve);
+
+            Assert.Equal("open", actor.m_CurrentAnimName);
+            Assert.True(actor.m_RedButtonClick);
+            Assert.False(valve.gameObject.activeSelf);
+            Assert.Equal("opening", DefaultAudio().clip.name);
+            Assert.Equal("btn_back", Find("KeTang/Shu/Button_Back").GetComponent<Image>().sprite.name);
+        }
+
+        [Fact]
+        public void StateThatEndsToIdleGoesBackToTheIdleNarration()
+        {
+            BaseActor actor = Classroom(Heart());
+            PlayerLoop.Run(20);
+            TapOn(actor.transform.FindChild("Heart/Valve"));
+
+            actor.GetComponentInChildren<BaseAvatar>().SendMessage("PlayNext");
+            PlayerLoop.Run(1);
+
+            Assert.Equal("root0", actor.m_CurrentAnimName);
+            Assert.Equal("intro", DefaultAudio().clip.name);
+        }
+
+        [Fact]
+        public void LabelClickPlaysVoiceSubtitleAndHighlight()
+        {
+            BaseActor actor = Classroom(Heart());
+            PlayerLoop.Run(20);
+            Toggle labels = Find("KeTang/Shu/Toggle_BiaoZhu").GetComponent<Toggle>();
+            Assert.True(labels.interactable);
+            labels.isOn = true;
+            PlayerLoop.Run(3);
+            Transform tags = Find("Panel_WordTags");
+            Assert.Equal(2, tags.childCount);
+            GameObject tag = tags.FindChild("WordTag_0").gameObject, other = tags.FindChild("WordTag_1").gameObject;
+            Assert.True(tag.activeSelf && other.activeSelf);
+
+            Assert.True(EventSystem.Click(tag));
+            PlayerLoop.Run(10);
+
+            Assert.Equal("valve", actor.transform.FindChild("AudioPlayer").GetComponent<AudioSource>().clip.name);
+            Text subTitle = Find("SubTitle/Shu/TextShow/Text").GetComponent<Text>();
+            Assert.Equal("The valve lets blood through.", subTitle.text);
+            Assert.True(subTitle.transform.parent.gameObject.activeInHierarchy);
+            Assert.True(Find("KeTang/Shu/Toggle_WenBenKuang").gameObject.activeSelf);
+            Material valve = actor.transform.FindChild("Heart/Valve").GetComponent<MeshRenderer>().material;
+            Assert.True(valve.GetFloat("_Transparent") > 0f);
+            Assert.True(actor.m_WordTagClicked);
+            Assert.False(other.activeSelf);
+        }
+
+        [Fact]
+        public void BackButtonStepsBackFromAStateThenLeavesTheModel()
+        {
+            BaseActor actor = Classroom(Heart());
+            PlayerLoop.Run(20);
+            TapOn(actor.transform.FindChild("Heart/Valve"));
+            GameObject back = Find("KeTang/Shu/Button_Back").gameObject;
+
+            EventSystem.Click(back);
+            PlayerLoop.Run(1);
+            Assert.Equal("root0", actor.m_CurrentAnimName);
+            Assert.False(actor.m_RedButtonClick);
+            Assert.Equal("btn_exit", back.GetComponent<Image>().sprite.name);
+
+            EventSystem.Click(back);
+            PlayerLoop.Run(2);
+            Assert.Contains(TestScene.Logs, l => l.Contains("ExitModel"));
+        }
+
+        [Fact]
+        public void PanelListsModelsAndSwitchesToTheChosenOne()
+        {
+            BaseActor actor = Classroom(Heart("Heart", true), Heart("Lung", false));
+            Transform list = Find("KeTang/Shu/Panel_Models");
+            Assert.Equal(2, list.childCount);
+            Assert.Equal(new Vector2(200f, 200f), ((RectTransform)list.GetChild(0)).sizeDelta);
+            Assert.Equal(new Vector2(160f, 160f), ((RectTransform)list.GetChild(1)).sizeDelta);
+
+            list.GetChild(1).GetComponent<Toggle>().isOn = true;
+            PlayerLoop.Run(40);
+
+            Assert.NotNull(actor.transform.FindChild("Lung"));
+            Assert.Null(actor.transform.FindChild("Heart"));
+            Assert.Equal("Lung", actor.m_Data_Nml.modelName);
+            Assert.True(list.GetChild(0).GetComponent<Toggle>().interactable);
+        }
+
+        [Fact]
+        public void VoiceToggleMutesTheNarration()
+        {
+            Classroom(Heart());
+            Find("KeTang/Shu/Toggle_YinPin").GetComponent<Toggle>().isOn = false;
+            Assert.Equal(0f, AudioListener.volume);
+            Find("KeTang/Shu/Toggle_YinPin").GetComponent<Toggle>().isOn = true;
+            Assert.Equal(1f, AudioListener.volume);
+        }
+
+        [Fact]
+        public void AnimationEventsPlayTheStateEffectAndSoundAndAStateChangeStopsThem()
+        {
+            BaseActor actor = Classroom(Heart());
+            GameObject lid = actor.transform.FindChild("Heart/Lid").gameObject;
+            Assert.True(lid.activeSelf);
+
+            PlayerLoop.Run(20);
+            Assert.False(lid.activeSelf);
+            Assert.Equal("beat", actor.transform.FindChild("SoundPlayer").GetComponent<AudioSource>().clip.name);
+
+            TapOn(actor.transform.FindChild("Heart/Valve"));
+            Assert.True(lid.activeSelf);
+        }
+
+        // ---- touch rotation ----
+
+        [Fact]
+        public void OneFingerDragTurnsTheModelAroundItsParent()
+        {
+            TestScene.Fresh();
+            GameObject parent = new GameObject("Turntable");
+            GameObject model = new GameObject("Model");
+            model.transform.SetParent(parent.transform, false);
+            ModelRotate rotate = model.AddComponent<ModelRotate>();
+            PlayerLoop.Run(1);
+            Input.Drag(new Vector2(500f, 500f), new Vector2(600f, 500f), 2);
+            PlayerLoop.Run(4);
+            Assert.Equal(0f, model.transform.localEulerAngles.y);
+
+            rotate.nowParent = parent.transform;
+            Input.Drag(new Vector2(500f, 500f), new Vector2(600f, 500f), 2);
+            PlayerLoop.Run(4);
+            Assert.NotEqual(0f, model.transform.localEulerAngles.y);
+        }
+    }
+}
