@@ -168,8 +168,16 @@ namespace DreamBookStart
                 ui.SetActive(false);
                 gameControl.ShenDengUIList[i] = ui;
             }
-            gameControl.ShenDengShotBtnUI = new Sprite[4];
-            gameControl.shenDengUI_En = new Sprite[5];
+            // The recognition-quality stars (0 to 3) shown while a page is aimed at, with the caption of the button that hides them.
+            GameObject nftStars = AppChild(uiRoot, "NftStars");
+            nftStars.AddComponent<Image>();
+            NftStartValueCrlNGUI stars = nftStars.AddComponent<NftStartValueCrlNGUI>();
+            stars.recEffect = AppSprites("Stars", 4);
+            stars.recEffect_En = AppSprites("Stars_En", 4);
+            stars.m_Text = AppChild(nftStars, "NftStarsText").AddComponent<Text>();
+            gameControl.mNftStartValueCrl = stars;
+            gameControl.ShenDengShotBtnUI = AppSprites("ShenDengShotBtn", 4);
+            gameControl.shenDengUI_En = AppSprites("ShenDengUI_En", 5);
             gameControl.m_Light = new Light[] { AppChild(game, "Light0").AddComponent<Light>(), AppChild(game, "Light1").AddComponent<Light>() };
             gameControl.m_NoCameraBg = AppChild(uiRoot, "NoCameraBg");
             gameControl.m_NoCameraBg.SetActive(false);
@@ -261,6 +269,14 @@ namespace DreamBookStart
             go.AddComponent<MeshFilter>();
             go.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Unlit/Transparent"));
             return go;
+        }
+        // Pictures named <name>0, <name>1...
+        static Sprite[] AppSprites(string name, int count)
+        {
+            Sprite[] sprites = new Sprite[count];
+            for (int i = 0; i < count; i++)
+                sprites[i] = Sprite.Create(new Texture2D(4, 4) { name = name + i }, new Rect(0, 0, 4, 4), new Vector2(0.5f, 0.5f));
+            return sprites;
         }
         // A picture that stays hidden until a script shows it.
         static GameObject AppHidden(GameObject parent, string name)

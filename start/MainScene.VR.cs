@@ -1,6 +1,6 @@
 // The VR part of the main scene: the gaze camera rig on "Main Camera" (son camera, glasses cameras, video plane),
 // the VR HUD under "UI Root", the magic-mirror top UI, the panorama books' hotspot prefabs and the prefabs that
-// the panorama scripts load from Resources.
+// the panorama scripts and the panorama photo viewer load from Resources.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -145,6 +145,20 @@ namespace DreamBookStart
                 GameObject points = new GameObject("PointParent");
                 points.transform.SetParent(sphere.transform, false);
                 points.AddComponent<MoviePlayer>();
+                sphere.AddComponent<MapTextureToObject>();
+            }
+
+            // The photo viewer's other prefabs: its sight, its light, the right eye's camera and a sound spot to gaze at.
+            Resources.Load("PanoFrontSight");
+            GameObject light = (GameObject)Resources.Load("PanoPointLight");
+            if (light.GetComponent<Light>() == null) light.AddComponent<Light>().type = LightType.Point;
+            GameObject second = (GameObject)Resources.Load("PanoSecondCamera");
+            if (second.GetComponent<Camera>() == null) second.AddComponent<Camera>();
+            GameObject spot = (GameObject)Resources.Load("PanoAudioObject");
+            if (spot.GetComponent<AudioSource>() == null)
+            {
+                spot.AddComponent<SphereCollider>().radius = 2f;
+                spot.AddComponent<AudioSource>();
             }
         }
 

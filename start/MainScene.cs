@@ -14,6 +14,7 @@ namespace DreamBookStart
             BuildLormeTec();
             BuildCustomTemplet();
             BuildJoystick();
+            BuildTracking();
         }
 
         // What the camera sees: a marker index, or -1 for nothing.

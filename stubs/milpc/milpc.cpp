@@ -2,7 +2,8 @@
 // pages in its images (Android/iOS/desktop builds); here there is no camera, so the stand-in keeps what the
 // scripts give it (options, run flags, loaded marker frames, vectors, the movie player, the GPS, paths) and
 // reports a loaded marker as found, with its size and a pose, while the start or a test says the camera
-// sees it (MIL_StandIn_See, the one entry point of its own). The licence check MIL_WatermarkCheck always refuses.
+// sees it (MIL_StandIn_See, an entry point of its own; MIL_StandIn_SeeCodes, the other, puts a QR code or a
+// barcode in view, for the tests). The licence check MIL_WatermarkCheck always refuses.
 //
 // Only the CSharp_* entry points that the project's code reaches are exported, with the types the SWIG
 // wrappers give them (a C# bool travels as unsigned int, a string as char*, a proxy as a pointer).
@@ -425,6 +426,7 @@ static void RenderCamera(const Point2D *corners) {
 }
 
 static bool g_seenFound = false;
+static std::string g_seenQR, g_seenBarcode;
 static Point2D g_seenCorners[4];
 
 static void Track(TrackResults &R) {
@@ -494,9 +496,14 @@ static void Track(TrackResults &R) {
     R.QRID.clear();
     if (g_run.QRDecode && g_seenFound && !m->QR.empty())
         for (unsigned char c : m->QR) R.QRID.push(c);
+    else if (g_run.QRDecode)
+        for (unsigned char c : g_seenQR) R.QRID.push(c);
     R.BarcodeID.clear();
+    if (g_run.BarcodeDecode)
+        for (unsigned char c : g_seenBarcode) R.BarcodeID.push(c);
 
-    bool stats = g_run.NFTStats && g_seenFound;
+    // a picture in view (a loaded marker or not) has all the features the tracker looks for
+    bool stats = g_run.NFTStats && seen >= 0;
     R.Stats.Matches = R.Stats.Coverage = R.Stats.Overall = stats ? 1.0f : 0.0f;
     R.Faces.Results.clear();
     R.Face3D.Found = false;
@@ -508,6 +515,8 @@ static void Track(TrackResults &R) {
 // The stand-in's own entry point: what the camera sees (index into the loaded markers, -1 nothing).
 
 EXPORT void MIL_StandIn_See(int markerIndex) { g_seen.store(markerIndex < 0 ? -1 : markerIndex); }
+// The QR code and the barcode in view (null or empty: none), read while their decoders run.
+EXPORT void MIL_StandIn_SeeCodes(const char *qr, const char *barcode) { g_seenQR = S(qr); g_seenBarcode = S(barcode); }
 
 // ---------------------------------------------------------------------------------------------
 // Build constants

@@ -49,7 +49,7 @@ namespace Game.Tests
             return id;
         }
 
-        // A fresh scene; the tracker forgets the pages an earlier scene loaded (the app itself never rebuilds its scene).
+        // A fresh scene; the tracker forgets what an earlier scene loaded (the app itself never rebuilds its scene).
         static void Fresh()
         {
             milpc.Options.Clear();
@@ -158,8 +158,8 @@ namespace Game.Tests
             Assert.False(animation.isPlaying);
         }
 
-        // B4/B10: an encyclopedia page recognised for long enough: recognition stops, the pin shows "found", the host
-        // is told the page and the camera picture is hidden.
+        // B4/B10: an encyclopedia page recognised for long enough: recognition stops, the cognition-card pin shows its
+        // picture 2 (also in the uGUI twin), the host is told the page and the camera picture is hidden.
         [Fact]
         public void AnEncyclopediaPageRecognisedShowsThePinAndTellsTheHost()
         {
@@ -175,8 +175,8 @@ namespace Game.Tests
             Assert.False(GameGlobal.m_baikebookcontrol.m_cameraTex.enabled);
         }
 
-        // B4/B8: a recognised page lost once scanning is on again: the pin says "look again", and five seconds later the
-        // hint overlay plays instead, from the other prompt's pictures when the book asks for them.
+        // B4/B8: a recognised page lost once scanning is on again: the pin goes back to picture 0, and five seconds later
+        // the hint overlay plays instead, from the other prompt's pictures when the book asks for them.
         [Fact]
         public void AnEncyclopediaPageLostShowsTheHintOverlayFiveSecondsLater()
         {
@@ -199,7 +199,7 @@ namespace Game.Tests
             Assert.False(Pin.enabled);
         }
 
-        // B5: a class-schedule card on a locked book: the host is asked once, no model is picked, the pin says "look again".
+        // B5: a class-schedule card on a locked book: the host is asked once, no model is picked, the pin shows picture 0.
         [Fact]
         public void AClassScheduleCardOfALockedBookShowsNoModel()
         {
@@ -240,7 +240,7 @@ namespace Game.Tests
         }
 
         // B6: "scan" trains the covers in the host's cover folder; a recognised cover is sent to the host as JSON and
-        // scanning stops; a QR code read is sent the same way.
+        // scanning stops; a QR code or a barcode in view is sent the same way, with its own type.
         [Fact]
         public void AScannedBookCoverIsSentToTheHostAndScanningStops()
         {
@@ -265,13 +265,22 @@ namespace Game.Tests
                 Assert.False(Globals.TrackMgr.RunRecognition);
                 Assert.False(GameGlobal.m_ScanCoverToBookControl.saoMiao_UI.activeSelf);
 
+                See(-1, 1);
+                milpcStandIn.SeeCodes("http://book/42", null);
                 Send("OpenHomeScan");
-                Globals.TrackEvents.QRDecodeEvent("http://book/42");
+                PlayerLoop.Run(2);
                 Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgSendScanningData(\"{\"dataType\":0,\"dataContent\":\"http://book/42\"}\")"));
                 Assert.False(Globals.TrackMgr.RunQRDecode);
+
+                milpcStandIn.SeeCodes(null, "9787020002207");
+                Send("OpenHomeScan");
+                PlayerLoop.Run(2);
+                Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgSendScanningData(\"{\"dataType\":1,\"dataContent\":\"9787020002207\"}\")"));
+                Assert.False(Globals.TrackMgr.RunBarcodeDecode);
             }
             finally
             {
+                milpcStandIn.SeeCodes(null, null);
                 Directory.Delete(covers, true);
             }
         }

@@ -99,5 +99,109 @@ namespace Game.Tests
             Assert.Equal("lung.unity3d", names[1].url);
             Assert.Null(DeEnCode.DeCodeKJNames(null));
         }
+
+        // C1: ADLog and Debuger speak only in debug mode; DebugLogger always.
+        [Fact]
+        public void DebugLinesPrintOnlyInDebugModeExceptDebugLoggers()
+        {
+            TestScene.Fresh();
+            try
+            {
+                Debuger.Log("quiet log");
+                ADLog.LogError("quiet error", null);
+                DebugLogger.LogWarnning("always");
+                ADLog.isDebugMode = true;
+                Debuger.LogError("loud error");
+            }
+            finally { ADLog.isDebugMode = false; }
+            Assert.DoesNotContain("quiet log", TestScene.Logs);
+            Assert.DoesNotContain("quiet error", TestScene.Logs);
+            Assert.Contains("always", TestScene.Logs);
+            Assert.Contains("loud error", TestScene.Logs);
+        }
+
+        // C5: a callout's label shows its picture while the model point is on screen and hides while it is not.
+        [Fact]
+        public void ACalloutLabelHidesWhileItsModelPointIsOffScreen()
+        {
+            TestScene.Fresh();
+            GameGlobal.m_gamecontrol.bm_Transparent = new Material(Shader.Find("Unlit/Transparent"));
+            Transform cam = Camera.main.transform;
+            GameObject model = new GameObject("Model");
+            model.transform.position = cam.position + cam.forward * 5f;
+            GameObject label = new GameObject("Label");
+            label.AddComponent<MeshRenderer>().material = new Material(Shader.Find("Unlit/Transparent"));
+            label.transform.position = model.transform.position + cam.up;
+            Texture2D picture = new Texture2D(4, 4);
+            UIController callout = CommanClass.AddUIController(model.transform, null, model.transform, label.transform, picture);
+            callout.line.t2 = label.transform;
+            PlayerLoop.Run(1);
+            MeshRenderer shown = label.GetComponent<MeshRenderer>();
+            Assert.True(shown.enabled);
+            Assert.Same(picture, shown.material.mainTexture);
+
+            model.transform.position += cam.right * 50f;
+            PlayerLoop.Run(1);
+            Assert.False(shown.enabled);
+            model.transform.position -= cam.right * 50f;
+            PlayerLoop.Run(1);
+            Assert.True(shown.enabled);
+        }
+
+        static MeshRenderer Part(string name, Transform parent)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent, false);
+            MeshRenderer r = go.AddComponent<MeshRenderer>();
+            r.material = new Material(Shader.Find("Standard"));
+            return r;
+        }
+
+        // C6: a part with Queue takes its queue, QueueControl puts the model's other parts first, SetREnderQueue adds.
+        [Fact]
+        public void RenderOrderScriptsSetTheQueuesOfTheirParts()
+        {
+            TestScene.Fresh();
+            Transform root = new GameObject("Package").transform;
+            Transform model = new GameObject("Model").transform;
+            model.SetParent(root, false);
+            MeshRenderer plain = Part("Body", model), glass = Part("Glass", model), halo = Part("Halo", null);
+            glass.gameObject.AddComponent<Queue>().m_queue = 3100;
+            Part("Control", root).gameObject.AddComponent<QueueControl>();
+            halo.gameObject.AddComponent<SetREnderQueue>().queue = 5;
+            PlayerLoop.Run(1);
+            Assert.Equal(0, plain.material.renderQueue);
+            Assert.Equal(3100, glass.material.renderQueue);
+            Assert.Equal(2005, halo.material.renderQueue);
+        }
+
+        // C6: ReverseNormals turns a mesh inside out (normals, winding) and mirrors its picture.
+        [Fact]
+        public void ReverseNormalsTurnsTheMeshInsideOut()
+        {
+            TestScene.Fresh();
+            GameObject sphere = new GameObject("Sphere");
+            Mesh mesh = new Mesh { vertices = new[] { Vector3.zero, Vector3.right, Vector3.up }, normals = new[] { Vector3.back, Vector3.back, Vector3.back }, triangles = new[] { 0, 1, 2 } };
+            sphere.AddComponent<MeshFilter>().mesh = mesh;
+            MeshRenderer r = sphere.AddComponent<MeshRenderer>();
+            r.material = new Material(Shader.Find("Unlit/Texture"));
+            sphere.AddComponent<ReverseNormals>();
+            PlayerLoop.Run(1);
+            Mesh turned = sphere.GetComponent<MeshFilter>().mesh;
+            Assert.All(turned.normals, n => Assert.Equal(Vector3.forward, n));
+            Assert.Equal(new[] { 1, 0, 2 }, turned.triangles);
+            Assert.Equal(new Vector2(-1f, 1f), r.material.GetTextureScale("_MainTex"));
+        }
+
+        // C6: the UI root is scaled so that the screen's height is 2 units.
+        [Fact]
+        public void TheUIRootIsScaledToTheScreenHeight()
+        {
+            TestScene.Fresh();
+            GameObject root = new GameObject("UIRoot");
+            root.AddComponent<UIRootControl>();
+            PlayerLoop.Run(1);
+            Assert.Equal(2f / Screen.height, root.transform.localScale.y, 6);
+        }
     }
 }

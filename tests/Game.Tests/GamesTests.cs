@@ -423,7 +423,7 @@ namespace Game.Tests
         // ---- S1 / S2: 2D Spine scene ----
 
         [Fact]
-        public void ThePageInViewPlaysIts2DSceneOnTheMarkerStopsItWhenLostAndReplaysItWhenSeenAgain()
+        public void ThePageInViewPlaysIts2DSceneCharacterThenDialogStopsWhenLostAndReplaysWhenSeenAgain()
         {
             TestScene.Fresh();
             AndroidJavaObject.SetAnswer("MsgGetMarkerIsLocked", false);
@@ -432,13 +432,28 @@ namespace Game.Tests
             MainScene.See(0);
             PlayerLoop.Run(20);
             TwoDimensionPlayer player = GameObject.Find("LoadModel").GetComponentInChildren<TwoDimensionPlayer>();
-            Assert.NotNull(player);
-            Assert.True(player.transform.Find("fox").gameObject.activeSelf);
+            Assert.Equal(new Vector3(800, 600, 0), player.markerSize);
+            GameObject fox = player.transform.Find("fox").gameObject;
+            Assert.True(fox.activeSelf);
+            Assert.Equal("Talk", fox.GetComponent<Spine.Unity.SkeletonAnimation>().AnimationName);
+            Assert.True(fox.GetComponent<AudioSource>().isPlaying);
+            Text text = player.GetComponentsInChildren<Text>(true).Single();
+            Assert.Equal(string.Empty, text.text);
+
+            PlayerLoop.Run(15);   // the voice (0.5 s) ends: the dialog box comes and types at 10 letters a second
+            GameObject bubble = text.transform.parent.gameObject;
+            Assert.False(fox.activeSelf);
+            Assert.True(bubble.activeSelf);
+            Assert.InRange(text.text.Length, 1, 4);
+            Assert.StartsWith(text.text, "Hello");
+            PlayerLoop.Run(30);
+            Assert.Equal("Hello", text.text);
+            Assert.False(bubble.activeSelf);
 
             MainScene.See(-1);
             PlayerLoop.Run(10);
             Assert.False(player.gameObject.activeSelf);
-            Assert.False(player.transform.Find("fox").gameObject.activeSelf);
+            Assert.Equal(string.Empty, text.text);
 
             MainScene.See(0);   // seen again: the scene plays from its start
             PlayerLoop.Run(20);
@@ -462,42 +477,6 @@ namespace Game.Tests
             Assert.Null(actor.GetComponent<Spine.Unity.SkeletonAnimation>());
             Assert.False(ended);
             Assert.False(SpineHelper.CheckSpinePathLegal(folder));
-        }
-
-        [Fact]
-        public void APageWithA2DSceneShowsTheCharacterSpeakingThenTheDialogTyping()
-        {
-            TestScene.Fresh();
-            string page = WritePage("P1");
-            GameObject marker = new GameObject("Marker");
-
-            SpineAnimationHelper.Instance.PlayTwoDimension(page, marker.transform);
-            PlayerLoop.Run(12);
-
-            TwoDimensionPlayer player = marker.GetComponentInChildren<TwoDimensionPlayer>();
-            Assert.NotNull(player);
-            Assert.Equal(new Vector3(800, 600, 0), player.markerSize);
-            GameObject fox = player.transform.Find("fox").gameObject;
-            Spine.Unity.SkeletonAnimation skeleton = fox.GetComponent<Spine.Unity.SkeletonAnimation>();
-            Assert.True(fox.activeSelf);
-            Assert.Equal("Talk", skeleton.AnimationName);
-            Assert.True(fox.GetComponent<AudioSource>().isPlaying);
-            Text text = player.GetComponentsInChildren<Text>(true).Single();
-            Assert.Equal(string.Empty, text.text);
-
-            PlayerLoop.Run(17);   // the voice (0.5 s) ends: the dialog box comes and types at 10 letters a second
-            GameObject bubble = text.transform.parent.gameObject;
-            Assert.False(fox.activeSelf);
-            Assert.True(bubble.activeSelf);
-            Assert.InRange(text.text.Length, 1, 4);
-            Assert.StartsWith(text.text, "Hello");
-            PlayerLoop.Run(30);
-            Assert.Equal("Hello", text.text);
-            Assert.False(bubble.activeSelf);
-
-            SpineAnimationHelper.Instance.Stop();
-            Assert.False(player.gameObject.activeSelf);
-            Assert.Equal(string.Empty, text.text);
         }
     }
 }

@@ -16,6 +16,8 @@ namespace Game.Tests
             PlayerLoop.Reset();
             AndroidJavaObject.ResetAnswers();
             milpcStandIn.See(-1);
+            milpcStandIn.SeeCodes(null, null);
+            milpc.Options.Recognizer.clearMarker();
             Logs.Clear();
             if (!s_Hooked) { Application.logMessageReceived += (text, stack, type) => Logs.Add(text); s_Hooked = true; }
             MainScene.Build();

@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using DreamBookStart;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
@@ -66,6 +70,385 @@ namespace Game.Tests
                 milpc.MILThread_SetCallBack(null);
                 GC.KeepAlive(handler);
             }
+        }
+
+        // The start's scene with its tracking part; the tracker forgets what an earlier scene loaded and sees nothing.
+        static void Fresh()
+        {
+            milpc.Options.Clear();
+            milpc.Options.Recognizer.clearMarker();
+            milpcStandIn.SeeCodes(null, null);
+            TestScene.Fresh();
+            MainScene.BuildTracking();
+        }
+
+        static void See(int marker, int frames)
+        {
+            milpcStandIn.See(marker);
+            PlayerLoop.Run(frames);
+        }
+
+        // A recognition model (the tracker's format) that knows this many cards.
+        static string RecognitionModel(int cards)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "cards-" + Guid.NewGuid().ToString("N") + ".tellalor");
+            File.WriteAllText(path, "milpc recognition model\n" + string.Join("\n", Enumerable.Range(0, cards).Select(i => "card" + i + ".png")) + "\n");
+            milpc.Options.Recognizer.loadMarker(path);
+            Globals.TrackMgr.RunRecognition = true;
+            return path;
+        }
+
+        static int HostCount(string call) { return TestScene.HostCalls.Count(c => c.Contains(call)); }
+
+        // T2: a card held in view is reported once it has been recognised on seven frames in a row (a glimpse is not);
+        // once it has been out of view for six frames, its loss is reported.
+        [Fact]
+        public void ARecognisedCardIsReportedAfterItsDebounceAndItsLossAfterSixEmptyFrames()
+        {
+            Fresh();
+            string model = RecognitionModel(3);
+            List<int> read = new List<int>(), lost = new List<int>(), pre = new List<int>();
+            TrackerEvents.RecognitionEvent onRead = id => read.Add(id), onLost = id => lost.Add(id), onPre = id => pre.Add(id);
+            TrackerEvents.WhenReadRecognitionEvent += onRead;
+            TrackerEvents.WhenReadRecognitionLostEvent += onLost;
+            TrackerEvents.WhenPreReadRecognitionEvent += onPre;
+            try
+            {
+                See(2, 6);
+                Assert.Empty(read);
+                Assert.Equal(6, pre.Count(id => id == 2));
+                See(2, 1);
+                Assert.Equal(new[] { 2 }, read);
+                Assert.Equal(2, VideoCam.instance.getRecognitionIDValue);
+
+                See(-1, 5);
+                Assert.Empty(lost);
+                See(-1, 1);
+                Assert.Single(lost);
+                Assert.Equal(-1, VideoCam.instance.getRecognitionIDValue);
+
+                // a card the model does not know is never reported
+                See(5, 20);
+                Assert.Single(read);
+            }
+            finally
+            {
+                TrackerEvents.WhenReadRecognitionEvent -= onRead;
+                TrackerEvents.WhenReadRecognitionLostEvent -= onLost;
+                TrackerEvents.WhenPreReadRecognitionEvent -= onPre;
+                milpcStandIn.See(-1);
+                milpc.Options.Recognizer.clearMarker();
+                File.Delete(model);
+            }
+        }
+
+        // T2, the encyclopedia book: a card wavering with another for three seconds makes the host show both as similar
+        // cards ([a,b,-1]); a card held steadily is reported after 37 frames (not 7) and the hint is hidden.
+        [Fact]
+        public void TheEncyclopediaBookShowsSimilarCardsAndWaitsLongerForOne()
+        {
+            Fresh();
+            string model = RecognitionModel(3);
+            List<int> read = new List<int>();
+            TrackerEvents.RecognitionEvent onRead = id => read.Add(id);
+            TrackerEvents.WhenReadRecognitionEvent += onRead;
+            try
+            {
+                GameGlobal.m_gamecontrol.dreamBookMode = DreamBookModes.BaiKeBookMode;
+                for (int i = 0; i < 5 && !TestScene.HostWasAsked("MsgShowSimilarMarker"); i++)
+                {
+                    See(1, 20);
+                    See(0, 20);
+                }
+                Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgShowSimilarMarker(\"[0,1,-1]\")"));
+                Assert.Empty(read);
+
+                See(2, 36);
+                Assert.Empty(read);
+                int hidden = HostCount("MsgHideSimilarMarker");
+                See(2, 1);
+                Assert.Equal(new[] { 2 }, read);
+                Assert.Equal(hidden + 1, HostCount("MsgHideSimilarMarker"));
+            }
+            finally
+            {
+                TrackerEvents.WhenReadRecognitionEvent -= onRead;
+                milpcStandIn.See(-1);
+                milpc.Options.Recognizer.clearMarker();
+                File.Delete(model);
+            }
+        }
+
+        // T3: the host opens "scan"; a barcode in view goes to the host as scanning data and scanning stops, so the code
+        // still in view is not sent again; scanning again, a QR code goes the same way.
+        [Fact]
+        public void AQRCodeOrBarcodeInViewIsSentToTheHostOnce()
+        {
+            Fresh();
+            try
+            {
+                Program.Execute("send Game OpenHomeScan");
+                milpcStandIn.SeeCodes(null, "9787020002207");
+                PlayerLoop.Run(5);
+                Assert.Equal(1, HostCount("MsgSendScanningData(\"{\"dataType\":1,\"dataContent\":\"9787020002207\"}\")"));
+                Assert.Equal("9787020002207", VideoCam.BarcodeID);
+                Assert.False(GameGlobal.m_ScanCoverToBookControl.saoMiao_UI.activeSelf);
+                PlayerLoop.Run(5);
+                Assert.Equal(1, HostCount("MsgSendScanningData"));
+
+                milpcStandIn.SeeCodes("http://book/7", null);
+                Program.Execute("send Game OpenHomeScan");
+                PlayerLoop.Run(5);
+                Assert.Equal(1, HostCount("MsgSendScanningData(\"{\"dataType\":0,\"dataContent\":\"http://book/7\"}\")"));
+                Assert.Equal("http://book/7", VideoCam.QRID);
+            }
+            finally
+            {
+                milpcStandIn.SeeCodes(null, null);
+            }
+        }
+
+        // T8/T10: the host enters the DIY "magic lamp" mode; framing a picture lights three stars and the shot button;
+        // the shot saves the framed camera picture as 1.jpg, tells the host to put the lamp, and makes the picture the
+        // marker: seen again, the lamp stands on it.
+        [Fact]
+        public void TheMagicLampPhotographsThePictureAndStandsOnIt()
+        {
+            Fresh();
+            string photo = GameGlobal.appPath + "1.jpg";
+            File.Delete(photo);
+            try
+            {
+                Program.Execute("send Game EnterDIYType");
+                NftStartValueCrlNGUI stars = GameGlobal.m_gamecontrol.mNftStartValueCrl;
+                Button shot = GameGlobal.m_gamecontrol.ShenDengUIList[0].GetComponent<Button>();
+                Assert.Same(stars.recEffect[0], stars.GetComponent<Image>().overrideSprite);
+                Assert.False(shot.enabled);
+
+                See(0, (int)(2f / Time.frameStep) + 1);
+                Assert.Same(stars.recEffect[3], stars.GetComponent<Image>().overrideSprite);
+                Assert.True(shot.enabled);
+                Assert.False(milpc.Options.IsColAR);
+
+                EventSystem.Click(shot.gameObject);
+                PlayerLoop.Run(3);
+                Assert.True(TestScene.HostWasAsked("MsgPutMagicLamp"));
+                Assert.True(File.Exists(photo));
+                Assert.Equal(GameObject.Find("NFTBook").GetComponent<TrackerMarker>().Markers[0].Name, photo);
+
+                See(-1, 3);
+                See(0, 10);
+                GameObject lamp = GameGlobal.m_gamecontrol.customBookModelGameObject;
+                Assert.NotNull(lamp);
+                Assert.Equal("Alading(Clone)", lamp.name);
+                Assert.Equal("LoadModel", lamp.transform.parent.name);
+            }
+            finally
+            {
+                milpcStandIn.See(-1);
+                File.Delete(photo);
+            }
+        }
+
+        // T10: the stars and the shot button follow the tracker's rating of the framed picture: below 0.2 none, from 0.2
+        // one, from 0.4 two and the button works, from 0.7 three.
+        [Fact]
+        public void TheStarsAndTheShotButtonFollowTheRatingThresholds()
+        {
+            Fresh();
+            GameControl game = GameGlobal.m_gamecontrol;
+            Image stars = game.mNftStartValueCrl.GetComponent<Image>();
+            Button shot = game.ShenDengUIList[0].GetComponent<Button>();
+            float[] ratings = { 0.19f, 0.2f, 0.39f, 0.4f, 0.69f, 0.7f, 1f };
+            int[] starCounts = { 0, 1, 1, 2, 2, 3, 3 };
+            for (int i = 0; i < ratings.Length; i++)
+            {
+                GameGlobal.m_videocam.nftStatsValue = ratings[i];
+                game.UpdateNFTStats();
+                Assert.Same(game.mNftStartValueCrl.recEffect[starCounts[i]], stars.overrideSprite);
+                Assert.Equal(starCounts[i] >= 2, shot.enabled);
+                Assert.Same(game.ShenDengShotBtnUI[Math.Max(0, starCounts[i] - 1)], shot.GetComponent<Image>().sprite);
+            }
+        }
+
+        // A picture of the temp folder registered as the one marker, as the DIY shot and the courseware pages do.
+        static string RegisterPicture()
+        {
+            string picture = Path.Combine(Path.GetTempPath(), "picture-" + Guid.NewGuid().ToString("N") + ".png");
+            File.WriteAllBytes(picture, new Texture2D(300, 300).EncodeToPNG());
+            GameGlobal.m_mxrsdkfunction.OnLineTrack(new[] { picture }, false);
+            PlayerLoop.Run(2);
+            return picture;
+        }
+
+        // T9: a freshly made page marker is registered in place of the book's and found when seen; registered while a
+        // courseware model loads, tracking goes on and the host's loading view is removed.
+        [Fact]
+        public void AFreshlyRegisteredMarkerIsFoundWhenSeen()
+        {
+            Fresh();
+            List<TrackerMarker> found = new List<TrackerMarker>();
+            TrackerEvents.MarkerEvent onAppear = m => found.Add(m);
+            TrackerEvents.WhenMarkerAppear += onAppear;
+            string picture = RegisterPicture();
+            try
+            {
+                See(0, 5);
+                Assert.Equal("NFTBook", Assert.Single(found).name);
+                Assert.False(TestScene.HostWasAsked("MsgRemoveCWModelLoadingView"));
+
+                GameGlobal.m_mxrsdkfunction.isAlreadyRegister = true;
+                File.Delete(RegisterPicture());
+                Assert.True(TestScene.HostWasAsked("MsgRemoveCWModelLoadingView"));
+                Assert.True(VideoCam.Run);
+            }
+            finally
+            {
+                TrackerEvents.WhenMarkerAppear -= onAppear;
+                milpcStandIn.See(-1);
+                File.Delete(picture);
+            }
+        }
+
+        // T7: with the camera picture closed, the picture is hidden and a page in view is not tracked; reopened with the
+        // delay, tracking comes back two seconds later.
+        [Fact]
+        public void ClosingTheCameraPictureStopsTrackingUntilItIsReopened()
+        {
+            Fresh();
+            int appeared = 0;
+            TrackerEvents.MarkerEvent onAppear = m => appeared++;
+            TrackerEvents.WhenMarkerAppear += onAppear;
+            string picture = RegisterPicture();
+            try
+            {
+                VideoPlaneControl.Instance.closeVideoPlaneFunc();
+                Assert.False(GameObject.Find("VideoPlane").GetComponent<MeshRenderer>().enabled);
+                See(0, 10);
+                Assert.Equal(0, appeared);
+
+                VideoPlaneControl.Instance.openVideoPlaneFunc();
+                Assert.True(GameObject.Find("VideoPlane").GetComponent<MeshRenderer>().enabled);
+                See(0, 5);
+                Assert.Equal(1, appeared);
+
+                See(-1, 10);
+                VideoPlaneControl.Instance.closeNFTFunc();
+                Assert.False(GameGlobal.m_linemove.enabled);
+                VideoPlaneControl.Instance.openOrCloseNFTDelay();
+                See(0, (int)(2f / Time.frameStep) - 5);
+                Assert.Equal(1, appeared);
+                PlayerLoop.Run(10);
+                Assert.Equal(2, appeared);
+            }
+            finally
+            {
+                TrackerEvents.WhenMarkerAppear -= onAppear;
+                milpcStandIn.See(-1);
+                File.Delete(picture);
+            }
+        }
+
+        // T6: the tracker options follow the scene's switches each frame and keep the tracking kind the tracker set;
+        // colour AR is turned off by the DIY mode and on again by a book mode's switch.
+        [Fact]
+        public void TrackerOptionsFollowTheSwitchesAndKeepTheTrackingKind()
+        {
+            Fresh();
+            milpc.Options.UpdateTrackOptions(milpc.TRACKOPT_ENABLE_TRACK_NFT_BASED, 0);
+            Globals.TrackOptions.trackOptions.MIRROR = true;
+            Globals.TrackOptions.debugOptions.DEBUG_CONTOURS = true;
+            PlayerLoop.Run(1);
+            Assert.True(milpc.Options.TRACKOPT_IS_TRACK_NFT_BASED());
+            Assert.False(milpc.Options.TRACKOPT_IS_TRACK_NORMAL());
+            Assert.True(milpc.Options.TRACKOPT_IS_MIRROR());
+            Assert.Equal((uint)milpc.TRACKOPT_ENABLE_DEBUG_CONTOURS, milpc.Options.GetDebugOptions());
+            Assert.True(milpc.Options.IsColAR);
+
+            Program.Execute("send Game EnterDIYType");
+            Assert.False(milpc.Options.IsColAR);
+            Globals.TrackOptions.EnableIsColorAR(1);
+            PlayerLoop.Run(1);
+            Assert.True(milpc.Options.IsColAR);
+            Globals.TrackOptions.EnableIsColorAR(2);
+            PlayerLoop.Run(1);
+            Assert.True(milpc.Options.IsColAR);
+        }
+
+        // T5: with gyro stabilisation running, the camera turns with the phone's gyro; without it, it does not.
+        [Fact]
+        public void TheGyroStabilisedCameraTurnsWithThePhone()
+        {
+            Fresh();
+            Quaternion before = Input.gyro.attitude;
+            try
+            {
+                Transform camera = Camera.main.transform;
+                camera.gameObject.AddComponent<Gyro>();
+                Globals.TrackMgr.RunGyroStab = true;
+                Input.gyro.attitude = Quaternion.identity;
+                PlayerLoop.Run(2);
+                Quaternion level = camera.localRotation;
+
+                Quaternion tilt = Quaternion.Euler(20, 30, 0);
+                Input.gyro.attitude = tilt;
+                PlayerLoop.Run(2);
+                Assert.True(Quaternion.Angle(tilt * level, camera.localRotation) < 0.01f);
+                Assert.Equal(Vector3.zero, camera.position);
+
+                Globals.TrackMgr.RunGyroStab = false;
+                Input.gyro.attitude = Quaternion.identity;
+                PlayerLoop.Run(2);
+                Assert.True(Quaternion.Angle(tilt * level, camera.localRotation) < 0.01f);
+            }
+            finally
+            {
+                Input.gyro.attitude = before;
+            }
+        }
+
+        // T12: a screenshot is written once as a PNG of the screen's size to the external files folder, and copied to
+        // the photo album when asked.
+        [Fact]
+        public void AScreenshotIsSavedOnceAndCopiedToTheAlbum()
+        {
+            Fresh();
+            string folder = GameUtils.VecUChar2String(milpc.MIL_GetExternalFilesDirAndroid());
+            string album = Path.Combine(Path.GetDirectoryName(folder), "album");
+            string pattern = "Screen_" + Screen.width + "x" + Screen.height + "_*.png";
+            Directory.CreateDirectory(folder);
+            string[] earlier = Directory.GetFiles(folder, pattern);
+            new GameObject("Screenshot").AddComponent<Screenshot>();
+            PlayerLoop.Run(1);
+
+            Screenshot.TakeScreenshot(true);
+            PlayerLoop.Run(3);
+            string shot = Assert.Single(Directory.GetFiles(folder, pattern).Except(earlier));
+            try
+            {
+                Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(shot).Take(4));
+                Assert.True(File.Exists(Path.Combine(album, Path.GetFileName(shot))));
+                PlayerLoop.Run(3);
+                Assert.Single(Directory.GetFiles(folder, pattern).Except(earlier));
+            }
+            finally
+            {
+                File.Delete(shot);
+                File.Delete(Path.Combine(album, Path.GetFileName(shot)));
+            }
+        }
+
+        // T13: the NFT-loading text is shown only while the tracker loads NFT data, and VideoCam turns it to the screen.
+        [Fact]
+        public void TheNFTLoadingTextIsHiddenWhenNothingLoads()
+        {
+            Fresh();
+            GameObject text = new GameObject("LoadingText");
+            text.AddComponent<MeshRenderer>();
+            text.AddComponent<LoadingText>();
+            PlayerLoop.Run(2);
+            Assert.False(text.GetComponent<Renderer>().enabled);
+            Assert.Same(text, Globals.LoadingTextObj);
         }
     }
 }

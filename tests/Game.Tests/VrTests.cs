@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
 using System.Linq;
+using System.IO;
 using System.Reflection;
+using System.Text;
 using DreamBookStart;
 using UnityEngine;
 using Xunit;
@@ -9,8 +11,60 @@ using Xunit;
 namespace Game.Tests
 {
     [Collection("Scene")]
-    public class VrTests
+    public class VrTests : IDisposable
     {
+        readonly string m_AppRootBefore = Environment.GetEnvironmentVariable("DREAMBOOK_APP_ROOT");
+        string m_Temp;
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("DREAMBOOK_APP_ROOT", m_AppRootBefore);
+            Input.gyro.attitude = Quaternion.identity;
+            if (m_Temp != null) Directory.Delete(m_Temp, true);
+        }
+
+        static byte[] Wav(float seconds)
+        {
+            int rate = 8000, samples = (int)(rate * seconds);
+            MemoryStream m = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(m);
+            w.Write(Encoding.ASCII.GetBytes("RIFF")); w.Write(36 + samples * 2); w.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
+            w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(rate); w.Write(rate * 2); w.Write((short)2); w.Write((short)16);
+            w.Write(Encoding.ASCII.GetBytes("data")); w.Write(samples * 2); w.Write(new byte[samples * 2]);
+            return m.ToArray();
+        }
+
+        // A book in the app's book folder (a temp folder): its config naming the mode, its files (name -> bytes).
+        string Book(string name, string mode, params (string, byte[])[] files)
+        {
+            if (m_Temp == null) m_Temp = Path.Combine(Path.GetTempPath(), "vrbooks-" + Guid.NewGuid().ToString("N"));
+            string book = Path.Combine(m_Temp, name);
+            Directory.CreateDirectory(book);
+            File.WriteAllText(Path.Combine(book, "config.xml"), "<config><mode>" + mode + "</mode></config>");
+            foreach (var (file, bytes) in files)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(book, file)));
+                File.WriteAllBytes(Path.Combine(book, file), bytes);
+            }
+            return m_Temp;
+        }
+
+        // The host opens a book of the app's book folder.
+        static void Open(string root, string book)
+        {
+            Environment.SetEnvironmentVariable("DREAMBOOK_APP_ROOT", root);
+            TestScene.Fresh();
+            Program.Execute("send Game LoadBookMarker {\"book_id\":\"" + book + "\"}");
+        }
+
+        // The user turns the phone until the middle of the view is on a point (the gyroscope drives the camera).
+        static void TurnTo(Vector3 point)
+        {
+            Transform cam = Camera.main.transform;
+            Quaternion look = Quaternion.LookRotation(point - cam.position);
+            Input.gyro.attitude = Quaternion.Inverse(cam.parent.rotation) * look * Quaternion.Inverse(new Quaternion(0f, 0f, 1f, 0f));
+        }
+
         // The main scene with its VR rig.
         static MagicGlassRayDetection VrScene()
         {
@@ -97,6 +151,159 @@ namespace Game.Tests
             PlayerLoop.Run(1);
             gaze.ChangeCanRay();
             return s;
+        }
+
+        // A panorama book's others/config.xml: the start button shows scene S1 (picture, music), whose hotspots are a
+        // bird's song on the right and a map on the left.
+        const string PanoramaConfig = @"<config><resources>
+<images><image><id>I1</id><path>/others/room.png</path></image><image><id>I2</id><path>/others/map.png</path></image></images>
+<audios><audio><id>A1</id><path>/others/bgm.wav</path></audio><audio><id>A2</id><path>/others/bird.wav</path></audio></audios>
+</resources><events>
+<event><event_type>DE_EVENT_TOUCH_BUTTON</event_type><action_id>Button1</action_id><actions><track><row>
+  <action><id>S1</id><action_type>DE_ACTION_360_SCENE_IMAGE</action_type><parameters><image_id>I1</image_id><audio_id>A1</audio_id></parameters></action>
+</row></track></actions></event>
+<event><event_type>DE_EVENT_TOUCH_360_SCENE</event_type><action_id>S1</action_id><parameters><position><x>0.5</x><y>0</y></position></parameters><actions><track><row>
+  <action><id>H1</id><action_type>DE_ACTION_AUDIO</action_type><parameters><audio_id>A2</audio_id><tag_id>Bird</tag_id></parameters></action>
+</row></track></actions></event>
+<event><event_type>DE_EVENT_TOUCH_360_SCENE</event_type><action_id>S1</action_id><parameters><position><x>-0.5</x><y>0</y></position></parameters><actions><track><row>
+  <action><id>H2</id><action_type>DE_ACTION_2D_IMAGE</action_type><parameters><image_id>I2</image_id><tag_id>Map</tag_id></parameters></action>
+</row></track></actions></event>
+</events></config>";
+
+        string PanoramaBook(string config)
+        {
+            return Book("pano", "PanoramaBookMode", ("others/config.xml", Encoding.UTF8.GetBytes(config)),
+                ("others/room.png", new Texture2D(64, 32).EncodeToPNG()), ("others/map.png", new Texture2D(8, 6).EncodeToPNG()),
+                ("others/bgm.wav", Wav(3f)), ("others/bird.wav", Wav(1f)));
+        }
+
+        static Transform Hotspot(string name)
+        {
+            return GameObject.Find("PointParent").GetComponentsInChildren<Transform>().First(t => t.name == name);
+        }
+
+        // V1: the host opens a panorama book: the sphere shows the start scene's picture and music, its hotspots wait
+        // around the viewer, the glasses view counts down; turning the phone onto a hotspot for a second opens it.
+        [Fact]
+        public void APanoramaBookShowsItsSphereAndGazingAtAHotspotPlaysIt()
+        {
+            Open(PanoramaBook(PanoramaConfig), "pano");
+            PlayerLoop.Run(30);
+            Transform points = GameObject.Find("PointParent").transform;
+            Assert.Equal(64, points.parent.GetComponent<MeshRenderer>().material.mainTexture.width);
+            Assert.True(points.parent.GetComponent<AudioSource>().isPlaying);
+            Assert.Equal(new[] { "Bird", "Map" }, points.GetComponentsInChildren<TextMesh>().Select(t => t.text).OrderBy(n => n));
+            Assert.True(Camera.main.GetComponent<VRGlassesControl>().GlassCameraLeft.enabled);
+            Assert.True(TestScene.HostWasAsked("MsgRemoveGameLoadingView"));
+
+            Transform bird = Hotspot("AudioPoint");
+            PlayerLoop.Run(160);
+            TurnTo(bird.position);
+            PlayerLoop.Run(45);
+            Assert.True(bird.GetComponent<AudioSource>().isPlaying);
+            Assert.False(bird.Find("Biao").GetComponent<MeshRenderer>().enabled);
+        }
+
+        // Opening the next hotspot closes the one open before; a picture grows to its own proportions.
+        [Fact]
+        public void GazingAtAnotherHotspotClosesTheFirstAndAPictureGrowsToItsShape()
+        {
+            Open(PanoramaBook(PanoramaConfig), "pano");
+            PlayerLoop.Run(170);
+            Transform bird = Hotspot("AudioPoint"), map = Hotspot("ImagePoint");
+            TurnTo(bird.position);
+            PlayerLoop.Run(45);
+            TurnTo(map.position);
+            PlayerLoop.Run(75);
+            Assert.False(bird.GetComponent<AudioSource>().isPlaying);
+            Assert.True(bird.Find("Biao").GetComponent<MeshRenderer>().enabled);
+            Assert.Equal(new Vector3(1f, 0.75f, 1f), map.Find("Show").localScale);
+        }
+
+        // A magic-mirror book: its config's one page holds the scene bundle (a blank placeholder bundle here).
+        string MirrorBook(bool withScene)
+        {
+            string config = "<config><mode>MagicMirrorMode</mode><resources><markers><marker><id>P1</id><path>/P1.png</path></marker></markers>" +
+                "<models><model><id>M1</id><path>/scene.unity3d</path></model></models></resources><events><event><event_type>DE_EVENT_TRACKED</event_type>" +
+                "<marker_id>P1</marker_id><actions><action><id>B1</id><action_type>DE_ACTION_3D_MODEL</action_type><parameters><model_id>M1</model_id>" +
+                "</parameters></action></actions></event></events></config>";
+            string root = withScene ? Book("mirror", "MagicMirrorMode", ("scene5x_android.unity3d", Encoding.ASCII.GetBytes("UnityFS\0 safari scene"))) : Book("mirror", "MagicMirrorMode");
+            File.WriteAllText(Path.Combine(root, "mirror", "config.xml"), config);
+            return root;
+        }
+
+        // V4: the host opens a magic-mirror book: its scene is loaded, the gyroscope drives the view, the glasses view
+        // counts down under the top UI; Back tears it down and tells the host.
+        [Fact]
+        public void AMagicMirrorBookLoadsItsSceneIntoTheGlassesViewAndBackTellsTheHost()
+        {
+            Open(MirrorBook(true), "mirror");
+            PlayerLoop.Run(20);
+            MagicMirrorBookControl mirror = GameObject.Find("MagicMirrorBook").GetComponent<MagicMirrorBookControl>();
+            GameObject cam = GameObject.Find("Main Camera");
+            Assert.NotNull(mirror.getMagicMirrorGameObject);
+            Assert.True(cam.GetComponent<GyroGameUpdate>().enabled);
+            Assert.True(cam.GetComponent<VRGlassesControl>().GlassCameraLeft.enabled);
+            Assert.NotNull(GameObject.Find("MagicTopUI"));
+            Assert.True(TestScene.HostWasAsked("MsgRemoveGameLoadingView"));
+
+            Program.Execute("send Game ResetParameterWhenBack");
+            PlayerLoop.Run(5);
+            Assert.Null(mirror.getMagicMirrorGameObject);
+            Assert.Null(GameObject.Find("MagicTopUI"));
+            Assert.True(TestScene.HostWasAsked("MsgUnityBackOk"));
+        }
+
+        // Without its scene bundle the book only takes the loading view away.
+        [Fact]
+        public void AMagicMirrorBookWithoutItsSceneOnlyRemovesTheLoadingView()
+        {
+            Open(MirrorBook(false), "mirror");
+            PlayerLoop.Run(20);
+            Assert.True(TestScene.HostWasAsked("MsgRemoveTrainMarkerLoading"));
+            Assert.Null(GameObject.Find("MagicMirrorBook").GetComponent<MagicMirrorBookControl>().getMagicMirrorGameObject);
+            Assert.Null(GameObject.Find("MagicTopUI"));
+        }
+
+        // V7: the panorama photo viewer's scene ("Panorama": PhotoPlayer with its camera, UIControl) loads the picture,
+        // the music and a sound spot as UIControl.LoadImg does; gazing at the spot for a second plays it, a tap splits
+        // the view for glasses.
+        [Fact]
+        public void ThePhotoViewerPlaysASoundSpotGazedAtAndATapSplitsTheView()
+        {
+            string root = Book("A1BE7B838B3E4FB7A52114D31F41178E", "CustomBooksMode", ("others/qiantai.png", new Texture2D(64, 32).EncodeToPNG()),
+                ("others/P071_A1_1.wav", Wav(3f)), ("others/bird.wav", Wav(3f)));
+            Environment.SetEnvironmentVariable("DREAMBOOK_APP_ROOT", root);
+            TestScene.Fresh();
+            GameObject first = new GameObject("PanoFirstCamera");
+            first.AddComponent<Camera>();
+            first.SetActive(false);
+            GameObject scene = new GameObject("Panorama");
+            PhotoPlayer photo = scene.AddComponent<PhotoPlayer>();
+            photo._pFirstCameraPrefab = first;
+            photo._fFOV = 60f;
+            scene.AddComponent<UIControl>();
+            string others = root + "/A1BE7B838B3E4FB7A52114D31F41178E/others/";
+            photo.init();
+            photo.create(others + "qiantai.png");
+            photo.setBGM(others + "P071_A1_1.wav");
+            photo.addAudioObject("x^0.5^x|y^0^y|file^bird.wav^file|scale^1^scale");
+            photo.setPointLightIntensity("5");
+            PlayerLoop.Run(3);
+            Assert.Equal(64, GameObject.Find("PanoSphere").GetComponent<Renderer>().material.mainTexture.width);
+            Assert.True(GameObject.Find("PanoSphere").GetComponent<AudioSource>().isPlaying);
+
+            AudioSource spot = GameObject.Find("PanoAudioObject").GetComponent<AudioSource>();
+            Quaternion look = Quaternion.Inverse(Quaternion.Euler(90f, 0f, 0f)) * Quaternion.LookRotation(spot.transform.position);
+            Input.gyro.attitude = new Quaternion(look.x, look.y, -look.z, -look.w);
+            PlayerLoop.Run(15);
+            Assert.False(spot.isPlaying);
+            PlayerLoop.Run(20);
+            Assert.True(spot.isPlaying);
+
+            Program.Execute("tap 100 100");
+            Assert.True(GameObject.Find("PanoSecondCamera").activeSelf);
+            Assert.Equal(new Rect(0f, 0f, 0.5f, 1f), GameObject.Find("PanoFirstCamera").GetComponent<Camera>().rect);
         }
 
         [Fact]

@@ -93,9 +93,9 @@ public class PanoramaBookControl : MonoBehaviour
     IEnumerator Init()
     {
         AudioListener.pause = true;
+        yield return new WaitForSeconds(0.1f);
         m_gyo.isMagicMirror = true;
         m_gyo.enabled = true;
-        yield return new WaitForSeconds(0.1f);
         yield return StartCoroutine(Load_Scene());
         cameraTran.GetComponent<MagicGlassRayDetection>().enabled = true;
         cameraTran.GetComponent<MagicGlassRayDetection>().SetModelType(ModelType.normalBook);

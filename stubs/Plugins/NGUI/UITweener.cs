@@ -5,7 +5,7 @@ public abstract partial class UITweener : MonoBehaviour
 {
     public enum Style { Once, Loop, PingPong }
 
-    public AnimationCurve animationCurve;
+    public AnimationCurve animationCurve = new AnimationCurve(new Keyframe(0f, 0f, 0f, 1f), new Keyframe(1f, 1f, 1f, 0f));
     public Style style = Style.Once;
     public bool ignoreTimeScale = true;
     public float delay = 0f;

@@ -65,6 +65,14 @@ namespace UnityEngine
             }
         }
 
+        // The folder the host keeps book covers in, under the app's storage.
+        static string Folder(string method)
+        {
+            if (method != "MsgGetBookCoverFloder") return null;
+            Directory.CreateDirectory(AppRoot + "bookcover");
+            return AppRoot + "bookcover";
+        }
+
         static string Format(object a)
         {
             if (a == null) return "null";
@@ -84,7 +92,7 @@ namespace UnityEngine
         static T Answer<T>(string method)
         {
             object v;
-            if (!s_Answers.TryGetValue(method, out v) && !s_Locked.TryGetValue(method, out v)) v = null;
+            if (!s_Answers.TryGetValue(method, out v) && !s_Locked.TryGetValue(method, out v)) v = Folder(method);
             return Convert<T>(v);
         }
         static T Convert<T>(object v)

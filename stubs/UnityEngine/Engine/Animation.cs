@@ -450,7 +450,7 @@ namespace UnityEngine
     [Serializable]
     public partial class AnimationCurve
     {
-        List<Keyframe> m_Keys = new List<Keyframe>();
+        [SerializeField] List<Keyframe> m_Keys = new List<Keyframe>();
         public AnimationCurve() { }
         public AnimationCurve(params Keyframe[] keys) { m_Keys.AddRange(keys); Sort(); }
         public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
