@@ -158,6 +158,7 @@ namespace DreamBookStart
             GameControl gameControl = game.AddComponent<GameControl>();
             gameControl.yaoyiyaoUI = yaoyiyaoUI;
             gameControl.cameraShowMat = videoPlane.GetComponent<Renderer>().sharedMaterial;
+            gameControl.bm_Transparent = new Material(Shader.Find("Transparent/Diffuse")) { name = "bm_Transparent" };
             gameControl.RecWordTipUIGM = recWordTip;
             gameControl.ShenDengUIList = new GameObject[5];
             for (int i = 0; i < gameControl.ShenDengUIList.Length; i++)

@@ -1002,8 +1002,6 @@ public class GameControl : MonoBehaviour
         GameGlobal.m_magicMirrorBookControl.setBookName = bookName;
 		
 		GameGlobal.m_vxmlparse.ReadMarkerTrackingMode(bookName);
-		GameGlobal.m_drawbookcontrol.dreamBookMode = dreamBookMode;
-		GameGlobal.m_courseWareControl.dreamBookMode = dreamBookMode;
 		
 		GameGlobal.m_drawbookcontrol.m_BookGUID = bookName;
 
