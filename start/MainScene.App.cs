@@ -50,7 +50,7 @@ namespace DreamBookStart
             cam.tag = "MainCamera";
             Camera mainCamera = cam.AddComponent<Camera>();
             cam.AddComponent<AudioListener>();
-            cam.AddComponent<DrawLine>();
+            cam.AddComponent<DrawLine>().enabled = false;
             cam.AddComponent<GyroGameUpdate>().enabled = false;
             cam.AddComponent<VideoCam>();
             cam.AddComponent<TrackerOptions>();

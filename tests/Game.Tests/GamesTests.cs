@@ -103,15 +103,16 @@ namespace Game.Tests
             buttons = new[] { new GameObject("A").AddComponent<Button>(), new GameObject("B").AddComponent<Button>(), new GameObject("Reset").AddComponent<Button>() };
             GameObject hitPoint = new GameObject("HitPoint");
             hitPoint.AddComponent<MeshRenderer>().material = new Material(Shader.Find("Unlit/Texture"));
-            GameObject target = new GameObject("Target");
+            GameObject target = GameObject.CreatePrefab("Target");
             target.AddComponent<TriggerObjectControl>();
-            target.SetActive(false);
+            target.AddComponent<BoxCollider>().isTrigger = true;
 
             GameObject root = new GameObject("GameRoot");
             GameObject obj = new GameObject("OperatingObject");
             obj.SetActive(false);
             obj.transform.SetParent(root.transform);
             obj.AddComponent<BoxCollider>();
+            obj.AddComponent<Rigidbody>();
             GameObject model = new GameObject("Model");
             model.transform.SetParent(obj.transform);
             Animation animation = model.AddComponent<Animation>();
@@ -199,15 +200,19 @@ namespace Game.Tests
             Assert.True(hitPoint.activeSelf);
             Assert.Equal(-5f, hitPoint.transform.position.y, 1);
             float before = Vector3.Distance(game.transform.position, hitPoint.transform.position);
+            Vector3 aim = hitPoint.transform.localPosition;
 
             buttons[1].onClick.Invoke();
             PlayerLoop.Run(1);
             GameObject target = game.transform.parent.Find("Target(Clone)").gameObject;
-            Assert.Equal(hitPoint.transform.localPosition, target.transform.localPosition);
+            Assert.Equal(aim, target.transform.localPosition);
             Assert.True(game.isTrackingTriggerObject);
             Assert.Equal(target.transform.localPosition, GameObject.Find("Line").GetComponent<LineRenderer>().GetPosition(1));
             PlayerLoop.Run(10);
             Assert.True(Vector3.Distance(game.transform.position, target.transform.position) < before);
+            PlayerLoop.Run(50);
+            Assert.True(target == null);
+            Assert.Equal(BehaviorMode.Animation_B0, game.getCurrentBehaviorMode());
         }
 
         [Fact]

@@ -63,6 +63,7 @@ namespace Game.Tests
             model.transform.SetParent(holder.transform);
             model.AddComponent<Animator>();
             model.AddComponent<CapsuleCollider>();
+            model.AddComponent<Rigidbody>();
             GameObject prop = new GameObject("Cake");
             prop.transform.SetParent(holder.transform);
             prop.AddComponent<CapsuleCollider>().isTrigger = true;
@@ -225,6 +226,8 @@ namespace Game.Tests
             float before = Vector3.Distance(Model.position, cake.transform.position);
             PlayerLoop.Run(20);
             Assert.True(Vector3.Distance(Model.position, cake.transform.position) < before);
+            PlayerLoop.Run(300);
+            Assert.Equal("Eat", Playing);
         }
 
         [Fact]

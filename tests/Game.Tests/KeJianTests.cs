@@ -253,6 +253,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ExitToBookstore_HostShowsItsBarsAndGoesBack()
+        {
+            TestScene.Fresh();
+            Open(WriteBook());
+
+            Click("Exit");
+            Assert.Contains("[host] MsgSetHeadFooterVisibility(true)", TestScene.HostCalls);
+            Assert.True(TestScene.HostWasAsked("MsgClickBackBtnWhenCustomBooksMode"));
+            Assert.Contains("[host] MsgIsShowModel(0)", TestScene.HostCalls);
+        }
+
+        [Fact]
         public void HostHidesUI_ForScreenshotEvenWhilePaused()
         {
             OpenAndChoosePoint0();

@@ -5,6 +5,11 @@ using UnityEngine;
 /// </summary>
 public class DrawLine : DrawLine1 {
 
+    // 起点与终点由调用者给出，这里只取材质
+    void Start() {
+        mat = GameGlobal.m_gamecontrol.bm_Transparent;
+    }
+
     public Transform model {
         get { return t1; }
         set { t1 = value; }
