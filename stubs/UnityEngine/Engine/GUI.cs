@@ -1,4 +1,4 @@
-// Stand-in for Unity's immediate-mode GUI: Unity is not available here; nothing is drawn (the controls themselves are in Extra/Tracking.cs), this keeps the GUI state the scripts set.
+// Stand-in for Unity's immediate-mode GUI: Unity is not available here; nothing is drawn (the controls themselves are in GUIControls.cs), this keeps the GUI state the scripts set.
 namespace UnityEngine
 {
     public static partial class GUI
