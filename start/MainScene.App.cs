@@ -1,7 +1,6 @@
 // The app's part of the main scene: what GameGlobal, GameControl and the tracker find.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -202,49 +201,13 @@ namespace DreamBookStart
             game.AddComponent<ModelUIControl>();
             game.AddComponent<VideoPlaneControl>();
 
-            // As Unity's scene loading: the serialized fields nothing set hold empty values, then the objects wake.
-            foreach (GameObject root in roots) Deserialize(root);
+            // As Unity's scene loading: the objects wake.
             // The mode controllers take Camera.main when they wake, GyroGameUpdate the "TempCamera".
             tempCamera.SetActive(true);
             sdk.SetActive(true);
             foreach (GameObject root in roots)
                 if (root != prefabs && root != game) root.SetActive(true);
             game.SetActive(true);
-        }
-
-        // What Unity's serializer gives a field the scene leaves empty: "" for a string, an empty array or list,
-        // a new instance of a [Serializable] class; references to objects stay null.
-        static void Deserialize(GameObject root)
-        {
-            foreach (MonoBehaviour mb in root.GetComponentsInChildren<MonoBehaviour>(true)) AppFill(mb, 0);
-        }
-        static void AppFill(object target, int depth)
-        {
-            const BindingFlags k_Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            for (Type t = target.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
-            {
-                foreach (FieldInfo f in t.GetFields(k_Fields | BindingFlags.DeclaredOnly))
-                {
-                    if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || f.GetValue(target) != null) continue;
-                    if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-                    object value = AppEmpty(f.FieldType, depth);
-                    if (value != null) f.SetValue(target, value);
-                }
-            }
-        }
-        static object AppEmpty(Type type, int depth)
-        {
-            if (type == typeof(string)) return "";
-            if (type.IsArray && type.GetArrayRank() == 1) return Array.CreateInstance(type.GetElementType(), 0);
-            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
-            if (depth < 7 && type.IsClass && !type.IsAbstract && !typeof(Object).IsAssignableFrom(type)
-                && type.IsDefined(typeof(SerializableAttribute), false) && type.GetConstructor(Type.EmptyTypes) != null)
-            {
-                object value = Activator.CreateInstance(type);
-                AppFill(value, depth + 1);
-                return value;
-            }
-            return null;
         }
 
         static GameObject AppRoot(List<GameObject> roots, string name)

@@ -21,8 +21,6 @@ namespace DreamBookStart
             if (control.m_PrefabDatas[0] == null) control.m_PrefabDatas[0] = new NewCourseWareControl.KeJianPrefabData();
             control.m_PrefabDatas[0].actorPrefab = KeJianActorPrefab();
             control.m_PrefabDatas[0].UIPrefab = KeJianUIPrefab();
-            Deserialize(control.m_PrefabDatas[0].actorPrefab);
-            Deserialize(control.m_PrefabDatas[0].UIPrefab);
 
             if (control.maoboli == null && Camera.main != null) control.maoboli = Camera.main.gameObject;
             if (control.maoboli != null && control.maoboli.GetComponent<Blur>() == null) control.maoboli.AddComponent<Blur>().enabled = false;

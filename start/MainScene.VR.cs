@@ -99,9 +99,6 @@ namespace DreamBookStart
             }
             gaze.PlaySecurityUIScanningAudioObj = VrNeed<AudioSource>(VrChild(hud.transform, "ScanningAudio"));
             gaze.PlaySecurityUIScannedAudioObj = VrNeed<AudioSource>(VrChild(hud.transform, "ScannedAudio"));
-            AppFill(ui, 0);
-            AppFill(glasses, 0);
-            AppFill(gaze, 0);
             gaze.ChangeDoNotRay();
             gaze.enabled = false;
 

@@ -17,8 +17,7 @@ namespace UnityEngine
         // The value a field of the copy takes.
         static object CopyFieldValue(FieldInfo f, object v, Dictionary<Object, Object> map)
         {
-            bool serialized = (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && (f.Attributes & FieldAttributes.NotSerialized) == 0;
-            return serialized ? CopySerialized(v, map, 0) : MapReference(v, map);
+            return Serialization.IsSerialized(f) ? CopySerialized(v, map, 0) : MapReference(v, map);
         }
 
         static object MapReference(object v, Dictionary<Object, Object> map)
@@ -29,12 +28,9 @@ namespace UnityEngine
             return v;
         }
 
-        // Unity serializes at most a few levels of nested classes.
-        const int k_MaxSerializeDepth = 7;
-
         static object CopySerialized(object v, Dictionary<Object, Object> map, int depth)
         {
-            if (v == null || v is Object || v is string || depth > k_MaxSerializeDepth) return MapReference(v, map);
+            if (v == null || v is Object || v is string || depth > Serialization.k_MaxDepth) return MapReference(v, map);
             Type t = v.GetType();
             if (t.IsPrimitive || t.IsEnum || t.IsValueType && !t.IsDefined(typeof(SerializableAttribute), false)) return v;
             if (t.IsArray)

@@ -8,7 +8,8 @@ namespace UnityEngine
 {
     internal static partial class Serialization
     {
-        const int k_MaxDepth = 7;
+        // Unity serializes at most a few levels of nested classes.
+        internal const int k_MaxDepth = 7;
 
         internal static void FillDefaults(object target, Type stop, int depth)
         {
@@ -16,11 +17,16 @@ namespace UnityEngine
             for (Type t = target.GetType(); t != null && t != stop && t != typeof(object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(k_Fields))
                 {
-                    if (f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0 || f.GetValue(target) != null) continue;
-                    if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) continue;
+                    if (f.IsInitOnly || !IsSerialized(f) || f.GetValue(target) != null) continue;
                     object value = Empty(f.FieldType, depth);
                     if (value != null) f.SetValue(target, value);
                 }
+        }
+
+        // Unity serializes a script's public fields and its [SerializeField] ones, less the [NonSerialized].
+        internal static bool IsSerialized(FieldInfo f)
+        {
+            return (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && (f.Attributes & FieldAttributes.NotSerialized) == 0;
         }
 
         static object Empty(Type type, int depth)
