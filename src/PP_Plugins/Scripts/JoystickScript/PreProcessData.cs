@@ -91,23 +91,11 @@ namespace GloBalScript
 		}
 
 		/// <summary>
-		/// 登场特效数据
+		/// 登场特效数据（与单体模型包的相同）
 		/// </summary>
 		[System.Serializable]
-		public class BornEffData
+		public class BornEffData : LormeTec.LormeTecData.BornEffData
 		{
-			public string effName;  //特效名称
-
-			private BornEffect bornEffect;  //特效物体
-			public void SetBornEffect(BornEffect bornEffect)
-			{
-				this.bornEffect = bornEffect;
-			}
-
-			public BornEffect GetBornEffect()
-			{
-				return this.bornEffect;
-			}
 		}
 	}
 }
