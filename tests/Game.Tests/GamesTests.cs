@@ -25,17 +25,6 @@ namespace Game.Tests
 
         static byte[] Xor(byte[] bytes) { SpineHelper.DeEnCodeBytes(ref bytes); return bytes; }
 
-        static byte[] Wav(float seconds)
-        {
-            int rate = 8000, samples = (int)(rate * seconds);
-            MemoryStream m = new MemoryStream();
-            BinaryWriter w = new BinaryWriter(m);
-            w.Write(Encoding.ASCII.GetBytes("RIFF")); w.Write(36 + samples * 2); w.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
-            w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(rate); w.Write(rate * 2); w.Write((short)2); w.Write((short)16);
-            w.Write(Encoding.ASCII.GetBytes("data")); w.Write(samples * 2); w.Write(new byte[samples * 2]);
-            return m.ToArray();
-        }
-
         // A Spine character folder as the book ships it: png, json and atlas, each XOR-coded.
         static void WriteSpine(string folder, string name, params string[] animations)
         {
@@ -51,7 +40,7 @@ namespace Game.Tests
         {
             string path = Path.Combine(m_Dir, page);
             WriteSpine(Path.Combine(path, "SpineResource", "fox"), "fox", "Talk", "Idle");
-            File.WriteAllBytes(Path.Combine(path, "SpineResource", "fox", "fox.wav"), Wav(0.5f));
+            File.WriteAllBytes(Path.Combine(path, "SpineResource", "fox", "fox.wav"), TestScene.Wav(0.5f));
             string dialog = Path.Combine(path, "DialogReource", "bubble");
             Directory.CreateDirectory(dialog);
             File.WriteAllBytes(Path.Combine(dialog, "bubble.png"), new Texture2D(8, 4).EncodeToPNG());
@@ -62,7 +51,6 @@ namespace Game.Tests
                 "\"contentPos\":{\"x\":\"5\",\"y\":\"5\",\"z\":\"0\"},\"contentScale\":{\"x\":\"190\",\"y\":\"90\",\"z\":\"0\"},\"contentSpeed\":10}}]");
             return path;
         }
-
 
         // A custom book with one page P0 (marker image and config.xml), in the app's folder; the page folder gets a 2D scene.
         string WriteBookWithScene()

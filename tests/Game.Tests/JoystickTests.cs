@@ -43,17 +43,6 @@ namespace Game.Tests
             return dir.Replace('\\', '/');
         }
 
-        // A one-second silent WAV.
-        static byte[] Wav()
-        {
-            MemoryStream m = new MemoryStream();
-            BinaryWriter w = new BinaryWriter(m);
-            w.Write(Encoding.ASCII.GetBytes("RIFF")); w.Write(36 + 8000); w.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
-            w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(8000); w.Write((short)1); w.Write((short)8);
-            w.Write(Encoding.ASCII.GetBytes("data")); w.Write(8000); w.Write(new byte[8000]);
-            return m.ToArray();
-        }
-
         // A model pack as the template's bundle carries it: a model with an animator and a collider, clips, and a prop for "Eat".
         static Data_Nml Pack()
         {
@@ -98,8 +87,8 @@ namespace Game.Tests
             Write(common + "/PreProcessData.nml", Encoding.UTF8.GetBytes("{\"editMode\":0,\"idleAnimName\":\"Idle\",\"bornEffData\":{\"effName\":\"\"}}"));
             Write(common + "/JoyStick/Joystick.nml", Encoding.UTF8.GetBytes(JoystickNml.Replace("\"b_Type\":0", "\"b_Type\":" + (int)type)));
             Write(common + "/JoyStick/Images/a.png", new Texture2D(4, 2).EncodeToPNG());
-            Write(common + "/JoyStick/Dubbings/Jump/jump.wav", Wav());
-            Write(common + "/JoyStick/Dubbings/Wave/wave.wav", Wav());
+            Write(common + "/JoyStick/Dubbings/Jump/jump.wav", TestScene.Wav(1f));
+            Write(common + "/JoyStick/Dubbings/Wave/wave.wav", TestScene.Wav(1f));
             Program.Execute("send Game getNewCourseWareModelPath " + book);
             Program.Execute("send Game getNewCourseWareResPath " + common);
             Program.Execute("send Game getCustomModel");

@@ -31,18 +31,6 @@ namespace Game.Tests
             return Encoding.ASCII.GetBytes("UnityRaw\0" + string.Join("\0", assets.Select(a => a.ToLowerInvariant())) + "\0");
         }
 
-        // Half a second of silence (8 kHz, mono, 16 bit).
-        static byte[] Wav()
-        {
-            int samples = 4000;
-            MemoryStream m = new MemoryStream();
-            BinaryWriter w = new BinaryWriter(m);
-            w.Write(Encoding.ASCII.GetBytes("RIFF")); w.Write(36 + samples * 2); w.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
-            w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(16000); w.Write((short)2); w.Write((short)16);
-            w.Write(Encoding.ASCII.GetBytes("data")); w.Write(samples * 2); w.Write(new byte[samples * 2]);
-            return m.ToArray();
-        }
-
         static byte[] Png(int width) { return new Texture2D(width, 2).EncodeToPNG(); }
 
         // A courseware book as the host leaves it: the lesson's text data under KeJianAsset, its resources under ZiYuanKu.
@@ -64,9 +52,9 @@ namespace Game.Tests
                 Write(Path.Combine(book, "KeJianAsset", p.Key), Encoding.UTF8.GetBytes(p.Value));
             string res = Path.Combine(book, "ZiYuanKu");
             Write(Path.Combine(res, "Model", "modelAnim.unity3d"), Bundle("Model", "AnimCtrl"));
-            Write(Path.Combine(res, "Audio", "narration.wav"), Wav());
-            Write(Path.Combine(res, "Sound", "bgm.wav"), Wav());
-            Write(Path.Combine(res, "Sound", "click.wav"), Wav());
+            Write(Path.Combine(res, "Audio", "narration.wav"), TestScene.Wav(0.5f));
+            Write(Path.Combine(res, "Sound", "bgm.wav"), TestScene.Wav(0.5f));
+            Write(Path.Combine(res, "Sound", "click.wav"), TestScene.Wav(0.5f));
             Write(Path.Combine(res, "UIBtn", "btn0.png"), Png(3));
             Write(Path.Combine(res, "UIBtn", "btn1.png"), Png(4));
             Write(Path.Combine(res, "UIImg", "pic.png"), Png(5));

@@ -23,17 +23,6 @@ namespace Game.Tests
             if (m_Temp != null) Directory.Delete(m_Temp, true);
         }
 
-        static byte[] Wav(float seconds)
-        {
-            int rate = 8000, samples = (int)(rate * seconds);
-            MemoryStream m = new MemoryStream();
-            BinaryWriter w = new BinaryWriter(m);
-            w.Write(Encoding.ASCII.GetBytes("RIFF")); w.Write(36 + samples * 2); w.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
-            w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(rate); w.Write(rate * 2); w.Write((short)2); w.Write((short)16);
-            w.Write(Encoding.ASCII.GetBytes("data")); w.Write(samples * 2); w.Write(new byte[samples * 2]);
-            return m.ToArray();
-        }
-
         // A book in the app's book folder (a temp folder): its config naming the mode, its files (name -> bytes).
         string Book(string name, string mode, params (string, byte[])[] files)
         {
@@ -174,7 +163,7 @@ namespace Game.Tests
         {
             return Book("pano", "PanoramaBookMode", ("others/config.xml", Encoding.UTF8.GetBytes(config)),
                 ("others/room.png", new Texture2D(64, 32).EncodeToPNG()), ("others/map.png", new Texture2D(8, 6).EncodeToPNG()),
-                ("others/bgm.wav", Wav(3f)), ("others/bird.wav", Wav(1f)));
+                ("others/bgm.wav", TestScene.Wav(3f)), ("others/bird.wav", TestScene.Wav(1f)));
         }
 
         static Transform Hotspot(string name)
@@ -272,7 +261,7 @@ namespace Game.Tests
         public void ThePhotoViewerPlaysASoundSpotGazedAtAndATapSplitsTheView()
         {
             string root = Book("A1BE7B838B3E4FB7A52114D31F41178E", "CustomBooksMode", ("others/qiantai.png", new Texture2D(64, 32).EncodeToPNG()),
-                ("others/P071_A1_1.wav", Wav(3f)), ("others/bird.wav", Wav(3f)));
+                ("others/P071_A1_1.wav", TestScene.Wav(3f)), ("others/bird.wav", TestScene.Wav(3f)));
             Environment.SetEnvironmentVariable("DREAMBOOK_APP_ROOT", root);
             TestScene.Fresh();
             GameObject first = new GameObject("PanoFirstCamera");
