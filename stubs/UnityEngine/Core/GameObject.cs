@@ -267,10 +267,11 @@ namespace UnityEngine
             return received;
         }
 
-        internal static GameObject CloneHierarchy(GameObject source, Transform parent, bool worldPositionStays)
+        internal static GameObject CloneHierarchy(GameObject source, Transform parent, bool worldPositionStays, bool asset = false)
         {
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
             GameObject clone = CopyObjects(source, map);
+            if (asset) Resources.MakeAsset(clone);
             clone.transform.SetParent(parent, worldPositionStays);
             // Copy every component's fields, pointing references inside the copied hierarchy at their copies.
             foreach (KeyValuePair<Object, Object> pair in map)

@@ -1,4 +1,5 @@
-// Stand-in for Unity's AssetBundle: Unity is not available here; a bundle is recognised by its file header and remembers its bytes and file, but its assets cannot be read, so they are empty placeholders named after the asset.
+// Stand-in for Unity's AssetBundle: Unity is not available here; a bundle is recognised by its file header and remembers its bytes and file, but its assets cannot be read:
+// they are the content the start registered under the bundle's name (AddBundle), each load a fresh copy, else empty placeholders named after the asset.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,6 +33,42 @@ namespace UnityEngine
         bool m_Unloaded;
 
         AssetBundle() { }
+
+        // What the start's packs hold, by bundle name: the main asset and the named assets.
+        static readonly Dictionary<string, KeyValuePair<Object, Object[]>> s_Registered = new Dictionary<string, KeyValuePair<Object, Object[]>>(StringComparer.OrdinalIgnoreCase);
+
+        // From now on a bundle of this name (its file's name, or for one made from memory, a name its data holds) gives
+        // copies of this content; the objects leave the scene and become assets.
+        public static void AddBundle(string name, Object main, params Object[] assets)
+        {
+            foreach (Object o in new[] { main }.Concat(assets)) if (o is GameObject) Resources.MakeAsset((GameObject)o);
+            s_Registered[name] = new KeyValuePair<Object, Object[]>(main, assets);
+        }
+
+        // The registered content of this bundle: by its file's name, else the longest registered name its data holds.
+        KeyValuePair<Object, Object[]>? Content()
+        {
+            KeyValuePair<Object, Object[]> c;
+            if (m_File != null && s_Registered.TryGetValue(Path.GetFileName(m_File), out c)) return c;
+            if (m_Readable == null && m_Bytes != null) m_Readable = BundleData.Readable(m_Bytes) ?? new byte[0];
+            string held = s_Registered.Keys.Where(k => BundleData.Holds(m_Readable, k)).OrderByDescending(k => k.Length).FirstOrDefault();
+            return held != null ? s_Registered[held] : (KeyValuePair<Object, Object[]>?)null;
+        }
+        // The asset as the asked type: itself, or for a prefab, its component of that type.
+        static Object Of(Object o, Type type)
+        {
+            if (o is GameObject && typeof(Component).IsAssignableFrom(type)) return ((GameObject)o).GetComponent(type);
+            return type.IsInstanceOfType(o) ? o : null;
+        }
+        // A fresh copy of a registered asset, itself an asset, as each load from a bundle gives.
+        static Object Copy(Object o)
+        {
+            GameObject go = o as GameObject;
+            if (go == null) { Object copy = Instantiate(o); copy.name = o.name; return copy; }
+            GameObject clone = GameObject.CloneHierarchy(go, null, false, true);
+            clone.name = go.name;
+            return clone;
+        }
 
         // Unity bundle files start with one of these signatures.
         internal static bool IsBundle(byte[] bytes)
@@ -102,7 +139,11 @@ namespace UnityEngine
             get
             {
                 if (!Check("mainAsset")) return null;
-                if (m_Main == null) m_Main = Resources.Placeholder(typeof(GameObject), Stem);
+                if (m_Main == null)
+                {
+                    KeyValuePair<Object, Object[]>? content = Content();
+                    m_Main = content != null && content.Value.Key != null ? Copy(content.Value.Key) : Resources.Placeholder(typeof(GameObject), Stem);
+                }
                 return m_Main;
             }
         }
@@ -117,7 +158,14 @@ namespace UnityEngine
             Type asked = type == typeof(Object) ? typeof(GameObject) : type;
             string key = asked.FullName + ":" + assetName;
             Object o;
-            if (!m_Assets.TryGetValue(key, out o) || o == null) m_Assets[key] = o = Resources.Placeholder(asked, assetName);
+            if (!m_Assets.TryGetValue(key, out o) || o == null)
+            {
+                KeyValuePair<Object, Object[]>? content = Content();
+                Object registered = content == null ? null : content.Value.Value.Concat(new[] { content.Value.Key })
+                    .FirstOrDefault(a => a != null && string.Equals(a.name, assetName, StringComparison.OrdinalIgnoreCase) && Of(a, asked) != null);
+                if (registered != null) o = Of(Copy(registered), asked);
+                m_Assets[key] = o = o ?? Resources.Placeholder(asked, assetName);
+            }
             return o;
         }
         // Whether the bundle names such an asset; false too when its data is compressed in a way that cannot be read here (LZMA).

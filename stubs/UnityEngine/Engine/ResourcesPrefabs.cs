@@ -12,7 +12,7 @@ namespace UnityEngine
             s_Loaded[typeof(GameObject).FullName + ":" + path] = prefab;
         }
 
-        static void MakeAsset(GameObject go)
+        internal static void MakeAsset(GameObject go)
         {
             go.m_IsAsset = true;
             PlayerLoop.Unregister(go);
