@@ -1,4 +1,5 @@
-// Stand-in for Unity's low-level graphics (GL, Graphics, render and quality settings, lights, lightmaps): Unity is not available here; nothing is drawn, but render targets, clears, blits and settings are kept.
+// Stand-in for Unity's low-level graphics (GL, Graphics, render and quality settings, lights, lightmaps): Unity is not available here; nothing is drawn
+// on the screen, but render targets, clears, blits, GL quads (filled with the pass colour) and settings are kept.
 using System;
 using System.Collections.Generic;
 
@@ -41,7 +42,25 @@ namespace UnityEngine
         {
             if (s_Mode == -1) { Debug.LogError("GL.End: no batch begun"); return; }
             lastBatch = s_Vertices.ToArray();
+            if (s_Mode == QUADS && RenderTexture.active != null)
+                for (int i = 0; i + 3 < lastBatch.Length; i += 4) FillQuad(RenderTexture.active, lastBatch, i);
             s_Mode = -1;
+        }
+        // A quad drawn into a render target: its pixels take the colour of the material pass set (no texture is sampled).
+        static void FillQuad(RenderTexture rt, Vector3[] v, int first)
+        {
+            float xMin = 1f, yMin = 1f, xMax = 0f, yMax = 0f;
+            for (int i = first; i < first + 4; i++)
+            {
+                Vector3 p = s_Projection.MultiplyPoint(v[i]);
+                xMin = Mathf.Min(xMin, (p.x + 1f) / 2f); xMax = Mathf.Max(xMax, (p.x + 1f) / 2f);
+                yMin = Mathf.Min(yMin, (p.y + 1f) / 2f); yMax = Mathf.Max(yMax, (p.y + 1f) / 2f);
+            }
+            Texture2D pixels = rt.Drawn();
+            Color color = Material.s_Pass != null ? Material.s_Pass.GetColor("_Color") : UnityEngine.Color.white;
+            for (int y = Mathf.Max(0, Mathf.RoundToInt(yMin * rt.height)); y < Mathf.Min(rt.height, Mathf.RoundToInt(yMax * rt.height)); y++)
+                for (int x = Mathf.Max(0, Mathf.RoundToInt(xMin * rt.width)); x < Mathf.Min(rt.width, Mathf.RoundToInt(xMax * rt.width)); x++)
+                    pixels.SetPixel(x, y, color);
         }
         public static void Vertex(Vector3 v) { if (s_Mode != -1) s_Vertices.Add(modelview.MultiplyPoint3x4(v)); }
         public static void Vertex3(float x, float y, float z) { Vertex(new Vector3(x, y, z)); }

@@ -127,7 +127,8 @@ namespace UnityEngine
                 else if (p.Value is float && e is float) m_Values[p.Key] = Mathf.Lerp((float)p.Value, (float)e, t);
             }
         }
-        // Selects this material's pass for GL drawing; nothing is drawn here.
-        public bool SetPass(int pass) { return pass >= 0 && pass < passCount; }
+        // Selects this material's pass for GL drawing (its colour fills the quads drawn next).
+        internal static Material s_Pass;
+        public bool SetPass(int pass) { s_Pass = this; return pass >= 0 && pass < passCount; }
     }
 }

@@ -188,6 +188,17 @@ namespace UnityEngine
         {
             m_Width = width; m_Height = height; this.depth = depth; this.format = format;
         }
+        // The target's own pixels once something is drawn into it, starting from what it held.
+        internal Texture2D Drawn()
+        {
+            if (m_Source != null && m_Source == m_Drawn) return m_Drawn;
+            Texture2D t = new Texture2D(width, height);
+            for (int y = 0; y < height; y++)
+                for (int x = 0; x < width; x++)
+                    t.SetPixel(x, y, m_Source != null ? m_Source.GetPixelBilinear((x + 0.5f) / width, (y + 0.5f) / height) : m_ClearColor);
+            return m_Source = m_Drawn = t;
+        }
+        Texture2D m_Drawn;
         public static RenderTexture active { get; set; }
         public int depth { get; set; }
         public RenderTextureFormat format { get; set; }

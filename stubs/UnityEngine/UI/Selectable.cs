@@ -158,7 +158,7 @@ namespace UnityEngine.UI
         [Serializable]
         public partial class ButtonClickedEvent : UnityEvent { }
 
-        ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+        [SerializeField] ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
         public ButtonClickedEvent onClick { get { return UnityEventBase.Own(ref m_OnClick, this); } set { m_OnClick = value; } }
 
         void Press()

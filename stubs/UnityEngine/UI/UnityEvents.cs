@@ -1,6 +1,8 @@
-// Stand-in for Unity's UnityEvent and UnityAction: Unity is not available here; an event keeps the listeners added at run time and calls them in order.
+// Stand-in for Unity's UnityEvent and UnityAction: Unity is not available here; an event keeps the listeners set in the editor
+// (persistent, copied with their object) and those added at run time, and calls them in order.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine.Events
 {
@@ -27,10 +29,28 @@ namespace UnityEngine.Events
         protected Delegate[] Listeners() { return m_Listeners.ToArray(); }
 
         public void RemoveAllListeners() { m_Listeners.Clear(); }
-        // Listeners set in the editor: none exist here, only those added by the scripts.
-        public int GetPersistentEventCount() { return 0; }
-        public string GetPersistentMethodName(int index) { throw new ArgumentOutOfRangeException("index"); }
-        public Object GetPersistentTarget(int index) { throw new ArgumentOutOfRangeException("index"); }
+
+        // A listener set in the editor: a method without arguments of an object; the copy of the object calls its copy.
+        [Serializable]
+        internal sealed class PersistentCall
+        {
+            public Object target;
+            public string methodName;
+        }
+        [SerializeField] List<PersistentCall> m_PersistentCalls = new List<PersistentCall>();
+        internal void AddPersistent(Object target, string methodName) { m_PersistentCalls.Add(new PersistentCall { target = target, methodName = methodName }); }
+        protected void InvokePersistent()
+        {
+            foreach (PersistentCall call in m_PersistentCalls.ToArray())
+            {
+                if (call.target == null) continue;
+                MethodInfo m = call.target.GetType().GetMethod(call.methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                if (m != null) ((UnityAction)Delegate.CreateDelegate(typeof(UnityAction), call.target, m))();
+            }
+        }
+        public int GetPersistentEventCount() { return m_PersistentCalls.Count; }
+        public string GetPersistentMethodName(int index) { return m_PersistentCalls[index].methodName; }
+        public Object GetPersistentTarget(int index) { return m_PersistentCalls[index].target; }
         public void SetPersistentListenerState(int index, UnityEventCallState state) { }
         internal int ListenerCount { get { return m_Listeners.Count; } }
 
@@ -51,7 +71,11 @@ namespace UnityEngine.Events
     {
         public void AddListener(UnityAction call) { AddDelegate(call); }
         public void RemoveListener(UnityAction call) { RemoveDelegate(call); }
-        public void Invoke() { foreach (Delegate d in Listeners()) ((UnityAction)d)(); }
+        public void Invoke()
+        {
+            InvokePersistent();
+            foreach (Delegate d in Listeners()) ((UnityAction)d)();
+        }
     }
 
     [Serializable]
@@ -84,5 +108,17 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction<T0, T1, T2, T3> call) { AddDelegate(call); }
         public void RemoveListener(UnityAction<T0, T1, T2, T3> call) { RemoveDelegate(call); }
         public void Invoke(T0 arg0, T1 arg1, T2 arg2, T3 arg3) { foreach (Delegate d in Listeners()) ((UnityAction<T0, T1, T2, T3>)d)(arg0, arg1, arg2, arg3); }
+    }
+}
+
+namespace UnityEditor.Events
+{
+    // The editor's way to set a persistent listener (what the Inspector saves for an event).
+    public static partial class UnityEventTools
+    {
+        public static void AddPersistentListener(UnityEngine.Events.UnityEvent unityEvent, UnityEngine.Events.UnityAction call)
+        {
+            unityEvent.AddPersistent((UnityEngine.Object)call.Target, call.Method.Name);
+        }
     }
 }
