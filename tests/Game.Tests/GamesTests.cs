@@ -5,10 +5,8 @@ using System.Text;
 using DreamBookStart;
 using QuaneLor;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
-using NGC = NormalGameController_v201;
 
 namespace Game.Tests
 {
@@ -73,75 +71,119 @@ namespace Game.Tests
 
         // ---- M1: AB-button AR game ----
 
-        // The game prefab as its bundle carries it: the character (model with clips and event script), joystick, A/B/Reset, line, ground, sounds.
-        static OperatingObjectControl ABGame(out Button[] buttons, out AudioClip intro)
+        // A book page in the app's folder holding a game pack's bundle file; its path as the host names it.
+        static string GameBook(string bundle, params string[] others)
         {
-            Camera.main.transform.position = Vector3.zero;
-            Camera.main.transform.eulerAngles = new Vector3(20, 0, 0);
-            GameObject plane = new GameObject("MovePlane");
-            plane.transform.position = new Vector3(0, -5, 0);
-            plane.AddComponent<BoxCollider>().size = new Vector3(200, 0.01f, 200);
-            new GameObject("Line").AddComponent<LineRenderer>();
-            new GameObject("ResetParentPointForABGame");
-            new GameObject("ResetPointForABGame");
-            GameObject audio = new GameObject("OperatingObjectAudio");
-            new GameObject("SoundEffect").AddComponent<AudioSource>().transform.SetParent(audio.transform);
-            new GameObject("SoundIntroduce").AddComponent<AudioSource>().transform.SetParent(audio.transform);
-            new GameObject("Joystick").AddComponent<ETCJoystick>().transform.position = new Vector3(100, 100, 0);
-            buttons = new[] { new GameObject("A").AddComponent<Button>(), new GameObject("B").AddComponent<Button>(), new GameObject("Reset").AddComponent<Button>() };
-            GameObject hitPoint = new GameObject("HitPoint");
-            hitPoint.AddComponent<MeshRenderer>().material = new Material(Shader.Find("Unlit/Texture"));
-            GameObject target = GameObject.CreatePrefab("Target");
-            target.AddComponent<TriggerObjectControl>();
-            target.AddComponent<BoxCollider>().isTrigger = true;
+            string book = "games-" + Guid.NewGuid().ToString("N");
+            string dir = GameGlobal.appPath + GameGlobal.defaultResourcePath + book;
+            foreach (string file in new[] { "P0/" + bundle }.Concat(others))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(dir + "/" + file));
+                File.WriteAllText(dir + "/" + file, "UnityFS\0" + file);
+            }
+            return book;
+        }
 
-            GameObject root = new GameObject("GameRoot");
-            GameObject obj = new GameObject("OperatingObject");
-            obj.SetActive(false);
-            obj.transform.SetParent(root.transform);
-            obj.AddComponent<BoxCollider>();
-            obj.AddComponent<Rigidbody>();
-            GameObject model = new GameObject("Model");
-            model.transform.SetParent(obj.transform);
-            Animation animation = model.AddComponent<Animation>();
-            model.AddComponent<OperationgObjectAnimationEvent>();
-            BehaviorMode[] modes = { BehaviorMode.Idel, BehaviorMode.Move, BehaviorMode.Animation_A0, BehaviorMode.Animation_B0 };
-            AnimationClip[] all = modes.Select(m => new AnimationClip { name = m.ToString(), length = 1f, wrapMode = m == BehaviorMode.Idel || m == BehaviorMode.Move ? WrapMode.Loop : WrapMode.Once }).ToArray();
-            foreach (AnimationClip c in all) animation.AddClip(c, c.name);
-            intro = AudioClip.Create("intro", 8000, 1, 8000, false);
+        static void Run(string line) { Program.Execute(line); }
+        static void Drag(float x0, float y0, float x1, float y1, int frames)
+        {
+            Input.Drag(new Vector2(x0, y0), new Vector2(x1, y1), frames);
+            PlayerLoop.Run(frames + 2);
+        }
 
-            OperatingObjectControl game = obj.AddComponent<OperatingObjectControl>();
-            game.m_CustomAnimationClips = modes.Select((m, i) => new CustomAnimationClip { behaviorMode = m, animationClip = all[i] }).ToArray();
-            game.m_CustomAudioClips = new[] { new CustomAudioClip { soundType = SoundType.Introduce, audioClip = intro }, new CustomAudioClip { soundType = SoundType.Animation_A0, audioClip = AudioClip.Create("roar", 8000, 1, 8000, false) } };
-            game.m_OperatingObjectEvents = new[] { new OperatingObjectEvent { eventName = "Event_PlaySoundEffect", eventTime = 0.2f, animationClip = all[2] } };
-            game.m_CustomParticleSystem = new CustomParticleSystem[0];
-            game.m_Buttons = buttons;
-            game.m_JoyStickThumb = new GameObject("Thumb", typeof(RectTransform)).GetComponent<RectTransform>();
-            game.m_JoyStickArrayImage = new GameObject("Arrow").AddComponent<Image>();
-            game.m_HitPointPrefab = hitPoint;
-            game.TriggerObjects = new[] { target, target, target };
-            game.originalPoint = obj.transform;
-            game.minDistance = 2f;
-            obj.SetActive(true);
-            PlayerLoop.Run(10);
-            return game;
+        // The host opens a page's A/B game; the player, without a gyroscope, drags the view down to aim at the ground.
+        static T LoadABGame<T>(string stem) where T : MonoBehaviour
+        {
+            TestScene.Fresh();
+            Run("send Game LoadABBtnGame " + GameBook(stem + GameGlobal.unityVersionInt + "x_android.unity3d") + "/P0/" + stem + ".game");
+            Run("wait 60");
+            Assert.True(TestScene.HostWasAsked("MsgRealChangeLandScape"));
+            Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
+            Drag(360, 600, 360, 700, 5);
+            return UnityEngine.Object.FindObjectOfType<T>();
         }
 
         [Fact]
-        public void TheHostsABButtonGameLoadsTheGameBundleAndTurnsTheScreenToLandscape()
+        public void TheABGameWalksToBsObjectAndActsOnItWalksByTheJoystickPlaysAAndResets()
         {
-            TestScene.Fresh();
-            string dir = GameGlobal.appPath + GameGlobal.defaultResourcePath + "games-" + Guid.NewGuid().ToString("N");
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(dir + "/game" + GameGlobal.unityVersionInt + "x_android.unity3d", "UnityFS game");
-            string relative = dir.Substring((GameGlobal.appPath + GameGlobal.defaultResourcePath).Length) + "/game.game";
+            OperatingObjectControl game = LoadABGame<OperatingObjectControl>("abgame");
+            Vector3 start = game.transform.position;
 
-            Send("LoadABBtnGame", relative);
-            PlayerLoop.Run(60);
-            Assert.True(TestScene.HostWasAsked("MsgRealChangeLandScape"));
-            Assert.True(TestScene.HostWasAsked("MsgHideHeadViews"));
-            Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
-            Assert.NotNull(GameGlobal.m_mxrsdkfunction.modelGameObject);
+            Run("tap 600 300");   // B
+            GameObject target = game.transform.parent.Find("Trigger0(Clone)").gameObject;
+            Assert.Equal(BehaviorMode.Move, game.getCurrentBehaviorMode());
+            Assert.Equal(target.transform.localPosition, GameObject.Find("Line").GetComponent<LineRenderer>().GetPosition(1));
+            Run("wait 25");
+            Assert.Equal(BehaviorMode.Animation_B0, game.getCurrentBehaviorMode());
+            Assert.True(Vector3.Distance(game.transform.position, target.transform.position) < 2f);
+            Run("wait 30");
+            Assert.True(target == null);
+            Assert.Equal(BehaviorMode.Idel, game.getCurrentBehaviorMode());
+
+            Vector3 before = game.transform.position;
+            Input.Drag(new Vector2(150, 150), new Vector2(150, 210), 10);   // the joystick
+            PlayerLoop.Run(5);
+            Assert.Equal(BehaviorMode.Move, game.getCurrentBehaviorMode());
+            PlayerLoop.Run(10);
+            Assert.Equal(BehaviorMode.Idel, game.getCurrentBehaviorMode());
+            Assert.True(Vector3.Distance(before, game.transform.position) > 0.5f);
+
+            Run("tap 600 150");   // A: the introduction, its sound, and the clip's sound effect
+            Run("wait 6");
+            Assert.Equal(BehaviorMode.Animation_A0, game.getCurrentBehaviorMode());
+            Assert.True(game.m_IntroduceAudio.isPlaying);
+            Assert.Equal("Animation_A0", game.m_BehaviorAudio.clip.name);
+            Run("wait 30");
+            Assert.Equal(BehaviorMode.Idel, game.getCurrentBehaviorMode());
+
+            Run("tap 600 450");   // Reset
+            Assert.Equal(start, game.transform.position);
+        }
+
+        [Fact]
+        public void TheABGameV1PutsBsObjectWhereTheCharacterWalksToItByTheJoystick()
+        {
+            OperatingObjectControl_V1 game = LoadABGame<OperatingObjectControl_V1>("abgame_v1");
+            Vector3 start = game.transform.position;
+
+            Run("tap 600 300");   // B
+            GameObject target = game.transform.parent.Find("Trigger0(Clone)").gameObject;
+            Assert.Equal(BehaviorMode.Idel, game.getCurrentBehaviorMode());
+            Input.Drag(new Vector2(150, 150), new Vector2(150, 210), 40);
+            PlayerLoop.Run(10);
+            Assert.Equal(BehaviorMode.Move, game.getCurrentBehaviorMode());
+            PlayerLoop.Run(15);
+            Assert.Equal(BehaviorMode.Animation_B0, game.getCurrentBehaviorMode());
+            PlayerLoop.Run(50);
+            Assert.True(target == null);
+            Assert.Equal(BehaviorMode.Idel, game.getCurrentBehaviorMode());
+
+            Run("tap 600 150");   // A
+            Assert.Equal(BehaviorMode.Animation_A0, game.getCurrentBehaviorMode());
+            Run("wait 40");
+            Run("tap 600 450");   // Reset
+            Assert.Equal(start, game.transform.position);
+        }
+
+        [Fact]
+        public void TheABGameV2FliesByTheLeftStickShootsOnALandsByTheRightStickAndResets()
+        {
+            OperatingObjectControl_V2 game = LoadABGame<OperatingObjectControl_V2>("abgame_v2");
+            Transform actor = game.transform.Find("Actor");
+            Animator animator = actor.GetComponentInChildren<Animator>();
+            Vector3 start = actor.position;
+            Assert.Equal(12f, start.y);
+
+            Drag(150, 150, 210, 150, 10);   // the left stick
+            Assert.True(actor.position.x - start.x > 0.5f);
+            Run("tap 600 350");   // A: the trigger is set, or already taken by the state of its name
+            Assert.True(animator.GetBool("Shoot") || animator.GetCurrentAnimatorStateInfo(0).IsName("Shoot"));
+            Drag(570, 150, 570, 50, 90);   // the right stick down to the ground
+            Assert.True(game.m_IsLanding);
+            Assert.True(actor.position.y < 1f);
+
+            Run("tap 600 500");   // Reset
+            Assert.Equal(12f, actor.position.y);
         }
 
         [Fact]
@@ -154,174 +196,50 @@ namespace Game.Tests
             Assert.False(TestScene.HostWasAsked("MsgHideHeadViews"));
         }
 
-        [Fact]
-        public void ButtonAPlaysTheIntroductionWithItsSoundThenTheCharacterIdlesAgain()
-        {
-            TestScene.Fresh();
-            Button[] buttons; AudioClip intro;
-            OperatingObjectControl game = ABGame(out buttons, out intro);
-            Animation animation = game.transform.GetChild(0).GetComponent<Animation>();
-            Assert.True(animation.IsPlaying("Idel"));
-
-            buttons[0].onClick.Invoke();
-            PlayerLoop.Run(1);
-            Assert.Equal(BehaviorMode.Animation_A0, game.getCurrentBehaviorMode());
-            Assert.True(animation.IsPlaying("Animation_A0"));
-            Assert.Same(intro, game.m_IntroduceAudio.clip);
-            Assert.True(game.m_IntroduceAudio.isPlaying);
-            PlayerLoop.Run(8);   // the clip's event at 0.2 s plays the A sound effect
-            Assert.Equal("roar", game.m_BehaviorAudio.clip.name);
-
-            PlayerLoop.Run(30);  // the introduction (1 s) is over
-            Assert.Equal(BehaviorMode.Idel, game.getCurrentBehaviorMode());
-            Assert.True(animation.IsPlaying("Idel"));
-            Assert.False(game.m_IntroduceAudio.isPlaying);
-        }
+        // ---- M2 / M3: level game with drag, choose and paint levels ----
 
         [Fact]
-        public void ButtonBPutsATargetWhereTheCameraAimsAndTheCharacterWalksToItAlongTheGuideLine()
+        public void TheLevelGameTakesARightAndAWrongAnswerOnEachLevelAndEndsOnItsLinkedModel()
         {
             TestScene.Fresh();
-            Button[] buttons; AudioClip intro;
-            OperatingObjectControl game = ABGame(out buttons, out intro);
-            GameObject hitPoint = game.transform.parent.Find("HitPoint(Clone)").gameObject;
-            Assert.True(hitPoint.activeSelf);
-            Assert.Equal(-5f, hitPoint.transform.position.y, 1);
-            float before = Vector3.Distance(game.transform.position, hitPoint.transform.position);
-            Vector3 aim = hitPoint.transform.localPosition;
-
-            buttons[1].onClick.Invoke();
-            PlayerLoop.Run(1);
-            GameObject target = game.transform.parent.Find("Target(Clone)").gameObject;
-            Assert.Equal(aim, target.transform.localPosition);
-            Assert.True(game.isTrackingTriggerObject);
-            Assert.Equal(target.transform.localPosition, GameObject.Find("Line").GetComponent<LineRenderer>().GetPosition(1));
-            PlayerLoop.Run(10);
-            Assert.True(Vector3.Distance(game.transform.position, target.transform.position) < before);
-            PlayerLoop.Run(50);
-            Assert.True(target == null);
-            Assert.Equal(BehaviorMode.Animation_B0, game.getCurrentBehaviorMode());
-        }
-
-        [Fact]
-        public void TheJoystickWalksTheCharacterAndLettingGoStopsIt()
-        {
-            TestScene.Fresh();
-            Button[] buttons; AudioClip intro;
-            OperatingObjectControl game = ABGame(out buttons, out intro);
-            Vector3 start = game.transform.position;
-
-            Input.Drag(new Vector2(100, 100), new Vector2(100, 160), 10);
-            PlayerLoop.Run(5);
-            Assert.Equal(BehaviorMode.Move, game.getCurrentBehaviorMode());
-            Assert.True(game.m_JoyStickArrayImage.enabled);
-            PlayerLoop.Run(10);
-            Assert.Equal(BehaviorMode.Idel, game.getCurrentBehaviorMode());
-            Assert.False(game.m_JoyStickArrayImage.enabled);
-            Assert.True(Vector3.Distance(start, game.transform.position) > 0.1f);
-        }
-
-        // ---- M2 / M3: level game with drag-and-drop ----
-
-        static NGC.OneOperation Op(NGC.DoTime when, NGC.OperateMode mode, GameObject obj, AudioClip clip = null)
-        {
-            return new NGC.OneOperation { OperateDoTime = when, operateMode = mode, ShowGameObject = new[] { obj }, YinXiao = clip, Nextoperation = new NGC.Nextoperation[0] };
-        }
-
-        // A two-level drag game as its prefab carries it: each level shows its picture at the beginning, says "right" or "wrong"
-        // with a sound; the items "item-N" go onto the slot "itemp-N" of the same number.
-        static NormalDargController DragGame(out NGC game, out GameObject[] pictures, out GameObject item, out GameObject[] slots)
-        {
-            GameObject root = new GameObject("LittleGame", typeof(RectTransform));
-            root.SetActive(false);
-            root.AddComponent<Canvas>();
-            item = new GameObject("item-1", typeof(RectTransform), typeof(Image), typeof(CanvasGroup));
-            item.tag = "item";
-            item.transform.SetParent(root.transform);
-            slots = new GameObject[2];
-            for (int i = 0; i < 2; i++)
-            {
-                slots[i] = new GameObject("itemp-" + (i + 1), typeof(RectTransform), typeof(Image));
-                slots[i].tag = "itemp";
-                slots[i].transform.SetParent(root.transform);
-            }
-            pictures = new[] { new GameObject("Picture0"), new GameObject("Picture1") };
-            foreach (GameObject picture in pictures) picture.SetActive(false);
-            GameObject yx = new GameObject("Yx", typeof(AudioSource));
-            AudioClip right = AudioClip.Create("right", 8000, 1, 8000, false), wrong = AudioClip.Create("wrong", 8000, 1, 8000, false);
-
-            game = root.AddComponent<NGC>();
-            game.YxObj = yx;
-            game.ExitDelayTime = 0.5f;
-            game.Levels = pictures.Select(picture => new NGC.OneLevel
-            {
-                NextLevelDelayTime = 0.5f,
-                Operations = new[]
-                {
-                    Op(NGC.DoTime.Begin, NGC.OperateMode.ShowGameObject, picture),
-                    Op(NGC.DoTime.Right, NGC.OperateMode.PlayYinXiao, null, right),
-                    Op(NGC.DoTime.Wrong, NGC.OperateMode.PlayYinXiao, null, wrong),
-                }
-            }).ToArray();
-            NormalDargController drag = root.AddComponent<NormalDargController>();
-            drag.canvas = root.GetComponent<Canvas>();
-            drag.m_initCanvas = root;
-            drag.nowItemSprite = new GameObject[0];
-            drag.DragMode = NormalDargController.Mode.DanGe;
-            drag.Levels = new[] { new NormalDargController.OneLevel(), new NormalDargController.OneLevel() };
-            root.SetActive(true);
-            PlayerLoop.Run(1);
-            return drag;
-        }
-
-        // What the event system hands the drag controller: the press on an item, the release over whatever is under the finger.
-        static void DragOnto(NormalDargController drag, GameObject item, GameObject over)
-        {
-            drag.OnPointerDown(new PointerEventData(null) { pointerCurrentRaycast = new RaycastResult { gameObject = item } });
-            drag.OnPointerUp(new PointerEventData(null) { pointerCurrentRaycast = new RaycastResult { gameObject = over } });
-        }
-
-        [Fact]
-        public void DraggingTheRightItemOnEachLevelGoesToTheNextLevelAndAfterTheLastTheGameExits()
-        {
-            TestScene.Fresh();
-            GameGlobal.m_gamecontrol.isGameMode = true;
-            NGC game; GameObject[] pictures; GameObject item; GameObject[] slots;
-            NormalDargController drag = DragGame(out game, out pictures, out item, out slots);
+            string book = GameBook("levelgame.game", "others/gamemodel" + GameGlobal.unityVersionInt + "x_android.unity3d");
+            Run("send Game MsgGetBookGUID " + book);
+            Run("send Game SetGameLinkModelID gamemodel.mxrfbx");
+            Run("send Game IsGameTypeModel");
+            Run("send Game ShowFourDModelDetailEvent " + GameGlobal.appPath + GameGlobal.defaultResourcePath + book + "/P0");
+            Run("wait 60");
+            NormalGameController_v201 game = UnityEngine.Object.FindObjectOfType<NormalGameController_v201>();
             AudioSource yx = game.YxObj.GetComponent<AudioSource>();
-            Assert.True(pictures[0].activeSelf);
-            Assert.False(pictures[1].activeSelf);
 
-            DragOnto(drag, item, slots[0]);
-            PlayerLoop.Run(1);
+            Drag(200, 1000, 520, 700, 10);   // item 1 onto slot 2
+            Assert.Equal("wrong", yx.clip.name);
+            PlayerLoop.Run(20);
+            Drag(200, 1000, 200, 700, 10);   // item 1 onto slot 1
             Assert.Equal("right", yx.clip.name);
-            Assert.Equal(0, game.levelindex);
-            PlayerLoop.Run(20);
+            PlayerLoop.Run(40);
             Assert.Equal(1, game.levelindex);
-            Assert.True(pictures[1].activeSelf);
+            Assert.True(GameObject.Find("ChoosePanel").activeSelf);
 
-            DragOnto(drag, item, slots[0]);
-            PlayerLoop.Run(20);
-            Assert.False(GameGlobal.m_gamecontrol.isGameMode);
-            Assert.True(TestScene.HostWasAsked("MsgIsScanMode"));
-        }
+            Run("tap 150 900");
+            Assert.Equal("wrong", yx.clip.name);
+            Run("tap 360 900");
+            Assert.Equal("right", yx.clip.name);
+            PlayerLoop.Run(40);
+            Assert.Equal(2, game.levelindex);
 
-        [Fact]
-        public void TheWrongSlotSaysWrongAndTheItemGoesBack()
-        {
-            TestScene.Fresh();
-            NGC game; GameObject[] pictures; GameObject item; GameObject[] slots;
-            NormalDargController drag = DragGame(out game, out pictures, out item, out slots);
+            Run("tap 360 900");   // "Sure" with the blank not coloured
+            Run("wait 3");
+            Assert.Equal("wrong", yx.clip.name);
+            Run("tap 360 200");   // colour the blank
+            Run("wait 3");
+            Run("tap 360 900");
+            Run("wait 3");
+            Assert.Equal("right", yx.clip.name);
 
-            DragOnto(drag, item, slots[1]);
-            PlayerLoop.Run(1);
-            Assert.Equal("wrong", game.YxObj.GetComponent<AudioSource>().clip.name);
-            Assert.False(item.GetComponent<Image>().enabled);
-            Assert.Equal(2, game.GetComponentsInChildren<CanvasGroup>().Length);
-            PlayerLoop.Run(20);
-            Assert.True(item.GetComponent<Image>().enabled);
-            Assert.Single(game.GetComponentsInChildren<CanvasGroup>());
-            Assert.Equal(0, game.levelindex);
+            Run("tap 360 640");   // the end's button to the linked model
+            Run("wait 30");
+            Assert.True(game == null);
+            Assert.Equal("gamemodel" + GameGlobal.unityVersionInt + "x_android(Clone)", GameGlobal.m_mxrsdkfunction.modelGameObject.name);
         }
 
         // ---- M4: texture cross-fade ----
