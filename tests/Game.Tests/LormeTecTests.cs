@@ -80,7 +80,7 @@ namespace Game.Tests
         }
 
         // A heart: idle "root0" (its valve is a red button to "open", its lid hides at 0.5 s, a label on the valve),
-        // and "open" that goes back to idle when it ends.
+        // and "open" that goes back to idle when it ends (its end event).
         static Data_Nml Heart(string name = "Heart", bool main = true)
         {
             GameObject model = GameObject.CreatePrefab(name);
@@ -96,6 +96,7 @@ namespace Game.Tests
             idle.AddEvent(new AnimationEvent { time = 0.5f, functionName = "PlayEff", intParameter = 0 });
             idle.AddEvent(new AnimationEvent { time = 0.6f, functionName = "PlaySnd", intParameter = 0 });
             AnimationClip open = new AnimationClip { name = "open", length = 1f };
+            open.AddEvent(new AnimationEvent { time = 1f, functionName = "PlayNext" });
 
             Data_Nml data = ScriptableObject.CreateInstance<Data_Nml>();
             data.modelName = name;
@@ -183,6 +184,7 @@ namespace Game.Tests
             TapOn(valve);
 
             Assert.Equal("open", actor.m_CurrentAnimName);
+            Assert.True(actor.GetComponentInChildren<Animator>().GetCurrentAnimatorStateInfo(0).IsName("open"));
             Assert.True(actor.m_RedButtonClick);
             Assert.False(valve.gameObject.activeSelf);
             Assert.Equal("opening", DefaultAudio().clip.name);
@@ -196,10 +198,10 @@ namespace Game.Tests
             PlayerLoop.Run(20);
             TapOn(actor.transform.FindChild("Heart/Valve"));
 
-            actor.GetComponentInChildren<BaseAvatar>().SendMessage("PlayNext");
-            PlayerLoop.Run(1);
+            PlayerLoop.Run(30);
 
             Assert.Equal("root0", actor.m_CurrentAnimName);
+            Assert.True(actor.GetComponentInChildren<Animator>().GetCurrentAnimatorStateInfo(0).IsName("root0"));
             Assert.Equal("intro", DefaultAudio().clip.name);
         }
 
@@ -287,7 +289,12 @@ namespace Game.Tests
 
             PlayerLoop.Run(20);
             Assert.False(lid.activeSelf);
-            Assert.Equal("beat", actor.transform.FindChild("SoundPlayer").GetComponent<AudioSource>().clip.name);
+            AudioSource sound = actor.transform.FindChild("SoundPlayer").GetComponent<AudioSource>();
+            Assert.Equal("beat", sound.clip.name);
+            PlayerLoop.Run(45);
+            Assert.False(sound.isPlaying);
+            PlayerLoop.Run(15);
+            Assert.True(sound.isPlaying);
 
             TapOn(actor.transform.FindChild("Heart/Valve"));
             Assert.True(lid.activeSelf);

@@ -332,7 +332,7 @@ namespace UnityEngine
             foreach (Transform child in m_Transform.m_Children.ToArray()) child.gameObject.DestroyNow();
             bool wasActive = activeInHierarchy;
             foreach (Component c in m_Components.ToArray()) PlayerLoop.ComponentDestroyed(c, wasActive);
-            if (m_Transform.parent != null) m_Transform.parent.m_Children.Remove(m_Transform);
+            if (!ReferenceEquals(m_Transform.m_Parent, null)) m_Transform.m_Parent.m_Children.RemoveAll(t => ReferenceEquals(t, m_Transform));
             m_Destroyed = true;
             PlayerLoop.Unregister(this);
         }

@@ -282,7 +282,7 @@ namespace UnityEngine
         public float weight { get { return m_Weight; } }
     }
 
-    // An animator without a state machine graph: its current state is the last one played (at first the controller's first clip); parameters are kept.
+    // An animator without a state machine graph: its current state is the last one played or triggered (at first the controller's first clip); parameters are kept.
     public partial class Animator : Behaviour
     {
         Dictionary<int, object> m_ParamTable = new Dictionary<int, object>();
@@ -376,8 +376,13 @@ namespace UnityEngine
         public float GetLayerWeight(int layerIndex) { return layerIndex == 0 ? 1f : 0f; }
         public void SetLayerWeight(int layerIndex, float weight) { }
 
-        public void SetTrigger(string name) { m_Params[StringToHash(name)] = true; }
-        public void SetTrigger(int id) { m_Params[id] = true; }
+        public void SetTrigger(string name) { SetTrigger(StringToHash(name)); }
+        // The plainest controller: a trigger moves to the state of its name (its clip from the start), else it waits set.
+        public void SetTrigger(int id)
+        {
+            if (ClipFor(id) != null) Play(id, 0, 0f);
+            else m_Params[id] = true;
+        }
         public void ResetTrigger(string name) { m_Params[StringToHash(name)] = false; }
         public void ResetTrigger(int id) { m_Params[id] = false; }
         public void SetBool(string name, bool value) { m_Params[StringToHash(name)] = value; }
@@ -401,7 +406,15 @@ namespace UnityEngine
             if (!enabled || gameObject == null || !gameObject.activeInHierarchy || m_Controller == null) return;
             float from = m_Time;
             m_Time += dt * speed;
-            if (m_StateClip != null) m_StateClip.Fire(gameObject, null, from, m_StateClip.isLooping && m_StateClip.length > 0f ? m_Time % m_StateClip.length : m_Time);
+            if (m_StateClip == null) return;
+            float length = m_StateClip.length;
+            if (!m_StateClip.isLooping || length <= 0f) { m_StateClip.Fire(gameObject, null, from, m_Time); return; }
+            // A looping clip fires its events on each pass the frame crosses.
+            for (int pass = Mathf.FloorToInt(from / length); pass < Mathf.CeilToInt(m_Time / length); pass++)
+            {
+                float start = pass * length;
+                m_StateClip.Fire(gameObject, null, Mathf.Max(from, start) - start, Mathf.Min(m_Time, start + length) - start);
+            }
         }
     }
 
