@@ -10,6 +10,7 @@ namespace DreamBookStart
             BuildApp();
             BuildBookModes();
             BuildVR();
+            BuildVRPacks();
             BuildKeJian();
             BuildLormeTec();
             BuildCustomTemplet();

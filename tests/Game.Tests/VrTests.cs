@@ -1,8 +1,8 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using DreamBookStart;
 using UnityEngine;
@@ -59,86 +59,6 @@ namespace Game.Tests
             TestScene.Fresh();
             if (GameObject.Find("VRUICamera") == null) MainScene.BuildVR();
             return GameObject.Find("Main Camera").GetComponent<MagicGlassRayDetection>();
-        }
-
-        // What Unity's serializer does for a component added with serialized fields: no array, string or
-        // serializable class is left null.
-        static T Serialized<T>(T o)
-        {
-            foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-            {
-                if (f.GetValue(o) != null) continue;
-                if (f.FieldType.IsArray) f.SetValue(o, Array.CreateInstance(f.FieldType.GetElementType(), 0));
-                else if (f.FieldType == typeof(string)) f.SetValue(o, "");
-            }
-            return o;
-        }
-
-        static GameObject Node(string name, Transform parent, Vector3 position)
-        {
-            GameObject go = new GameObject(name);
-            if (parent != null) go.transform.SetParent(parent, false);
-            go.transform.position = position;
-            return go;
-        }
-
-        // A VR safari as a magic-mirror book's scene holds it: the camera rig, a car on a path with the camera on
-        // board, and an animal ahead of it.
-        class Safari
-        {
-            public GameObject Root, Car, Lion;
-            public MagicModelSystem CarSystem, LionSystem;
-            public AudioSource Narration;
-        }
-
-        static Safari BuildSafari(MagicGlassRayDetection gaze)
-        {
-            Safari s = new Safari();
-            s.Root = Node("Safari", null, Vector3.zero);
-            Transform rig = Node("CameraObjParent", s.Root.transform, Vector3.zero).transform;
-            GameObject track = Node("CameraTrackObjParent", rig, Vector3.zero);
-            track.AddComponent<TrackObj>();
-            TweenRotation orbit = track.AddComponent<TweenRotation>();
-            orbit.to = new Vector3(0f, 360f, 0f);
-            orbit.enabled = false;
-            Node("CameraTempObjParent", rig, Vector3.zero);
-            GameObject list = Node("AnimalList", s.Root.transform, Vector3.zero);
-            list.SetActive(false);
-
-            s.Car = Node("CarA", list.transform, Vector3.zero);
-            Node("Collider0", s.Car.transform, new Vector3(0f, 0f, -3f)).AddComponent<BoxCollider>();
-            GameObject path = Node("CarPath", s.Root.transform, Vector3.zero);
-            Node("P0", path.transform, Vector3.zero);
-            Node("P1", path.transform, new Vector3(0f, 0f, -40f));
-            CameraPathBezierAnimator carPath = path.AddComponent<CameraPathBezierAnimator>();
-            carPath.animationObject = s.Car.transform;
-            carPath.mode = CameraPathBezierAnimator.AnimationModes.Once;
-            s.CarSystem = s.Car.AddComponent<MagicModelSystem>();
-            s.CarSystem.AnimalSystem = new AnimalSystem { IsCar = true, IsFirstCamera = true };
-            s.CarSystem.PathSystem = new PathSystem { Path = carPath, RandomPath = new CameraPathBezierAnimator[0], CameraTrackObj = Node("CarCamera", s.Car.transform, new Vector3(0f, 1.5f, 0f)), IsCanMove = true, IsCanPause = true };
-            s.CarSystem.AnimationSystem = Serialized(new AnimationSystem { Model = s.Car.AddComponent<Animation>() });
-
-            s.Lion = Node("Lion", list.transform, new Vector3(0f, 0f, 20f));
-            GameObject body = Node("Collider0", s.Lion.transform, new Vector3(0f, 1.5f, 20f));
-            body.AddComponent<BoxCollider>().size = new Vector3(2f, 2f, 2f);
-            s.Narration = s.Lion.AddComponent<AudioSource>();
-            s.Narration.clip = AudioClip.Create("lion", 44100 * 3, 1, 44100, false);
-            s.LionSystem = s.Lion.AddComponent<MagicModelSystem>();
-            s.LionSystem.PathSystem = new PathSystem { Path = carPath, RandomPath = new CameraPathBezierAnimator[0], CameraTrackObj = Node("LionCamera", s.Lion.transform, new Vector3(0f, 1.5f, 20f)) };
-            s.LionSystem.AnimationSystem = Serialized(new AnimationSystem { Model = s.Lion.AddComponent<Animation>(), TeachAudio = s.Narration });
-            s.LionSystem.RotateAroundSystem = new RotateAroundSystem { Radius = 5f, RotateAroundTime = 2f, MoveSpeed = 1f };
-
-            MagicModelSystemControl control = list.AddComponent<MagicModelSystemControl>();
-            control.MagicModelSystemList = new[] { s.CarSystem, s.LionSystem };
-            control.ShowOrCloseObjList = new GameObject[0];
-            control.LastCar = s.Car;
-            list.SetActive(true);
-
-            gaze.enabled = true;
-            gaze.SetModelType(ModelType.VR4D);
-            PlayerLoop.Run(1);
-            gaze.ChangeCanRay();
-            return s;
         }
 
         // A panorama book's others/config.xml: the start button shows scene S1 (picture, music), whose hotspots are a
@@ -208,14 +128,14 @@ namespace Game.Tests
             Assert.Equal(new Vector3(1f, 0.75f, 1f), map.Find("Show").localScale);
         }
 
-        // A magic-mirror book: its config's one page holds the scene bundle (a blank placeholder bundle here).
-        string MirrorBook(bool withScene)
+        // A magic-mirror book: its config's one page holds the scene bundle, one of the start's packs (or none).
+        string MirrorBook(string pack)
         {
             string config = "<config><mode>MagicMirrorMode</mode><resources><markers><marker><id>P1</id><path>/P1.png</path></marker></markers>" +
-                "<models><model><id>M1</id><path>/scene.unity3d</path></model></models></resources><events><event><event_type>DE_EVENT_TRACKED</event_type>" +
+                "<models><model><id>M1</id><path>/" + pack + ".unity3d</path></model></models></resources><events><event><event_type>DE_EVENT_TRACKED</event_type>" +
                 "<marker_id>P1</marker_id><actions><action><id>B1</id><action_type>DE_ACTION_3D_MODEL</action_type><parameters><model_id>M1</model_id>" +
                 "</parameters></action></actions></event></events></config>";
-            string root = withScene ? Book("mirror", "MagicMirrorMode", ("scene5x_android.unity3d", Encoding.ASCII.GetBytes("UnityFS\0 safari scene"))) : Book("mirror", "MagicMirrorMode");
+            string root = pack != null ? Book("mirror", "MagicMirrorMode", (pack + "5x_android.unity3d", Encoding.ASCII.GetBytes("UnityRaw\0" + pack))) : Book("mirror", "MagicMirrorMode");
             File.WriteAllText(Path.Combine(root, "mirror", "config.xml"), config);
             return root;
         }
@@ -225,7 +145,7 @@ namespace Game.Tests
         [Fact]
         public void AMagicMirrorBookLoadsItsSceneIntoTheGlassesViewAndBackTellsTheHost()
         {
-            Open(MirrorBook(true), "mirror");
+            Open(MirrorBook("safari"), "mirror");
             PlayerLoop.Run(20);
             MagicMirrorBookControl mirror = GameObject.Find("MagicMirrorBook").GetComponent<MagicMirrorBookControl>();
             GameObject cam = GameObject.Find("Main Camera");
@@ -246,7 +166,7 @@ namespace Game.Tests
         [Fact]
         public void AMagicMirrorBookWithoutItsSceneOnlyRemovesTheLoadingView()
         {
-            Open(MirrorBook(false), "mirror");
+            Open(MirrorBook(null), "mirror");
             PlayerLoop.Run(20);
             Assert.True(TestScene.HostWasAsked("MsgRemoveTrainMarkerLoading"));
             Assert.Null(GameObject.Find("MagicMirrorBook").GetComponent<MagicMirrorBookControl>().getMagicMirrorGameObject);
@@ -294,118 +214,119 @@ namespace Game.Tests
             Assert.Equal(new Rect(0f, 0f, 0.5f, 1f), GameObject.Find("PanoFirstCamera").GetComponent<Camera>().rect);
         }
 
+        // The start's lines, one after another.
+        static void Run(params string[] lines)
+        {
+            foreach (string line in lines) Program.Execute(line);
+        }
+
+        // The host opens a book with the phone held upright, facing forward.
+        static void OpenFacingForward(string root, string book)
+        {
+            Environment.SetEnvironmentVariable("DREAMBOOK_APP_ROOT", root);
+            TestScene.Fresh();
+            Run("gyro 0 0 0", "send Game LoadBookMarker {\"book_id\":\"" + book + "\"}");
+        }
+
+        // A panorama book whose start scene holds the fire-safety quiz's hotspot ahead, with the quiz pack, its answers'
+        // pictures and its thirteen summary pages.
+        string QuizBook()
+        {
+            string config = "<config><resources><images><image><id>I1</id><path>/others/room.png</path></image></images>" +
+                "<models><model><id>M1</id><path>/others/firesafety.unity3d</path></model></models></resources><events>" +
+                "<event><event_type>DE_EVENT_TOUCH_BUTTON</event_type><action_id>Button1</action_id><actions><track><row><action><id>S1</id>" +
+                "<action_type>DE_ACTION_360_SCENE_IMAGE</action_type><parameters><image_id>I1</image_id></parameters></action></row></track></actions></event>" +
+                "<event><event_type>DE_EVENT_TOUCH_360_SCENE</event_type><action_id>S1</action_id><parameters><position><x>0.5</x><y>0</y></position>" +
+                "<undone_image>I1</undone_image><image_scale>1</image_scale></parameters><actions><track><row><action><id>H1</id>" +
+                "<action_type>DE_ACTION_3D_MODEL</action_type><parameters><model_id>M1</model_id></parameters></action></row></track></actions></event></events></config>";
+            byte[] png = new Texture2D(4, 3).EncodeToPNG();
+            var files = new List<(string, byte[])> { ("others/config.xml", Encoding.UTF8.GetBytes(config)), ("others/room.png", png),
+                ("others/firesafety5x_android.unity3d", Encoding.ASCII.GetBytes("UnityRaw\0firesafety")) };
+            for (int i = 1; i <= 13; i++) files.Add(("others/UI/zongjie/XMZJ" + i.ToString("00") + ".png", png));
+            foreach (string answer in new[] { "wrong", "correct", "final", "exit" }) files.Add(("others/UI/choose/" + answer + ".png", png));
+            return Book("pano", "PanoramaBookMode", files.ToArray());
+        }
+
+        // V3: gazing at the hotspot loads the safety quiz. A wrong answer shows its pages, then its scene in slow motion,
+        // which stands still while the camera circles it; the right answer plays its scene; the summary runs its pages
+        // with the narration; replay starts over; exit leaves the quiz. (The answers spread round (0, 25, 0), above.)
         [Fact]
-        public void GazingAtAnAnimalFliesTheCameraToItNarratesAndReturnsToTheCar()
+        public void TheSafetyQuizPlaysWrongInSlowMotionRightAndTheSummaryAndReplaysAndExits()
         {
-            MagicGlassRayDetection gaze = VrScene();
-            Safari s = BuildSafari(gaze);
-            Transform cam = gaze.transform;
-            Assert.Equal(new Vector3(0f, 1.5f, 0f), cam.position);
+            OpenFacingForward(QuizBook(), "pano");
+            Run("wait 200", "gyro -26.57 0 0", "wait 90");
+            SecuritySystem_v1 quiz = GameObject.Find("SecuritySystem").GetComponent<SecuritySystem_v1>();
+            Animation kitchen = GameObject.Find("Kitchen").GetComponent<Animation>();
+            Assert.Equal(SecurityStep.ShowChooseUI, quiz.SecurityStep);
 
-            PlayerLoop.Run(60);
-            Assert.True(s.Narration.isPlaying);
-            Assert.Equal(15f, cam.position.z, 1);
-            Assert.Equal(ChoosenState.CanNotChoosen, gaze.MyChoosenState);
+            Run("gyro -68.2 -24 0", "wait 45", "gyro 0 0 0", "wait 55");
+            Assert.Equal(SecurityStep.RunWrongUI, quiz.SecurityStep);
+            Run("wait 150");
+            Assert.Equal(0.1f, kitchen["fire"].speed, 3);
+            Run("wait 150");
+            Assert.Equal(0f, kitchen["fire"].speed);
+            Assert.True(quiz.CameraTrackObjParent.GetComponent<TweenRotation>().enabled);
+            Run("wait 250", "gyro -68.2 -8 0", "wait 45", "gyro 0 0 0", "wait 155");
+            Assert.True(kitchen.IsPlaying("lid"));
+            Run("wait 60", "gyro -68.2 8 0", "wait 45", "gyro 0 0 0", "wait 55");
+            Assert.Equal(SecurityStep.RunFinalUI, quiz.SecurityStep);
+            Assert.StartsWith("XMZJ", quiz.FinalUI.MeshRenderer.material.mainTexture.name);
+            Assert.True(GameObject.Find("Summary").GetComponent<AudioSource>().isPlaying);
 
-            PlayerLoop.Run(90);
-            Assert.Equal(1.5f, cam.position.y, 1);
-            Assert.Equal(0f, cam.position.z, 1);
-            Assert.Equal("CameraTrackObjParent", cam.parent.name);
-            Assert.NotEqual(ChoosenState.CanNotChoosen, gaze.MyChoosenState);
+            Run("wait 250", "gyro -64.54 0 0", "wait 45", "gyro 0 0 0", "wait 15");
+            Assert.Equal(SecurityStep.RunWrongUI, quiz.SecurityStep);
+            Run("gyro -68.2 24 0", "wait 60");
+            Assert.Null(GameObject.Find("SecuritySystem"));
+            Assert.Equal(2, TestScene.HostCalls.Count(c => c.Contains("MsgRemoveModelLoadingView(")));
         }
 
-        // A safety-quiz scene as a safety package's bundle holds it: a wrong, a correct and an exit answer ahead of
-        // the camera, the black backdrop and the wrong-answer pages, the wrong-answer scene's animation.
-        class Quiz
+        // V5, each safari version: the camera rides car A; gazing at the lion flies it there, the lion's narration plays
+        // while the camera circles it, then it flies back to the seat. Gazing at the bonnet starts car A, gazing again
+        // stops it; gazing at car C flies the camera over, and car C drives on while car A's animation stops.
+        [Theory]
+        [InlineData("safari")]
+        [InlineData("safarinew")]
+        public void TheSafariFliesToAGazedAnimalAndBackAndAGazedCarStopsAndTheChosenOneGoesOn(string pack)
         {
-            public SecuritySystem_v1 System;
-            public GameObject Wrong, Exit;
-            public Animation Scene;
-            public Texture2D[] WrongPages = { new Texture2D(2, 2), new Texture2D(2, 2) };
+            OpenFacingForward(MirrorBook(pack), "mirror");
+            Run("wait 180");
+            Transform cam = GameObject.Find("Main Camera").transform, carA = GameObject.Find("CarA").transform, carC = GameObject.Find("CarC").transform;
+            AudioSource narration = GameObject.Find("Narration").GetComponent<AudioSource>();
+            Run("gyro 1.33 -21.8 0", "wait 90");
+            Assert.True(narration.isPlaying);
+            Assert.True(GameObject.Find("CameraTrackObjParent").GetComponent<TweenRotation>().enabled);
+            Assert.InRange(Vector3.Distance(cam.position, GameObject.Find("LionCamera").transform.position), 4.9f, 5.1f);
+            Run("wait 210");
+            Assert.True(Vector3.Distance(new Vector3(-2f, 1.5f, -4f), cam.position) < 0.01f);
+
+            Run("gyro 21.8 0 0", "wait 45");
+            Assert.True(carA.position.z > -4f);
+            Run("gyro -60 0 0", "gyro 21.8 0 0", "wait 45");
+            float stopped = carA.position.z;
+            Run("gyro 3.13 139.06 0", "wait 90");
+            Assert.Equal(stopped, carA.position.z);
+            Assert.Equal(0f, carA.GetComponent<Animation>()["drive"].speed);
+            Assert.True(carC.position.z > -4f);
+            Assert.True(Vector3.Distance(carC.Find("CarCamera").position, cam.position) < 0.01f);
         }
 
-        static SecurityModelUI Plane(string name, Transform parent, Vector3 position)
-        {
-            GameObject go = Node(name, parent, position);
-            go.AddComponent<BoxCollider>().size = new Vector3(2f, 2f, 0.1f);
-            MeshRenderer r = go.AddComponent<MeshRenderer>();
-            r.material = new Material(Shader.Find("Unlit/Transparent")) { color = new Color(1f, 1f, 1f, 0f) };
-            return new SecurityModelUI { SecurityUIObj = go, MeshRenderer = r, ToHighestAlphaSpeed = 0.25f, ToLowestAlphaSpeed = 0.25f, ChangeTextureTime = 1f };
-        }
-
-        static Quiz BuildQuiz()
-        {
-            Quiz q = new Quiz();
-            GameObject root = Node("SafetyPackage", null, Vector3.zero);
-            Transform ui = Node("SecurityUI", root.transform, Vector3.zero).transform;
-            GameObject systemObject = Node("SecuritySystem", root.transform, Vector3.zero);
-            GameObject track = Node("CameraTrackObjParent", root.transform, Vector3.zero);
-            track.AddComponent<TrackObj>();
-            TweenRotation orbit = track.AddComponent<TweenRotation>();
-            orbit.to = new Vector3(0f, 360f, 0f);
-            orbit.duration = 30f;
-            orbit.enabled = false;
-            q.System = systemObject.AddComponent<SecuritySystem_v1>();
-            SecurityModelUI wrong = Plane("WrongAnswer", ui, new Vector3(-3f, 0f, 10f));
-            SecurityModelUI exit = Plane("ExitAnswer", ui, new Vector3(3f, 0f, 10f));
-            q.System.ChooseUIs = new[] { wrong, exit };
-            q.System.BlackUI = Plane("Black", root.transform, new Vector3(0f, 0f, -50f));
-            q.System.WrongUI = Plane("WrongPages", root.transform, new Vector3(0f, 0f, -50f));
-            q.System.WrongUI.ReturnEvent = true;
-            q.System.WrongUI.ChangeTextureList = q.WrongPages;
-            q.System.CorrectUI = q.System.FinalUI = q.System.ReplayUI = q.System.ExitUI = q.System.ChooseBackUI = Plane("Unused", root.transform, new Vector3(0f, 0f, -50f));
-            q.Wrong = wrong.SecurityUIObj;
-            q.Exit = exit.SecurityUIObj;
-            q.Wrong.AddComponent<SecurityChooseUI_v1>().IsPlayWrongUI = true;
-            q.Exit.AddComponent<SecurityChooseUI_v1>().IsExitUI = true;
-            foreach (SecurityChooseUI_v1 c in root.GetComponentsInChildren<SecurityChooseUI_v1>()) c.SecuritySystem_v1 = q.System;
-
-            q.Scene = Node("Scene", root.transform, new Vector3(0f, 0f, 30f)).AddComponent<Animation>();
-            q.Scene.AddClip(new AnimationClip { name = "fire", length = 4f }, "fire");
-            q.System.SecurityWaitSystem = new[] {
-                new SecurityWaitSystem { SecurityStep = SecurityStep.ShowWrongUI, IsEventEndChangeStep = true },
-                new SecurityWaitSystem { SecurityStep = SecurityStep.HideWrongUI, IsEventEndChangeStep = true },
-            };
-            q.System.SecurityModel = new[] { new SecurityModel { SecurityStep = SecurityStep.PlayWrongAni, OnEventStart = true, Ani = q.Scene, AniName = "fire", StopTime = 0.3f, SlowTime = 0.2f } };
-            q.System.CameraTrackObjParent = track.transform;
-            q.System.CameraTempObjParent = root.transform;
-            q.System.SecurityTrackObj = q.Scene.transform;
-            return q;
-        }
-
-        // Look straight at a point from the camera's place.
-        static void Look(MagicGlassRayDetection gaze, Vector3 at)
-        {
-            gaze.transform.rotation = Quaternion.LookRotation(at - gaze.transform.position);
-        }
-
+        // V6: the trial edition's tutorial: the switch tip, the glasses countdown, then the guide's voice and the arrows
+        // pointing at car A, and gazing at it goes on to the next step.
         [Fact]
-        public void AWrongAnswerShowsItsPagesThenItsSceneInSlowMotionWithTheCameraCircling()
+        public void TheTrialEditionsTutorialShowsInTheGlassesView()
         {
-            MagicGlassRayDetection gaze = VrScene();
-            gaze.transform.position = Vector3.zero;
-            gaze.enabled = true;
-            gaze.SetModelType(ModelType.normalBook);
-            Quiz q = BuildQuiz();
-            gaze.GetComponent<VRGlassesControl>().ChooseVRCamera();
-            q.System.SecurityStep = SecurityStep.ShowChooseUI;
-            PlayerLoop.Run(5);
-            Assert.Equal(1f, q.Wrong.GetComponent<MeshRenderer>().material.color.a, 2);
-
-            Look(gaze, q.Wrong.transform.position);
-            PlayerLoop.Run(45);
-            Assert.Equal(SecurityStep.RunWrongUI, q.System.SecurityStep);
-            Assert.Equal(0f, q.Wrong.GetComponent<MeshRenderer>().material.color.a, 2);
-            Assert.Equal(1f, q.System.WrongUI.MeshRenderer.material.color.a, 2);
-            Assert.Contains(q.System.WrongUI.MeshRenderer.material.mainTexture, q.WrongPages);
-
-            PlayerLoop.Run(60);
-            Assert.Equal(SecurityStep.PlayWrongAni, q.System.SecurityStep);
-            Assert.True(q.Scene.isPlaying);
-            Assert.Equal(0.1f, q.Scene["fire"].speed, 3);
-            PlayerLoop.Run(70);
-            Assert.Equal(0f, q.Scene["fire"].speed);
-            Assert.True(q.System.CameraTrackObjParent.GetComponent<TweenRotation>().enabled);
+            OpenFacingForward(MirrorBook("safaritrial"), "mirror");
+            Run("wait 20");
+            MagicGlassRayDetection gaze = GameObject.Find("Main Camera").GetComponent<MagicGlassRayDetection>();
+            Assert.True(GameObject.Find("SwitchTip").activeSelf);
+            Assert.True(gaze.GetComponent<VRGlassesControl>().GlassCameraLeft.enabled);
+            Run("wait 160");
+            Assert.Null(GameObject.Find("SwitchTip"));
+            Assert.Equal("CarA", gaze.FollowGM.parent.name);
+            Assert.True(gaze.FollowUI[0].GetChild(0).gameObject.activeSelf);
+            Assert.True(GameObject.Find("putyourphoneintomagicglass").GetComponent<AudioSource>().isPlaying);
+            Run("gyro 21.8 0 0", "wait 45");
+            Assert.Equal(2, gaze.TiYanBanStep);
         }
 
         [Fact]
