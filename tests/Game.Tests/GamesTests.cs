@@ -206,7 +206,7 @@ namespace Game.Tests
             Run("send Game MsgGetBookGUID " + book);
             Run("send Game SetGameLinkModelID gamemodel.mxrfbx");
             Run("send Game IsGameTypeModel");
-            Run("send Game ShowFourDModelDetailEvent " + GameGlobal.appPath + GameGlobal.defaultResourcePath + book + "/P0");
+            Run("send Game ShowFourDModelDetailEvent " + book + "/P0/levelgame.game");
             Run("wait 60");
             NormalGameController_v201 game = UnityEngine.Object.FindObjectOfType<NormalGameController_v201>();
             AudioSource yx = game.YxObj.GetComponent<AudioSource>();
