@@ -17,6 +17,13 @@ namespace DreamBookStart
         // The arrows GestureControlForARGyro shows when the model is off the screen.
         static readonly string[] k_ModelArrows = { "SphereLeft", "SphereRight", "SphereTop", "SphereBottom",
             "SphereTop_Right", "SphereTop_Left", "SphereBottom_Right", "SphereBottom_Left" };
+        // The magic lamp's screen: the shot button at the bottom, the framing picture and the hints around it (UI pixels).
+        static readonly Vector3[] k_ShenDengUIPlaces = { new Vector3(0f, -480f, 0f), new Vector3(0f, 150f, 0f), new Vector3(0f, 460f, 0f),
+            new Vector3(0f, -240f, 0f), new Vector3(0f, 580f, 0f) };
+        static readonly Vector2[] k_ShenDengUISizes = { new Vector2(160f, 160f), new Vector2(400f, 400f), new Vector2(400f, 100f),
+            new Vector2(400f, 80f), new Vector2(400f, 80f) };
+        // The hotspot kind whose icon animates while it plays (audio).
+        const int k_AudioButtonKind = 1;
 
         static void BuildApp()
         {
@@ -40,6 +47,15 @@ namespace DreamBookStart
                 onlineButtons[i] = AppButton(prefabs, "OnLineButton" + i, "OnLineButton");
                 customButtons[i] = AppButton(prefabs, "CustomButton" + i, "CustomButton");
             }
+            AppAudioAnimation(onlineButtons[k_AudioButtonKind]);
+            AppAudioAnimation(customButtons[k_AudioButtonKind]);
+            // The tap hint over a model with colliders, which ModelUIControl puts on it.
+            GameObject modelUITip = AppQuad(prefabs, "ModelUITip");
+            modelUITip.tag = "uitip";
+            AppQuad(modelUITip, "Tip");
+            AppQuad(modelUITip, "Finger");
+            modelUITip.AddComponent<ModelUITipControl>();
+            Resources.AddPrefab("ModelUITip", modelUITip);
             GameObject scanDot = AppQuad(prefabs, "ScanDot");
             scanDot.AddComponent<ScanDotControl>();
 
@@ -63,6 +79,21 @@ namespace DreamBookStart
             GameObject uiRoot = AppRoot(roots, "UI Root");
             GameObject uiCamObject = AppChild(uiRoot, "Camera");
             Camera uiCamera = uiCamObject.AddComponent<Camera>();
+            // The UI camera sees the UI in pixels (orthographic, half the screen's height, in front of it); the UI's
+            // canvas takes a finger through it, under the screen's overlay canvases.
+            uiCamera.orthographic = true;
+            uiCamera.orthographicSize = Screen.height / 2f;
+            uiCamObject.transform.localPosition = new Vector3(0f, 0f, -100f);
+            Canvas uiCanvas = uiRoot.AddComponent<Canvas>();
+            uiCanvas.renderMode = RenderMode.WorldSpace;
+            uiCanvas.worldCamera = uiCamera;
+            uiCanvas.sortingOrder = -1;
+            ((RectTransform)uiRoot.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
+            uiRoot.AddComponent<GraphicRaycaster>();
+            // The encyclopedia page's audio button, which a tap finds through the UI camera by its name.
+            GameObject audioPlayUI = AppChild(uiRoot, "AudioPlayUI");
+            audioPlayUI.transform.localPosition = new Vector3(260f, 520f, 0f);
+            audioPlayUI.AddComponent<BoxCollider>().size = new Vector3(120f, 120f, 1f);
 
             GameObject eventSystem = AppRoot(roots, "EventSystem");
             eventSystem.AddComponent<EventSystem>();
@@ -145,6 +176,10 @@ namespace DreamBookStart
             GameObject fingerTip = AppChild(uiRoot, "FingerTip");
             GameObject[] uiTips = new GameObject[6];
             for (int i = 0; i < uiTips.Length; i++) uiTips[i] = AppHidden(fingerTip, "UITip" + i);
+            // Their English pictures.
+            FingerTipCtrl fingerTipCtrl = fingerTip.AddComponent<FingerTipCtrl>();
+            fingerTipCtrl.FingerTipsGameObject = uiTips;
+            fingerTipCtrl.FingerTipsTextures = AppTextures("FingerTip_En", uiTips.Length);
             // The cognition-card aim picture and the hint where a model stands, fitted with the others.
             AppHidden(uiRoot, "RenZhiAimAtUI");
             AppHidden(uiRoot, "ModelPositionTip");
@@ -165,12 +200,16 @@ namespace DreamBookStart
                 GameObject ui = AppChild(uiRoot, "ShenDengUI" + i);
                 ui.AddComponent<Image>();
                 ui.AddComponent<Button>();
+                ((RectTransform)ui.transform).sizeDelta = k_ShenDengUISizes[i];
+                ui.transform.localPosition = k_ShenDengUIPlaces[i];
                 ui.SetActive(false);
                 gameControl.ShenDengUIList[i] = ui;
             }
             // The recognition-quality stars (0 to 3) shown while a page is aimed at, with the caption of the button that hides them.
             GameObject nftStars = AppChild(uiRoot, "NftStars");
             nftStars.AddComponent<Image>();
+            ((RectTransform)nftStars.transform).sizeDelta = new Vector2(300f, 60f);
+            nftStars.transform.localPosition = new Vector3(0f, -360f, 0f);
             NftStartValueCrlNGUI stars = nftStars.AddComponent<NftStartValueCrlNGUI>();
             stars.recEffect = AppSprites("Stars", 4);
             stars.recEffect_En = AppSprites("Stars_En", 4);
@@ -249,7 +288,13 @@ namespace DreamBookStart
             go.GetComponent<Renderer>().enabled = false;
             return go;
         }
-        // A hotspot button: the tapped collider on the button, its icon on the first child.
+        static Texture2D[] AppTextures(string name, int count)
+        {
+            Texture2D[] textures = new Texture2D[count];
+            for (int i = 0; i < count; i++) textures[i] = new Texture2D(4, 4) { name = name + i };
+            return textures;
+        }
+        // A hotspot button: the tapped collider on the button, its icon on the first child with its plain and pressed pictures.
         static GameObject AppButton(GameObject parent, string name, string tag)
         {
             GameObject button = AppChild(parent, name);
@@ -257,7 +302,17 @@ namespace DreamBookStart
             button.AddComponent<BoxCollider>();
             GameObject icon = AppQuad(button, "Icon");
             icon.AddComponent<LoadOnLineButtonTexture>();
+            icon.AddComponent<SetUITextures>().selfTextures = AppTextures(name + "_Icon", 2);
             return button;
+        }
+        // The frames on an audio button's icon, played while its sound plays.
+        static void AppAudioAnimation(GameObject button)
+        {
+            GameObject frames = AppQuad(button.transform.GetChild(0).gameObject, "Playing");
+            frames.tag = "RecordButton";
+            UIAnimation animation = frames.AddComponent<UIAnimation>();
+            animation.frames = AppTextures(button.name + "_Playing", 3);
+            animation.enabled = false;
         }
     }
 }

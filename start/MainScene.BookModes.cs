@@ -101,10 +101,14 @@ namespace DreamBookStart
 
             // Courseware: the holder of a model's knowledge-point tags, and the labels they are joined to by a line.
             new GameObject("ModelTag");
+            // The labels stand in a column at the left of the screen (UI pixels).
             for (int i = 0; i < k_ModelTagLabels; i++)
             {
                 int tagIndex = i;
                 GameObject label = BookModeQuad(uiRoot, "modeltag" + i);
+                label.AddComponent<Image>();
+                ((RectTransform)label.transform).sizeDelta = new Vector2(200f, 100f);
+                label.transform.localPosition = new Vector3(-250f, 300f - 140f * i, 0f);
                 label.AddComponent<Button>().onClick.AddListener(() => GameGlobal.m_courseWareControl.ModelTagClickEvent(tagIndex));
             }
         }

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using DreamBookStart;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Game.Tests
@@ -173,6 +172,11 @@ namespace Game.Tests
             Assert.Same(RenZhiKaAimAtControl.instance.aimAtUITexs[2], Pin.material.mainTexture);
             Assert.True(GameObject.Find("BaiKeAimUI").GetComponent<UnityEngine.UI.Image>().enabled);
             Assert.False(GameGlobal.m_baikebookcontrol.m_cameraTex.enabled);
+
+            // The page's audio button: the host is asked to play the page's sound.
+            Vector3 audio = GameObject.Find("Game").GetComponent<ModelClickControlForProduct>().uiCamera.WorldToScreenPoint(GameObject.Find("AudioPlayUI").transform.position);
+            Program.Execute(FormattableString.Invariant($"tap {audio.x} {audio.y}"));
+            Assert.Contains("[host] MsgPlayBaiKeAudio(1)", TestScene.HostCalls);
         }
 
         // B4/B8: a recognised page lost once scanning is on again: the pin goes back to picture 0, and five seconds later
@@ -412,8 +416,7 @@ namespace Game.Tests
             GameGlobal.m_courseWareControl.setCourseWareModelGameObject = model;
             PlayerLoop.Run(1);
 
-            EventSystem.Click(GameObject.Find("modeltag0"));
-            PlayerLoop.Run(2);
+            Controls.Tap(GameObject.Find("modeltag0"));
             Assert.Same(tag.transform, GameGlobal.m_drawline.model);
             Assert.Same(GameObject.Find("modeltag0").transform, GameGlobal.m_drawline.ui);
             Assert.True(GameGlobal.m_drawline.enabled);

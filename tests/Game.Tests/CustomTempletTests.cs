@@ -98,18 +98,12 @@ namespace Game.Tests
             return player;
         }
 
-        static UnityEngine.EventSystems.PointerEventData On(GameObject target)
-        {
-            return new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current) { pointerCurrentRaycast = new UnityEngine.EventSystems.RaycastResult { gameObject = target } };
-        }
-
-        // A chip of the game dragged and let go on a label.
+        // A finger drags a chip of the game from its place in the grid and lets it go on a label.
         static void Drop(WordTagDragControl game, string word, NetModel.Player.WordTag_New label)
         {
             GameObject chip = game.m_GameParent.GetComponentsInChildren<UnityEngine.UI.Text>().First(t => t.enabled && t.text == word).transform.parent.gameObject;
-            game.OnPointerDown(On(chip));
-            game.OnPointerUp(On(label.gameObject));
-            PlayerLoop.Run(1);
+            Input.Drag(Controls.Place(chip), Controls.Place(label.gameObject), 5);
+            PlayerLoop.Run(8);
         }
 
         [Fact]
@@ -163,6 +157,14 @@ namespace Game.Tests
 
             Tap(hotspot);
             Assert.False(button.activeSelf);
+
+            // Its menu button plays its item (the sound the template's data names, loaded once the pack has decoded).
+            AudioClip say = AudioClip.Create("hi.wav", 8000, 1, 8000, false);
+            ((CustomTemplet.InteractionData_AudioPlay)manager.m_CustomData.animInteractions[1].interactionDatas[0]).SetClip(say);
+            Tap(hotspot);
+            Controls.Tap(button);
+            Assert.Contains(manager.m_Actor.GetComponents<AudioSource>(), a => a.clip == say && a.isPlaying);
+            Assert.False(button.activeSelf);
         }
 
         [Fact]
@@ -195,6 +197,7 @@ namespace Game.Tests
             PlayerLoop.Run(2);
 
             Program.Execute("send Game unityStartBuiltInGame");
+            Program.Execute("wait 20");
             Assert.True(manager.isGaming);
             Assert.True(TestScene.HostWasAsked("MsgHideHeadViews"));
             Assert.Contains("MsgSetHeadFooterVisibility(false)", TestScene.HostCalls.Last(c => c.Contains("MsgSetHeadFooterVisibility")));
@@ -207,11 +210,11 @@ namespace Game.Tests
             Drop(game, "tail", labels[2]);
             Assert.True(game.m_Btn_Submit.activeSelf);
 
-            manager.WordTagSubmitSelect();
+            Controls.Tap(game.m_Btn_Submit);
             Assert.Equal("正确率: <color=#00D2FF>1</color>/3", game.m_ProgressRate.text);
             Assert.True(labels[1].isWrong && labels[2].isWrong && !labels[0].isWrong);
 
-            game.ExitGame();
+            Controls.Tap(game.m_Panel_Btn.transform.Find("Btn_Exit").gameObject);
             Assert.False(manager.isGaming);
             Assert.Contains("MsgShowOperatinView(true)", TestScene.HostCalls.Last(c => c.Contains("MsgShowOperatinView")));
         }
@@ -229,6 +232,32 @@ namespace Game.Tests
             Assert.Contains(TestScene.Logs, l => l.Contains("CryptographicException"));
             Assert.Null(GameObject.Find("CanvasPreview"));
             Assert.False(TestScene.HostWasAsked("MsgRemoveCWModelLoadingView"));
+        }
+
+        // CT4: once the previewed pack has decoded and its model is on the actor, the preview has one button per
+        // animation, and a tap on one plays it.
+        [Fact]
+        public void APreviewHasOneButtonPerAnimationAndATapPlaysIt()
+        {
+            TestScene.Fresh();
+            Program.Execute("send Game ShowCustom4DCourseWareByPreviewModel file://" + Book()[0] + "/NMLBundle/NmlBundle.unity3d");
+            Program.Execute("wait 20");
+            CustomTemplet.GameManager manager = CustomTemplet.GameManager._Instance;
+            GameObject model = GameObject.CreatePrefab("Cat");
+            model.AddComponent<Animator>();
+            NetModel.Data.Data_Nml nml = ScriptableObject.CreateInstance<NetModel.Data.Data_Nml>();
+            typeof(NetModel.Data.Data_Nml).GetField("m_Prefab_Model", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(nml, model);
+            foreach (string clip in new[] { "Idle", "Run" }) nml.animClipInfoDatas.Add(new NetModel.Data.BaseAnimClipInfoData(clip));
+            nml.animClipNum = 2;
+            typeof(CustomTemplet.GameManager).GetProperty("m_Data_Nml").SetValue(manager, nml);
+            manager.StartCoroutine(NetModel.Resource.ResourcesManager._Instance.LoadNetworkResources<CustomTemplet.CustomAvatar>(nml, manager.m_Actor));
+            PlayerLoop.Run(10);
+
+            manager.BuildBtn();
+            Transform preview = GameObject.Find("CanvasPreview").transform;
+            Assert.Equal(new[] { "Idle", "Run" }, preview.Cast<Transform>().Select(b => b.name));
+            Controls.Tap(preview.GetChild(1).gameObject);
+            Assert.Equal("Run", manager.m_Actor.m_CurrentAnimName);
         }
 
         [Fact]

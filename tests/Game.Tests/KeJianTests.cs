@@ -6,7 +6,6 @@ using System.Text;
 using KeJian;
 using KeJian.Data;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
 using Xunit;
@@ -79,15 +78,15 @@ namespace Game.Tests
         static BaseActor Actor { get { return UnityEngine.Object.FindObjectOfType<BaseActor>(); } }
         static GameObject Model { get { return Actor.transform.Find("Model").gameObject; } }
         static bool Blurred { get { return Camera.main.GetComponent<Blur>().enabled; } }
-        static void Click(string name) { EventSystem.Click(Find(name)); PlayerLoop.Run(2); }
+        static void Click(string name) { Controls.Tap(Find(name)); }
         static string SpriteName(string name) { Sprite s = Find(name).GetComponent<Image>().sprite; return s == null ? null : s.texture.name; }
 
         static void OpenAndChoosePoint0(Dictionary<string, string> data = null)
         {
             TestScene.Fresh();
             Open(WriteBook(data));
-            EventSystem.Click(Find("BtnList").transform.GetChild(0).gameObject);
-            PlayerLoop.Run(5);
+            Controls.Tap(Find("BtnList").transform.GetChild(0).gameObject);
+            PlayerLoop.Run(3);
         }
 
         [Fact]
@@ -181,6 +180,7 @@ namespace Game.Tests
             OpenAndChoosePoint0();
             Assert.True(Find("SeePoint").activeSelf);
 
+            Click("Trigger");
             Click("Next");
             Assert.Null(Find("SeePoint"));
 
@@ -204,6 +204,7 @@ namespace Game.Tests
         {
             OpenAndChoosePoint0();
 
+            Click("Trigger");
             Click("Previous");
             Assert.Equal("已经没有了", Find("Rate/Text").GetComponent<Text>().text);
             Assert.True(Find("SeePoint").activeSelf);
@@ -256,6 +257,7 @@ namespace Game.Tests
         public void HostHidesUI_ForScreenshotEvenWhilePaused()
         {
             OpenAndChoosePoint0();
+            Click("Trigger");
             Click("Play");
             GameObject book = Find("NewCourseWareBook");
 

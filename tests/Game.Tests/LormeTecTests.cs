@@ -11,7 +11,6 @@ using RensaVex.Effect;
 using RensaVex.Player;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -210,14 +209,14 @@ namespace Game.Tests
             PlayerLoop.Run(20);
             Toggle labels = Find("KeTang/Shu/Toggle_BiaoZhu").GetComponent<Toggle>();
             Assert.True(labels.interactable);
-            labels.isOn = true;
+            Controls.Tap(labels.gameObject);
             PlayerLoop.Run(3);
             Transform tags = Find("Panel_WordTags");
             Assert.Equal(2, tags.childCount);
             GameObject tag = tags.FindChild("WordTag_0").gameObject, other = tags.FindChild("WordTag_1").gameObject;
             Assert.True(tag.activeSelf && other.activeSelf);
 
-            Assert.True(EventSystem.Click(tag));
+            Controls.Tap(tag);
             PlayerLoop.Run(10);
 
             Assert.Equal("valve", actor.transform.FindChild("AudioPlayer").GetComponent<AudioSource>().clip.name);
@@ -239,14 +238,12 @@ namespace Game.Tests
             TapOn(actor.transform.FindChild("Heart/Valve"));
             GameObject back = Find("KeTang/Shu/Button_Back").gameObject;
 
-            EventSystem.Click(back);
-            PlayerLoop.Run(1);
+            Controls.Tap(back);
             Assert.Equal("root0", actor.m_CurrentAnimName);
             Assert.False(actor.m_RedButtonClick);
             Assert.Equal("btn_exit", back.GetComponent<Image>().sprite.name);
 
-            EventSystem.Click(back);
-            PlayerLoop.Run(2);
+            Controls.Tap(back);
             Assert.Contains(TestScene.Logs, l => l.Contains("ExitModel"));
         }
 
@@ -266,6 +263,24 @@ namespace Game.Tests
             Assert.Null(actor.transform.FindChild("Heart"));
             Assert.Equal("Lung", actor.m_Data_Nml.modelName);
             Assert.True(list.GetChild(0).GetComponent<Toggle>().interactable);
+        }
+
+        // L5: settings opens the play controls: faster doubles the animation's speed, pause stops it, and a place along
+        // the seek bar moves the animation there.
+        [Fact]
+        public void PlayControlsSpeedPauseAndSeekTheAnimation()
+        {
+            BaseActor actor = Classroom(Heart());
+            Animator animator = actor.GetComponentInChildren<Animator>();
+            Controls.Tap(Find("KeTang/Shu/Button_SheZhi").gameObject);
+
+            Controls.Tap(Find("KeTang/Shu/Panel_Controller/Button_Fast").gameObject);
+            Assert.Equal(2f, animator.speed);
+            Controls.Tap(Find("KeTang/Shu/Panel_Controller/Toggle_Play").gameObject);
+            Assert.Equal(0f, animator.speed);
+
+            Controls.Tap(Find("KeTang/Shu/Panel_Slider/Seek_3").gameObject);
+            Assert.Equal(0.7f, animator.GetCurrentAnimatorStateInfo(0).normalizedTime, 2);
         }
 
         [Fact]

@@ -185,6 +185,7 @@ namespace Game.Tests
 
             Tap(GameObject.Find("audioB2"));
             Assert.Contains(TestScene.HostCalls, c => c.StartsWith("[host] MsgBtnClick(1, \"B2\", \"" + book + "/audios/A1.mp3\""));
+            Assert.True(GameObject.Find("audioB2").transform.GetChild(0).GetComponentInChildren<UIAnimation>().enabled);
         }
 
         // A4/A5: a model button loads the model's downloaded bundle onto the page, in place of the buttons.
@@ -284,6 +285,28 @@ namespace Game.Tests
             Assert.False(GameGlobal.videoTrackingPlane.GetComponent<MeshRenderer>().enabled);
             Assert.True(ScanLineOn());
             Assert.True(TestScene.HostWasAsked("MsgDisActiveResetButton"));
+        }
+    }
+
+    // The UI controls as a finger finds them on the screen.
+    public static class Controls
+    {
+        // The middle of a UI control, where its canvas shows it on the screen.
+        public static Vector2 Place(GameObject control)
+        {
+            Canvas canvas = control.GetComponentInParent<Canvas>().rootCanvas;
+            ((RectTransform)canvas.transform).ForceUpdateRectTransforms();
+            Vector3[] corners = new Vector3[4];
+            ((RectTransform)control.transform).GetWorldCorners(corners);
+            Vector3 p = (corners[0] + corners[2]) * 0.5f;
+            return canvas.renderMode == RenderMode.WorldSpace ? (Vector2)canvas.worldCamera.WorldToScreenPoint(p) : (Vector2)p;
+        }
+
+        // The start's `tap` at a UI control's place.
+        public static void Tap(GameObject control)
+        {
+            Vector2 p = Place(control);
+            Program.Execute(FormattableString.Invariant($"tap {p.x} {p.y}"));
         }
     }
 }

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using DreamBookStart;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -230,8 +229,8 @@ namespace Game.Tests
                 Assert.True(shot.enabled);
                 Assert.False(milpc.Options.IsColAR);
 
-                EventSystem.Click(shot.gameObject);
-                PlayerLoop.Run(3);
+                Controls.Tap(shot.gameObject);
+                PlayerLoop.Run(1);
                 Assert.True(TestScene.HostWasAsked("MsgPutMagicLamp"));
                 Assert.True(File.Exists(photo));
                 Assert.Equal(GameObject.Find("NFTBook").GetComponent<TrackerMarker>().Markers[0].Name, photo);
@@ -443,9 +442,8 @@ namespace Game.Tests
         public void TheNFTLoadingTextIsHiddenWhenNothingLoads()
         {
             Fresh();
-            GameObject text = new GameObject("LoadingText");
-            text.AddComponent<MeshRenderer>();
-            text.AddComponent<LoadingText>();
+            GameObject text = GameObject.Find("LoadingText");
+            text.GetComponent<Renderer>().enabled = true;
             PlayerLoop.Run(2);
             Assert.False(text.GetComponent<Renderer>().enabled);
             Assert.Same(text, Globals.LoadingTextObj);
