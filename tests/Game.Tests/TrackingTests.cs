@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using DreamBookStart;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -230,8 +229,8 @@ namespace Game.Tests
                 Assert.True(shot.enabled);
                 Assert.False(milpc.Options.IsColAR);
 
-                EventSystem.Click(shot.gameObject);
-                PlayerLoop.Run(3);
+                Controls.Tap(shot.gameObject);
+                PlayerLoop.Run(1);
                 Assert.True(TestScene.HostWasAsked("MsgPutMagicLamp"));
                 Assert.True(File.Exists(photo));
                 Assert.Equal(GameObject.Find("NFTBook").GetComponent<TrackerMarker>().Markers[0].Name, photo);
