@@ -21,6 +21,8 @@ namespace DreamBookStart
             if (control.m_PrefabDatas[0] == null) control.m_PrefabDatas[0] = new NewCourseWareControl.KeJianPrefabData();
             control.m_PrefabDatas[0].actorPrefab = KeJianActorPrefab();
             control.m_PrefabDatas[0].UIPrefab = KeJianUIPrefab();
+            control.actorPrefab = control.m_PrefabDatas[0].actorPrefab;
+            control.fourDModelPrefab = KeJianUIPrefab();
 
             if (control.maoboli == null && Camera.main != null) control.maoboli = Camera.main.gameObject;
             if (control.maoboli != null && control.maoboli.GetComponent<Blur>() == null) control.maoboli.AddComponent<Blur>().enabled = false;

@@ -474,11 +474,13 @@ public class VXMLParse : MonoBehaviour
     public void ReadBaiKeMarkerButton(int recognitionIndex)
     {
         ShowMarkerButtons(recognitionIndex, false);
+        StartCoroutine(GameGlobal.m_baikebookcontrol.LoadDefaultModel());
     }
 
     public void ReadClassScheduleMarkerButton(int recognitionIndex)
     {
         ShowMarkerButtons(recognitionIndex, false);
+        StartCoroutine(GameGlobal.m_classschedulecontrol.LoadDefaultModel());
     }
 
     public void ReadRecognitionButtons(int markerId)

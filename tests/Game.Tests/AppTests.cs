@@ -151,6 +151,21 @@ namespace Game.Tests
             Assert.False(tailEvent.render[0].enabled);
         }
 
+        // A3/A8: a model set to lock when its page is lost stays in front of the camera, and is back on the page when it returns.
+        [Fact]
+        public void APlainBooksModelStaysWhenItsPageIsLostAndReturns()
+        {
+            GameObject model = ShowModel(m => m.AddComponent<MHS_TOUCHEVENT>().setting = new MHS_Setting { lockWhenLost = true, pos = new Vector3(0f, 0f, 5f) });
+            Program.Execute("wait 70");   // tracking comes back two seconds after the model loads
+            Program.Execute("lose");
+            Program.Execute("wait 10");
+            Assert.Same(Camera.main.transform, model.transform.parent);
+            Program.Execute("see 0");
+            Program.Execute("wait 10");
+            Assert.True(model != null);
+            Assert.Equal("LoadModel", model.transform.parent.name);
+        }
+
         // A7: one finger turns the model, two fingers pinched apart make it bigger, pinched together smaller but not below half.
         [Fact]
         public void DraggingTurnsTheModelAndPinchingScalesItWithinItsLimits()

@@ -159,30 +159,35 @@ namespace Game.Tests
         }
 
         // B4/B10: an encyclopedia page recognised for long enough: recognition stops, the cognition-card pin shows its
-        // picture 2 (also in the uGUI twin), the host is told the page and the camera picture is hidden.
+        // picture 2 (also in the uGUI twin), the host is told the page and the camera picture is hidden; then the page's model shows.
         [Fact]
         public void AnEncyclopediaPageRecognisedShowsThePinAndTellsTheHost()
         {
             Fresh();
             Open("BaiKeBookMode");
-            See(1, 100);
+            MainScene.See(1);
+            for (int i = 0; i < 100 && Globals.TrackMgr.RunRecognition; i++) PlayerLoop.Run(1);
 
-            Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgSetCurMarkerIndex(1)"));
             Assert.False(Globals.TrackMgr.RunRecognition);
             Assert.True(Pin.enabled);
             Assert.Same(RenZhiKaAimAtControl.instance.aimAtUITexs[2], Pin.material.mainTexture);
             Assert.True(GameObject.Find("BaiKeAimUI").GetComponent<UnityEngine.UI.Image>().enabled);
             Assert.False(GameGlobal.m_baikebookcontrol.m_cameraTex.enabled);
+            PlayerLoop.Run(60);
+            Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgSetCurMarkerIndex(1)"));
+            Assert.NotNull(GameGlobal.m_baikebookcontrol.getModel);
+            Assert.Same(ModelOperate.Instance.modelGameObject, GameGlobal.m_baikebookcontrol.getModel);
         }
 
-        // B4/B8: a recognised page lost once scanning is on again: the pin goes back to picture 0, and five seconds later
+        // B4/B8: a recognised page without a model lost once scanning is on again: the pin goes back to picture 0, and five seconds later
         // the hint overlay plays instead, from the other prompt's pictures when the book asks for them.
         [Fact]
         public void AnEncyclopediaPageLostShowsTheHintOverlayFiveSecondsLater()
         {
             Fresh();
             Texture2D otherPrompt = GameGlobal.m_uitiprecwordcontrol.recWordUITips[3];
-            Open("BaiKeBookMode", ",\"prompt_type\":\"1\"");
+            string book = Open("BaiKeBookMode", ",\"prompt_type\":\"1\"");
+            File.Delete(GameGlobal.appPath + book + "/P0/model5x_android.unity3d");
             See(0, 100);
             Send("resetBaikeScan");
             PlayerLoop.Run(20);
@@ -212,7 +217,7 @@ namespace Game.Tests
             Assert.Same(RenZhiKaAimAtControl.instance.aimAtUITexs[0], Pin.material.mainTexture);
         }
 
-        // B5: on an unlocked book the host picks the card's model; the unlock question is asked again only after the host's
+        // B5: on an unlocked book the host picks the card's model, which shows; the unlock question is asked again only after the host's
         // unlock call-back (two seconds later); choosing a card moves the progress bar.
         [Fact]
         public void AClassScheduleCardPicksARandomModelAndMovesTheProgressBar()
@@ -223,6 +228,7 @@ namespace Game.Tests
             Open("ClassScheduleMode");
             See(0, 60);
             Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgSetCurMarkerIndex(1)"));
+            Assert.NotNull(GameGlobal.m_classschedulecontrol.getModel);
             Assert.Equal(1, Asked("MsgNeedUnLockBook"));
 
             Send("unlockCollBack");

@@ -449,7 +449,7 @@ namespace Game.Tests
             Assert.Equal(string.Empty, text.text);
 
             MainScene.See(0);   // seen again: the scene plays from its start
-            PlayerLoop.Run(20);
+            PlayerLoop.Run(5);
             player = GameObject.Find("LoadModel").GetComponentInChildren<TwoDimensionPlayer>();
             Assert.True(player.transform.Find("fox").gameObject.activeSelf);
         }

@@ -124,6 +124,36 @@ namespace Game.Tests
             Assert.True(TestScene.HostWasAsked("MsgRemoveModelLoadingView"));
         }
 
+        // J1: the host opens the template with a born effect: once the model is in, the effect's sound and the model's entrance play.
+        [Fact]
+        public void TheBornEffectPlaysOnceTheModelIsIn()
+        {
+            Fresh();
+            string book = Temp("book"), common = Temp("common"), id = System.Guid.NewGuid().ToString("N");
+            AssetBundle.AddBundle("nml-" + id, Pack());
+            GameObject eff = GameObject.CreatePrefab("Sparkle");
+            AudioSource sound = new GameObject("Sound").AddComponent<AudioSource>();
+            sound.transform.SetParent(eff.transform);
+            sound.clip = new AudioClip("sparkle", 8000, 1, 8000);
+            BornEffect born = ScriptableObject.CreateInstance<BornEffect>();
+            born.m_EffectObj = eff;
+            born.m_ActorAnim = new AnimationClip { name = "Rise", length = 1f };
+            born.bornTime = 3f;
+            AssetBundle.AddBundle("born-" + id, born, eff);
+            Write(book + "/NMLBundle/NmlBundle.unity3d", Encoding.ASCII.GetBytes("UnityRaw\0nml-" + id + "\0"));
+            Write(Application.streamingAssetsPath + "/Res_BornEffects/Rise/BornEffect_Android.unity3d", Encoding.ASCII.GetBytes("UnityRaw\0born-" + id + "\0"));
+            Write(common + "/PreProcessData.nml", Encoding.UTF8.GetBytes("{\"editMode\":0,\"idleAnimName\":\"Idle\",\"bornEffData\":{\"effName\":\"Rise\"}}"));
+            Write(common + "/JoyStick/Joystick.nml", Encoding.UTF8.GetBytes(JoystickNml));
+            Program.Execute("send Game getNewCourseWareModelPath " + book);
+            Program.Execute("send Game getNewCourseWareResPath " + common);
+            Program.Execute("send Game getCustomModel");
+            Program.Execute("wait 60");
+
+            Transform model = GameObject.Find("OperatingObject").transform;
+            Assert.True(model.GetComponentInChildren<AudioSource>().isPlaying);
+            Assert.True(model.GetComponent<Animation>().IsPlaying("Rise"));
+        }
+
         [Fact]
         public void DevTestReadsTheJoyTestFolderWithoutTheHost()
         {

@@ -269,6 +269,19 @@ namespace Game.Tests
             Assert.Equal(0f, Time.timeScale);
         }
 
+        // K7: the host opens a 4D model (as `send Game ShowNewEggs <book>`): its model stands under the actor, held in space, and the loading view goes.
+        [Fact]
+        public void HostOpensFourDModel_ModelUnderActorInSpace()
+        {
+            TestScene.Fresh();
+            GameObject.Find("Game").SendMessage("ShowNewEggs", WriteBook());
+            PlayerLoop.Run(120);
+
+            Assert.NotNull(Model.GetComponent<BaseAvatar>());
+            Assert.NotNull(Actor.GetComponent<FourDExperienceModelControl>());
+            Assert.True(TestScene.HostWasAsked("MsgRemoveModelLoadingView"));
+        }
+
         [Fact]
         public void Codecs_TextRoundTrips()
         {

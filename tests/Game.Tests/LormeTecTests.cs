@@ -293,6 +293,17 @@ namespace Game.Tests
             Assert.True(lid.activeSelf);
         }
 
+        // L5: the panel's seek slider (SetModelPlayTime) puts the paused model's animation at the chosen point.
+        [Fact]
+        public void SeekPutsTheModelsAnimationAtTheChosenPoint()
+        {
+            BaseActor actor = Classroom(Heart());
+            GameManager._Instance.PlayStopModel(false);
+            GameManager._Instance.SetModelPlayTime(0.75f);
+            PlayerLoop.Run(2);
+            Assert.Equal(0.75f, actor.animPlayTime, 3);
+        }
+
         // ---- touch rotation ----
 
         [Fact]

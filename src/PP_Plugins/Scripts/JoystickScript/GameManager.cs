@@ -119,6 +119,8 @@ namespace JoystickTemplet
 
 			GameGlobal.m_gamecontrol.isABBtnGameMode = true;
             GameInteraction.MsgIsJoystickGameModel(true);
+
+			playBornEffect();
         }
 
 		public void playBornEffect()

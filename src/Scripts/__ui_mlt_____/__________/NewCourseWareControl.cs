@@ -187,6 +187,15 @@ public class NewCourseWareControl : MonoBehaviour
 
 				KeJian.Manager.KeJianManager._Instance.StartOnLoad(u3dPath);
 				break;
+			case NewCourseWareModes.NewFourDModel:
+				if (GetComponent<KeJianManager>() == null)
+					gameObject.AddComponent<KeJianManager>();
+				bookName = "file://" + bookName;
+				AskForZiYuanKuPath(bookName, commonPath);
+				u3dPath = bookName + "/KeJianAsset/";
+				teststart();
+				GameInteraction.MsgRemoveModelLoadingView();
+				break;
 			case NewCourseWareModes.JoystickTemplete:
 				yield return 2;
 				if (GetComponent<ResourcesManager>() == null)

@@ -3,11 +3,11 @@
 /// </summary>
 public enum NewCourseWareModes
 {
-	TwoStageNode,
-	NewFourDModel,
 	NewFourDCourseWare,
-	CustomTemplete_PML,
+	NewFourDModel,
 	KeJian_PML,
+	CustomTemplete_PML,
+	TwoStageNode,
 	RensaVex,
 	JoystickTemplete
 }

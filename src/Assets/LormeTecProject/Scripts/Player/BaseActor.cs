@@ -374,6 +374,7 @@ namespace RensaVex.Player
 
         public void SetPlayTime(float offset)
         {
+            m_Avatar.SetAnimTime(offset);
         }
 
         #region Effects

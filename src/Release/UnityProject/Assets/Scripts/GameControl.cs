@@ -3397,6 +3397,10 @@ public class GameControl : MonoBehaviour
 		}
 	}
 	
+	void InvokeRemove(){
+		GameInteraction.MsgRemoveGameLoadingView();
+	}
+	
 	public NftStartValueCrlNGUI mNftStartValueCrl;
 	
 	public GameObject[] ShenDengUIList;
