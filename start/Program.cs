@@ -12,9 +12,29 @@ namespace DreamBookStart
     {
         public static int Main(string[] args)
         {
+            // --scene <name>: one of the developers' scenes instead of the main scene.
+            string scene = null;
+            if (args.Length > 1 && args[0] == "--scene")
+            {
+                scene = args[1];
+                args = args[2..];
+            }
             TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
             milpc.MILThread_SetCallBack(s_TrackerLog);
-            MainScene.Build();
+            switch (scene)
+            {
+                case null: MainScene.Build(); break;
+                case "tracker-debug": DeveloperScenes.TrackerDebug(); break;
+                case "joystick-test": DeveloperScenes.JoystickTest(); break;
+                case "page-config": DeveloperScenes.PageConfig(); break;
+                case "spine-test": DeveloperScenes.SpineTest(); break;
+                case "kejian-ui": DeveloperScenes.KeJianUI(); break;
+                case "model-tuning": DeveloperScenes.ModelTuning(); break;
+                case "panorama-photo": DeveloperScenes.PanoramaPhoto(); break;
+                default:
+                    Console.WriteLine("unknown scene: " + scene + " (tracker-debug, joystick-test, page-config, spine-test, kejian-ui, model-tuning, panorama-photo)");
+                    return 1;
+            }
             PlayerLoop.Run(1);
             string line;
             while (!PlayerLoop.QuitRequested && (line = input.ReadLine()) != null)
@@ -70,6 +90,17 @@ namespace DreamBookStart
                     return true;
                 case "quit":
                     return false;
+                case "face":
+                    {
+                        // A face in view (its centre and width in the camera's pixels), or "face off".
+                        string[] p = rest.Split(' ');
+                        if (p.Length < 2 && p[0] != "off") { Console.WriteLine("usage: face <x> <y> [width] | face off"); return true; }
+                        if (p[0] == "off") milpcStandIn.SeeFace(0, 0, 0);
+                        else milpcStandIn.SeeFace(float.Parse(p[0], CultureInfo.InvariantCulture), float.Parse(p[1], CultureInfo.InvariantCulture),
+                            p.Length > 2 ? float.Parse(p[2], CultureInfo.InvariantCulture) : 120f);
+                        PlayerLoop.Run(2);
+                        return true;
+                    }
                 default:
                     Console.WriteLine("unknown command: " + parts[0]);
                     return true;

@@ -9,6 +9,9 @@ public static class milpcStandIn {
   [DllImport("milpc", EntryPoint="MIL_StandIn_SeeCodes")]
   static extern void MIL_StandIn_SeeCodes(string qr, string barcode);
 
+  [DllImport("milpc", EntryPoint="MIL_StandIn_SeeFace")]
+  static extern void MIL_StandIn_SeeFace(float x, float y, float size);
+
   // The camera sees the loaded marker markerIndex (0 = the first marker image loaded), or nothing (-1).
   public static void See(int markerIndex) {
     MIL_StandIn_See(markerIndex);
@@ -17,5 +20,10 @@ public static class milpcStandIn {
   // The camera sees a QR code and a barcode with these texts (null: none); only the tests call it.
   public static void SeeCodes(string qr, string barcode) {
     MIL_StandIn_SeeCodes(qr, barcode);
+  }
+
+  // A face in view: its centre (x, y) in the camera's picture (pixels, y down) and its width in pixels; size 0: none.
+  public static void SeeFace(float x, float y, float size) {
+    MIL_StandIn_SeeFace(x, y, size);
   }
 }

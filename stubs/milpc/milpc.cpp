@@ -191,6 +191,7 @@ static CalibTransform g_calib;
 static std::atomic<int> g_seen(-1);
 static LogCallback g_log = nullptr;
 static bool g_watermarkRefused = false;
+static void ReportFace(TrackResults &R); // the face in view, below
 
 static struct MoviePlayer {
     int Status = VID_STATUS_UNKNOWN;
@@ -507,6 +508,7 @@ static void Track(TrackResults &R) {
     R.Stats.Matches = R.Stats.Coverage = R.Stats.Overall = stats ? 1.0f : 0.0f;
     R.Faces.Results.clear();
     R.Face3D.Found = false;
+    ReportFace(R);
     R.GyroStabDisplacement = Point3D();
     R.VidReg.clear();
 }
@@ -1165,7 +1167,8 @@ static void *Bytes(const std::string &s) {
     for (unsigned char c : s) v->push(c);
     return v;
 }
-EXPORT void *CSharp_MIL_GetExternalFilesDirAndroid() { return Bytes(ExternalFilesDir()); }
+// The app's external files dir is always there on the device.
+EXPORT void *CSharp_MIL_GetExternalFilesDirAndroid() { MakeDirs(ExternalFilesDir()); return Bytes(ExternalFilesDir()); }
 EXPORT void *CSharp_MIL_ReadFileFromExternalStorageAndroid(const char *path) {
     VecUChar *v = new VecUChar();
     std::vector<unsigned char> d;
@@ -1190,4 +1193,72 @@ EXPORT void CSharp_MIL_WatermarkCheck(const char *data) {
     g_watermarkRefused = true;
     Log("WatermarkCheck: refused, the camera image carries the watermark");
     fprintf(stderr, "[milpc] WatermarkCheck: refused\n");
+}
+
+// ---------------------------------------------------------------------------------------------
+// A face in view (MIL_StandIn_SeeFace, the stand-in's own entry point): the face trackers report it while they run.
+// A face is 150 mm wide; its place in the picture and its width in pixels give its distance (the focal length
+// is the image width). The 3D face's 30 points: around the right eye (0-4, 4 its centre), the left eye (5-9, 9 its
+// centre), along the jaw (10-23), the mouth's centre (24) and down the nose (25-29, 28 its tip).
+
+static const double FaceWidthMM = 150.0;
+static bool g_faceInView = false;
+static double g_faceX = 0, g_faceY = 0, g_faceSize = 0;
+static int g_faceLogged = -1; // what the face debug output last said: -1 nothing, 0 no face, 1 a face
+
+static void FacePoints(StableVec<Point3D> &pts, const Point3D &head, double w) {
+    pts.resize(30);
+    for (int e = 0; e < 2; ++e) {
+        double cx = (e == 0 ? -0.2 : 0.2) * w, cy = -0.1 * w;
+        for (int i = 0; i < 4; ++i) {
+            double a = i * M_PI / 2;
+            pts[e * 5 + i] = {head.X + cx + 0.05 * w * std::cos(a), head.Y + cy + 0.03 * w * std::sin(a), head.Z};
+        }
+        pts[e * 5 + 4] = {head.X + cx, head.Y + cy, head.Z};
+    }
+    for (int i = 0; i < 14; ++i) {
+        double a = M_PI * i / 13;
+        pts[10 + i] = {head.X - 0.5 * w * std::cos(a), head.Y + 0.45 * w * std::sin(a), head.Z + 0.1 * w};
+    }
+    pts[24] = {head.X, head.Y + 0.25 * w, head.Z - 0.02 * w};
+    for (int i = 0; i < 5; ++i) pts[25 + i] = {head.X, head.Y - 0.05 * w + 0.05 * w * i, head.Z - 0.03 * w * i};
+    pts[28] = {head.X, head.Y + 0.1 * w, head.Z - 0.12 * w};
+}
+
+static void ReportFace(TrackResults &R) {
+    bool seen = g_faceInView && g_cam.Running;
+    Point3D head;
+    if (seen) {
+        double f = g_cam.Width;
+        head.Z = f * FaceWidthMM / g_faceSize;
+        head.X = (g_faceX - g_cam.Width / 2.0) * head.Z / f;
+        head.Y = (g_faceY - g_cam.Height / 2.0) * head.Z / f;
+    }
+    if (g_run.FaceTrack && seen) {
+        FaceResult face;
+        face.Pos = {g_faceX, g_faceY};
+        face.Size = (int)std::lround(g_faceSize);
+        face.Pos3D = head;
+        R.Faces.Results.push(face);
+    }
+    if (g_run.Face3DTrack && seen) {
+        R.Face3D.Found = true;
+        R.Face3D.Pos = head;
+        R.Face3D.Rot = {0, 0, 0, -1}; // facing the camera
+        FacePoints(R.Face3D.Face3DPts, head, FaceWidthMM);
+    }
+    int now = (g_run.FaceTrack || g_run.Face3DTrack) ? (seen ? 1 : 0) : -1;
+    if ((g_set.FaceDebug || g_set.Face3DDebug) && now >= 0 && now != g_faceLogged) {
+        if (now) Log("Face: at (%.0f, %.0f), %.0f px wide, head at (%.0f, %.0f, %.0f) mm", g_faceX, g_faceY, g_faceSize, head.X, head.Y, head.Z);
+        else Log("Face: none");
+        g_faceLogged = now;
+    }
+}
+
+// A face with its centre at (x, y) in the camera's picture (pixels, y down) and size pixels wide; size 0: no face.
+EXPORT void MIL_StandIn_SeeFace(float x, float y, float size) {
+    g_faceInView = size > 0;
+    g_faceX = x;
+    g_faceY = y;
+    g_faceSize = size;
 }

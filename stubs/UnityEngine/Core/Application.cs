@@ -39,7 +39,8 @@ namespace UnityEngine
         public static string temporaryCachePath { get { return Folder("cache"); } }
 
         public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-        public static bool isEditor { get { return false; } }
+        // A player on the phone; a scene that runs as in Unity's editor (a developers' scene of the start) sets it.
+        public static bool isEditor { get; set; }
         public static bool isMobilePlatform { get { return true; } }
         public static bool isPlaying { get { return true; } }
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.ChineseSimplified;
