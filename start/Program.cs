@@ -58,7 +58,7 @@ namespace DreamBookStart
             {
                 case "send":
                     {
-                        string[] p = rest.Split(new[] { ' ' }, 3);
+                        string[] p = SendParts(rest);
                         if (p.Length < 2) { Console.WriteLine("usage: send <GameObject> <Method> [argument]"); return true; }
                         GameObject target = GameObject.Find(p[0]);
                         if (target == null) { Debug.LogError("SendMessage: GameObject " + p[0] + " not found"); return true; }
@@ -78,6 +78,14 @@ namespace DreamBookStart
                     {
                         string[] p = rest.Split(' ');
                         Input.Tap(float.Parse(p[0], CultureInfo.InvariantCulture), float.Parse(p[1], CultureInfo.InvariantCulture));
+                        PlayerLoop.Run(2);
+                        return true;
+                    }
+                case "gyro":
+                    {
+                        float[] d = Numbers(rest);
+                        if (d.Length < 3) { Console.WriteLine("usage: gyro <x> <y> <z>"); return true; }
+                        Input.Turn(new Vector3(d[0], d[1], d[2]));
                         PlayerLoop.Run(2);
                         return true;
                     }
@@ -105,6 +113,24 @@ namespace DreamBookStart
                     Console.WriteLine("unknown command: " + parts[0]);
                     return true;
             }
+        }
+
+        // A send line's GameObject (in quotes when its name has spaces), method and the argument as it is.
+        static string[] SendParts(string rest)
+        {
+            if (!rest.StartsWith("\"")) return rest.Split(new[] { ' ' }, 3);
+            int end = rest.IndexOf('"', 1);
+            if (end < 0) return new string[0];
+            List<string> p = new List<string> { rest.Substring(1, end - 1) };
+            string after = rest.Substring(end + 1).Trim();
+            if (after.Length > 0) p.AddRange(after.Split(new[] { ' ' }, 2));
+            return p.ToArray();
+        }
+
+        // The numbers of a line, separated by spaces.
+        static float[] Numbers(string rest)
+        {
+            return Array.ConvertAll(rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries), w => float.Parse(w, CultureInfo.InvariantCulture));
         }
     }
 }

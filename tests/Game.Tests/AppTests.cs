@@ -171,12 +171,11 @@ namespace Game.Tests
             Assert.InRange(model.localScale.x, 0.5f, 0.99f);
         }
 
-        // A7: a 4D item with the phone held up: two fingers moved together carry the model; off the screen's left
+        // A7: a 4D item (the phone held up): two fingers moved together carry the model; off the screen's left
         // edge, the left arrow points to it.
         [Fact]
         public void TwoFingersMoveTheModelAndAnArrowPointsToItOffScreen()
         {
-            Input.acceleration = new Vector3(0f, -1f, 0f);
             Transform model = PreviewFourDItem(null).transform;
             Input.TwoFingers(new Vector2(500f, 400f), new Vector2(560f, 400f), new Vector2(-3000f, 400f), new Vector2(-2940f, 400f), 20);
             PlayerLoop.Run(30);
@@ -197,6 +196,7 @@ namespace Game.Tests
         GameObject PreviewFourDItem(Action<GameObject> bundleHolds)
         {
             Start();
+            Program.Execute("gyro 0 0 0");
             string item = FourDItem();
             Program.Execute("send Game ShowQrCodeScanningPreviewModelType 0");
             Program.Execute("send Game ShowQrCodeScanningPreviewModel " + item);
@@ -225,8 +225,8 @@ namespace Game.Tests
             Assert.True(TestScene.HostWasAsked("MsgActiveResetButton"));
 
             Vector3 where = model.position;
-            Input.gyro.attitude = Quaternion.Euler(0f, 0f, 90f);
-            PlayerLoop.Run(10);
+            Program.Execute("gyro 0 90 0");
+            Assert.True(Vector3.Dot(cam.forward, model.position - cam.position) < 0.1f);
             Assert.Equal(where, model.position);
         }
 

@@ -49,9 +49,8 @@ namespace Game.Tests
         // The user turns the phone until the middle of the view is on a point (the gyroscope drives the camera).
         static void TurnTo(Vector3 point)
         {
-            Transform cam = Camera.main.transform;
-            Quaternion look = Quaternion.LookRotation(point - cam.position);
-            Input.gyro.attitude = Quaternion.Inverse(cam.parent.rotation) * look * Quaternion.Inverse(new Quaternion(0f, 0f, 1f, 0f));
+            Vector3 look = Quaternion.LookRotation(point - Camera.main.transform.position).eulerAngles;
+            Program.Execute(FormattableString.Invariant($"gyro {look.x} {look.y} {look.z}"));
         }
 
         // The main scene with its VR rig.
@@ -415,8 +414,7 @@ namespace Game.Tests
             MagicGlassRayDetection gaze = VrScene();
             VRGlassesControl glasses = gaze.GetComponent<VRGlassesControl>();
             gaze.enabled = true;
-            gaze.gameObject.SendMessage("MsgChangeToGlassMode");
-            PlayerLoop.Run(1);
+            Program.Execute("send \"Main Camera\" MsgChangeToGlassMode");
             Assert.True(glasses.GlassCameraLeft.enabled && glasses.GlassCameraRight.enabled);
             Assert.False(glasses.SonCamera.enabled);
             Assert.True(GameObject.Find("GlassCountdown").activeSelf);
@@ -427,8 +425,8 @@ namespace Game.Tests
             Assert.NotNull(GameObject.Find("SightLeft"));
             Assert.NotEqual(ChoosenState.CanNotChoosen, gaze.MyChoosenState);
 
-            gaze.gameObject.SendMessage("MsgChangeToNormalMode");
-            PlayerLoop.Run(3);
+            Program.Execute("send \"Main Camera\" MsgChangeToNormalMode");
+            PlayerLoop.Run(2);
             Assert.True(glasses.SonCamera.enabled);
             Assert.False(glasses.GlassCameraLeft.enabled);
             Assert.NotNull(GameObject.Find("Sight"));

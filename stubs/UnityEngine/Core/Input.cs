@@ -152,6 +152,9 @@ namespace UnityEngine
         {
             s_Frames.Clear(); s_Touches.Clear(); s_Held.Clear(); s_Down.Clear(); s_Up.Clear(); s_Axes.Clear();
             s_Mouse = Vector3.zero;
+            gyro.attitude = Quaternion.identity;
+            gyro.gravity = new Vector3(0f, -1f, 0f);
+            acceleration = new Vector3(0f, 0f, -1f);
         }
     }
 }
