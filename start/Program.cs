@@ -67,18 +67,45 @@ namespace DreamBookStart
                         return true;
                     }
                 case "see":
-                    MainScene.See(int.Parse(rest, CultureInfo.InvariantCulture));
-                    PlayerLoop.Run(2);
-                    return true;
+                    {
+                        float[] n = Numbers(rest);
+                        if (n.Length < 1) { Console.WriteLine("usage: see <markerIndex> [fill]"); return true; }
+                        milpcStandIn.See((int)n[0], n.Length > 1 ? n[1] : 0.8);
+                        PlayerLoop.Run(2);
+                        return true;
+                    }
                 case "lose":
                     MainScene.See(-1);
+                    milpcStandIn.SeeCodes(null, null);
                     PlayerLoop.Run(2);
                     return true;
+                case "code":
+                    {
+                        string[] p = rest.Split(new[] { ' ' }, 2);
+                        if (p.Length < 2 || (p[0] != "qr" && p[0] != "bar")) { Console.WriteLine("usage: code qr|bar <text>"); return true; }
+                        milpcStandIn.SeeCodes(p[0] == "qr" ? p[1] : null, p[0] == "bar" ? p[1] : null);
+                        PlayerLoop.Run(2);
+                        return true;
+                    }
                 case "tap":
                     {
                         string[] p = rest.Split(' ');
                         Input.Tap(float.Parse(p[0], CultureInfo.InvariantCulture), float.Parse(p[1], CultureInfo.InvariantCulture));
                         PlayerLoop.Run(2);
+                        return true;
+                    }
+                case "drag":
+                    {
+                        float[] n = Numbers(rest);
+                        if (n.Length != 4 && n.Length != 5 && n.Length != 8 && n.Length != 9)
+                        {
+                            Console.WriteLine("usage: drag <x1> <y1> <x2> <y2> [<x3> <y3> <x4> <y4>] [frames]");
+                            return true;
+                        }
+                        int frames = n.Length % 4 == 1 ? (int)n[n.Length - 1] : 10;
+                        if (n.Length < 8) Input.Drag(new Vector2(n[0], n[1]), new Vector2(n[2], n[3]), frames);
+                        else Input.TwoFingers(new Vector2(n[0], n[1]), new Vector2(n[4], n[5]), new Vector2(n[2], n[3]), new Vector2(n[6], n[7]), frames);
+                        PlayerLoop.Run(Math.Max(1, frames) + 2);
                         return true;
                     }
                 case "gyro":

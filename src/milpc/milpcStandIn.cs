@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 public static class milpcStandIn {
   [DllImport("milpc", EntryPoint="MIL_StandIn_See")]
-  static extern void MIL_StandIn_See(int markerIndex);
+  static extern void MIL_StandIn_See(int markerIndex, double fill);
 
   [DllImport("milpc", EntryPoint="MIL_StandIn_SeeCodes")]
   static extern void MIL_StandIn_SeeCodes(string qr, string barcode);
@@ -12,12 +12,13 @@ public static class milpcStandIn {
   [DllImport("milpc", EntryPoint="MIL_StandIn_SeeFace")]
   static extern void MIL_StandIn_SeeFace(float x, float y, float size);
 
-  // The camera sees the loaded marker markerIndex (0 = the first marker image loaded), or nothing (-1).
-  public static void See(int markerIndex) {
-    MIL_StandIn_See(markerIndex);
+  // The camera sees the loaded marker markerIndex (0 = the first marker image loaded), or nothing (-1); the page
+  // spans this share of the picture's width (0.8 by default).
+  public static void See(int markerIndex, double fill = 0.8) {
+    MIL_StandIn_See(markerIndex, fill);
   }
 
-  // The camera sees a QR code and a barcode with these texts (null: none); only the tests call it.
+  // The camera sees a QR code and a barcode with these texts (null: none).
   public static void SeeCodes(string qr, string barcode) {
     MIL_StandIn_SeeCodes(qr, barcode);
   }

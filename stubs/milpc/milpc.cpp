@@ -1,9 +1,10 @@
 // Stand-in for the native tracking library milpc: the real one drives a device camera and finds book
 // pages in its images (Android/iOS/desktop builds); here there is no camera, so the stand-in keeps what the
 // scripts give it (options, run flags, loaded marker frames, vectors, the movie player, the GPS, paths) and
-// reports a loaded marker as found, with its size and a pose, while the start or a test says the camera
-// sees it (MIL_StandIn_See, an entry point of its own; MIL_StandIn_SeeCodes, the other, puts a QR code or a
-// barcode in view, for the tests). The licence check MIL_WatermarkCheck always refuses.
+// reports a loaded marker as found, with its size, pose, corners and rating, while the start or a test says the
+// camera sees it and how much of the picture it fills (MIL_StandIn_See, an entry point of its own;
+// MIL_StandIn_SeeCodes, the other, puts a QR code or a barcode in view). A marker whose image cannot be read
+// is never found. The licence check MIL_WatermarkCheck always refuses.
 //
 // Only the CSharp_* entry points that the project's code reaches are exported, with the types the SWIG
 // wrappers give them (a C# bool travels as unsigned int, a string as char*, a proxy as a pointer).
@@ -161,7 +162,7 @@ struct Frame {
 typedef void (*LogCallback)(const char *);
 
 static struct Camera {
-    bool Inited = false, Running = false;
+    bool Inited = false, Running = false, Front = false;
     int Mode = THREAD_AUTO, Width = 640, Height = 480;
     float Fps = 30.0f;
     int PixelFormatIn = 0, PixelFormatOut = 1, RegionMode = 0, Selection = 0;
@@ -354,7 +355,8 @@ static bool WritePNG(const std::string &path, int w, int h, const std::vector<un
 // What the camera sees
 
 // The markers the camera can see, in the order they were loaded: the frames with an image, then
-// (in NFT-based tracking) the entries of the NFT database, which all belong to frame set 0.
+// (in NFT-based tracking) the entries of the NFT database, which all belong to frame set 0. A marker whose
+// image could not be read keeps its place (size 0x0) but is never found.
 struct Seeable { int Set, Page, Slot, Width, Height; std::string QR; };
 
 static int NumFrameSets() {
@@ -396,11 +398,11 @@ static std::vector<Seeable> SeeableMarkers() {
 
 static bool Tracking() { return g_cam.Running && g_run.FrameTrack && (g_options.Track & (OPT_TRACK_NORMAL | OPT_TRACK_NFT_BASED)); }
 
-// The pose of a seen marker: upright in front of the camera, at the distance where it fills 80% of
-// the image width (the camera's focal length is its image width in pixels).
-static void PoseOf(const Size &s, Transform &t, Point2D corners[4]) {
+// The pose of a seen marker: upright in front of the camera, at the distance where it fills the given
+// share of the image width (the camera's focal length is its image width in pixels).
+static void PoseOf(const Size &s, double fill, Transform &t, Point2D corners[4]) {
     double f = g_cam.Width;
-    double z = f * s.Width / (0.8 * g_cam.Width);
+    double z = f * s.Width / (fill * g_cam.Width);
     t.Pos.X = 0; t.Pos.Y = 0; t.Pos.Z = z;
     t.Rot.r = 0; t.Rot.i = 0; t.Rot.j = 0; t.Rot.k = -1;
     double cx = g_cam.Width / 2.0, cy = g_cam.Height / 2.0;
@@ -429,6 +431,20 @@ static void RenderCamera(const Point2D *corners) {
 static bool g_seenFound = false;
 static std::string g_seenQR, g_seenBarcode;
 static Point2D g_seenCorners[4];
+static std::atomic<double> g_seenFill(0.8);
+
+// The tracker's rating of the picture in view: the share of the rating ROI (SetNFTStatsROI, else the whole
+// image) that the page covers. The page gives one match per 8x8 pixels inside the ROI; fewer matches than
+// the threshold (SetNFTStatsThreshold) rate 0.
+static float Rating(const Point2D corners[4]) {
+    double rx = g_set.NFTStatsX, ry = g_set.NFTStatsY, rw = g_set.NFTStatsW, rh = g_set.NFTStatsH;
+    if (rw <= 0 || rh <= 0) { rx = 0; ry = 0; rw = g_cam.Width; rh = g_cam.Height; }
+    double w = std::min(rx + rw, corners[2].x) - std::max(rx, corners[0].x);
+    double h = std::min(ry + rh, corners[2].y) - std::max(ry, corners[0].y);
+    double covered = w > 0 && h > 0 ? w * h : 0;
+    if (covered / 64 < g_set.NFTStatsThreshold) return 0.0f;
+    return (float)std::min(1.0, covered / (rw * rh));
+}
 
 static void Track(TrackResults &R) {
     R.IsNew = g_cam.Running;
@@ -459,11 +475,14 @@ static void Track(TrackResults &R) {
 
     int seen = g_seen.load();
     const Seeable *m = (seen >= 0 && seen < (int)markers.size()) ? &markers[seen] : nullptr;
-    g_seenFound = m && Tracking();
+    // the picture in view (a loaded marker or not) where the camera sees it
+    Transform pose;
+    Size size = m ? NormalSize(m->Width, m->Height) : NormalSize(0, 0);
+    if (seen >= 0) PoseOf(size, g_seenFill.load(), pose, g_seenCorners);
+    g_seenFound = m && m->Width > 0 && m->Height > 0 && Tracking();
     if (g_seenFound) {
         TrackResult &T = R.Vec[m->Set];
-        Size size = NormalSize(m->Width, m->Height);
-        PoseOf(size, T.FrameT, g_seenCorners);
+        T.FrameT = pose;
         T.FoundFlag = true;
         T.FoundColFlag = g_options.IsColAR;
         T.PageIdx = m->Page;
@@ -503,9 +522,8 @@ static void Track(TrackResults &R) {
     if (g_run.BarcodeDecode)
         for (unsigned char c : g_seenBarcode) R.BarcodeID.push(c);
 
-    // a picture in view (a loaded marker or not) has all the features the tracker looks for
     bool stats = g_run.NFTStats && seen >= 0;
-    R.Stats.Matches = R.Stats.Coverage = R.Stats.Overall = stats ? 1.0f : 0.0f;
+    R.Stats.Matches = R.Stats.Coverage = R.Stats.Overall = stats ? Rating(g_seenCorners) : 0.0f;
     R.Faces.Results.clear();
     R.Face3D.Found = false;
     ReportFace(R);
@@ -514,9 +532,13 @@ static void Track(TrackResults &R) {
 }
 
 // ---------------------------------------------------------------------------------------------
-// The stand-in's own entry point: what the camera sees (index into the loaded markers, -1 nothing).
+// The stand-in's own entry point: what the camera sees (index into the loaded markers, -1 nothing) and
+// the share of the image width the page fills (0.8 when not above 0).
 
-EXPORT void MIL_StandIn_See(int markerIndex) { g_seen.store(markerIndex < 0 ? -1 : markerIndex); }
+EXPORT void MIL_StandIn_See(int markerIndex, double fill) {
+    g_seenFill.store(fill > 0 ? fill : 0.8);
+    g_seen.store(markerIndex < 0 ? -1 : markerIndex);
+}
 // The QR code and the barcode in view (null or empty: none), read while their decoders run.
 EXPORT void MIL_StandIn_SeeCodes(const char *qr, const char *barcode) { g_seenQR = S(qr); g_seenBarcode = S(barcode); }
 
@@ -608,7 +630,11 @@ static void Stop(bool clearMarkers) {
 }
 EXPORT void CSharp_MILThread_Stop__SWIG_0(swig_bool clear) { Stop(B(clear)); }
 EXPORT void CSharp_MILThread_Stop__SWIG_1() { Stop(true); }
-EXPORT void CSharp_MILThread_SwitchCamera() { g_cam.Selection = g_cam.Selection == 0 ? 1 : 0; }
+// Between the back and the front camera (kept when the camera starts).
+EXPORT void CSharp_MILThread_SwitchCamera() {
+    g_cam.Front = !g_cam.Front;
+    Log("MILThread_SwitchCamera: %s camera", g_cam.Front ? "front" : "back");
+}
 
 EXPORT void *CSharp_MILThread_GetSupportedResolutions() {
     StableVec<Size> *v = new StableVec<Size>();
@@ -719,13 +745,14 @@ static bool LoadFrame(int idx, const char *img, const char *finger, int cubeIdx,
     if (subs) for (size_t i = 0; i < subs->size(); ++i) f.SubMarkers.push_back((*subs)[i]);
     if (col) { f.HasColFlag = true; f.ColFlag = *col; }
     std::string file = FindImage(f.ImgPath, isAsset);
-    if (!ImageSize(file, f.ImgWidth, f.ImgHeight)) f.ImgWidth = f.ImgHeight = 0;
+    bool read = ImageSize(file, f.ImgWidth, f.ImgHeight);
+    if (!read) f.ImgWidth = f.ImgHeight = 0;
     for (auto &g : g_frames)
-        if (g.FrameIndex == f.FrameIndex && g.ImgPath == f.ImgPath && g.CubeIdx == f.CubeIdx) { g = f; return !f.ImgPath.empty(); }
+        if (g.FrameIndex == f.FrameIndex && g.ImgPath == f.ImgPath && g.CubeIdx == f.CubeIdx) { g = f; return read; }
     g_frames.push_back(f);
-    if (!f.ImgPath.empty())
-        Log("LoadFrame %d %s (%dx%d)", f.FrameIndex, f.ImgPath.c_str(), f.ImgWidth, f.ImgHeight);
-    return !f.ImgPath.empty();
+    if (read) Log("LoadFrame %d %s (%dx%d)", f.FrameIndex, f.ImgPath.c_str(), f.ImgWidth, f.ImgHeight);
+    else if (!f.ImgPath.empty()) Log("LoadFrame %d %s: no image", f.FrameIndex, f.ImgPath.c_str());
+    return read;
 }
 EXPORT swig_bool CSharp_MILThread_LoadFrame__SWIG_0(int i, const char *p, const char *fp, int c, float s, swig_bool h, swig_bool a, void *sm, void *cf) { return LoadFrame(i, p, fp, c, s, B(h), B(a), (VecSubMarker *)sm, (ColFlagRegion *)cf); }
 EXPORT swig_bool CSharp_MILThread_LoadFrame__SWIG_1(int i, const char *p, const char *fp, int c, float s, swig_bool h, swig_bool a, void *sm) { return LoadFrame(i, p, fp, c, s, B(h), B(a), (VecSubMarker *)sm, nullptr); }

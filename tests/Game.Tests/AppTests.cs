@@ -157,17 +157,17 @@ namespace Game.Tests
         {
             Transform model = ShowModel(null).transform;
             Quaternion turned = model.rotation;
-            Input.Drag(new Vector2(100f, 300f), new Vector2(300f, 300f), 20);
-            PlayerLoop.Run(25);
+            Program.Execute("drag 100 300 300 300 20");
+            PlayerLoop.Run(3);
             Assert.NotEqual(turned, model.rotation);
 
-            Input.TwoFingers(new Vector2(300f, 400f), new Vector2(340f, 400f), new Vector2(200f, 400f), new Vector2(440f, 400f), 10);
-            PlayerLoop.Run(14);
+            Program.Execute("drag 300 400 200 400 340 400 440 400 10");
+            PlayerLoop.Run(2);
             float bigger = model.localScale.x;
             Assert.True(bigger > 1f);
 
-            Input.TwoFingers(new Vector2(0f, 400f), new Vector2(600f, 400f), new Vector2(290f, 400f), new Vector2(310f, 400f), 30);
-            PlayerLoop.Run(34);
+            Program.Execute("drag 0 400 290 400 600 400 310 400 30");
+            PlayerLoop.Run(2);
             Assert.InRange(model.localScale.x, 0.5f, 0.99f);
         }
 
@@ -177,8 +177,8 @@ namespace Game.Tests
         public void TwoFingersMoveTheModelAndAnArrowPointsToItOffScreen()
         {
             Transform model = PreviewFourDItem(null).transform;
-            Input.TwoFingers(new Vector2(500f, 400f), new Vector2(560f, 400f), new Vector2(-3000f, 400f), new Vector2(-2940f, 400f), 20);
-            PlayerLoop.Run(30);
+            Program.Execute("drag 500 400 -3000 400 560 400 -2940 400 20");
+            PlayerLoop.Run(8);
             Assert.True(Camera.main.WorldToViewportPoint(model.position).x < 0f);
             Assert.True(GameObject.Find("SphereLeft").GetComponent<UISprite>().enabled);
             Assert.False(GameObject.Find("SphereRight").GetComponent<UISprite>().enabled);

@@ -100,6 +100,23 @@ namespace Game.Tests
             Assert.Equal(Vector3.zero, GameObject.Find("LoadModel").transform.localScale);
         }
 
+        // B1/B2: the first page, filling most of the camera picture, sticks out of the frame the game wants; held farther
+        // away, wholly inside it, it is taken and its model loads behind the host's training view.
+        [Theory]
+        [InlineData("PuzzleMode")]
+        [InlineData("TaoBaoCardMode")]
+        public void AFirstPageHeldWhollyInTheFrameIsTaken(string mode)
+        {
+            Fresh();
+            Open(mode);
+            Program.Execute("see 0");
+            Program.Execute("wait 30");
+            Assert.False(TestScene.HostWasAsked("MsgShowTrainMarkerLoading"));
+            Program.Execute("see 0 0.4");
+            Program.Execute("wait 40");
+            Assert.True(TestScene.HostWasAsked("MsgShowTrainMarkerLoading"));
+        }
+
         // B3: a colouring page held fully in view is photographed: the page texture for the model and the new marker are
         // written, the host is told it is a wire-frame page, and the page's model is loaded.
         [Fact]
@@ -266,13 +283,13 @@ namespace Game.Tests
                 Assert.False(GameGlobal.m_ScanCoverToBookControl.saoMiao_UI.activeSelf);
 
                 See(-1, 1);
-                milpcStandIn.SeeCodes("http://book/42", null);
+                Program.Execute("code qr http://book/42");
                 Send("OpenHomeScan");
                 PlayerLoop.Run(2);
                 Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgSendScanningData(\"{\"dataType\":0,\"dataContent\":\"http://book/42\"}\")"));
                 Assert.False(Globals.TrackMgr.RunQRDecode);
 
-                milpcStandIn.SeeCodes(null, "9787020002207");
+                Program.Execute("code bar 9787020002207");
                 Send("OpenHomeScan");
                 PlayerLoop.Run(2);
                 Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgSendScanningData(\"{\"dataType\":1,\"dataContent\":\"9787020002207\"}\")"));

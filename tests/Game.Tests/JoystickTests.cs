@@ -82,6 +82,7 @@ namespace Game.Tests
         static MovementManager Started(B_Type type)
         {
             Fresh();
+            Program.Execute("gyro 0 0 0");
             string book = Temp("book"), common = Temp("common");
             Write(book + "/NMLBundle/NmlBundle.unity3d", Encoding.ASCII.GetBytes("UnityFS\0\0\0\0\x06" + "5.x.x\0 body"));
             Write(common + "/PreProcessData.nml", Encoding.UTF8.GetBytes("{\"editMode\":0,\"idleAnimName\":\"Idle\",\"bornEffData\":{\"effName\":\"\"}}"));
@@ -180,8 +181,7 @@ namespace Game.Tests
             Assert.True(ui.mJoystick_Right.activeSelf);
             float y = Model.position.y;
             Vector2 stick = Centre(ui.mJoystick_Right);
-            Input.Drag(stick, stick + new Vector2(0, 100), 10);
-            PlayerLoop.Run(8);
+            Program.Execute(System.FormattableString.Invariant($"drag {stick.x} {stick.y} {stick.x} {stick.y + 100} 10"));
             Assert.True(Model.position.y > y);
         }
 
@@ -204,8 +204,8 @@ namespace Game.Tests
         public void ButtonBPutsThePropAtTheAimPointAndTheModelWalksToIt()
         {
             Started(B_Type.Auto);
-            Camera.main.transform.eulerAngles = new Vector3(-30, 0, 0);
-            PlayerLoop.Run(30);
+            Program.Execute("gyro -30 0 0");
+            PlayerLoop.Run(28);
             EventSystem.Click(JoystickTemplet.UIImageManager._Instance.mButton_B);
             PlayerLoop.Run(1);
             GameObject cake = GameObject.Find("Cake(Clone)");

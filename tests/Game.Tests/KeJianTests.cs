@@ -33,7 +33,8 @@ namespace Game.Tests
 
         static byte[] Png(int width) { return new Texture2D(width, 2).EncodeToPNG(); }
 
-        // A courseware book as the host leaves it: the lesson's text data under KeJianAsset, its resources under ZiYuanKu.
+        // A courseware book as the host leaves it: the lesson's text data under KeJianAsset, its resources under ZiYuanKu, the
+        // shared model in the host's common folder.
         // Two knowledge points: the first with two camera views, the second with one.
         static string WriteBook(Dictionary<string, string> data = null)
         {
@@ -51,7 +52,7 @@ namespace Game.Tests
             foreach (KeyValuePair<string, string> p in texts.Where(p => p.Value != null))
                 Write(Path.Combine(book, "KeJianAsset", p.Key), Encoding.UTF8.GetBytes(p.Value));
             string res = Path.Combine(book, "ZiYuanKu");
-            Write(Path.Combine(res, "Model", "modelAnim.unity3d"), Bundle("Model", "AnimCtrl"));
+            Write(GameGlobal.appPath + "common/ZiYuanKu/Model/modelAnim.unity3d", Bundle("Model", "AnimCtrl"));
             Write(Path.Combine(res, "Audio", "narration.wav"), TestScene.Wav(0.5f));
             Write(Path.Combine(res, "Sound", "bgm.wav"), TestScene.Wav(0.5f));
             Write(Path.Combine(res, "Sound", "click.wav"), TestScene.Wav(0.5f));

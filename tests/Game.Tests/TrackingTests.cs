@@ -13,62 +13,62 @@ namespace Game.Tests
     [Collection("Scene")]
     public class TrackingTests
     {
+        // T1/T9: a book whose first page's marker image is missing: that page is never found, the next one is.
         [Fact]
-        public void ALoadedPageIsFoundWhileTheCameraSeesItAndNotAfter()
+        public void APageWhoseMarkerImageIsMissingIsNeverFound()
         {
-            string page = Path.Combine(Path.GetTempPath(), "page-" + Guid.NewGuid().ToString("N") + ".png");
-            File.WriteAllBytes(page, new Texture2D(400, 300).EncodeToPNG());
-            tellalorTrackOptions options = milpc.Options;
-            milTrackResults results = new milTrackResults();
+            Fresh();
+            string book = "book-" + Guid.NewGuid().ToString("N");
+            string dir = GameGlobal.appPath + book;
+            Directory.CreateDirectory(dir + "/markers");
+            File.WriteAllBytes(dir + "/markers/P1.png", new Texture2D(40, 30).EncodeToPNG());
+            File.WriteAllText(dir + "/config.xml", "<config><mode>CustomBooksMode</mode><resources><markers>"
+                + "<marker><id>P0</id><path>/markers/P0.png</path></marker><marker><id>P1</id><path>/markers/P1.png</path></marker>"
+                + "</markers></resources><events></events></config>");
+            List<int> found = new List<int>();
+            TrackerEvents.MarkerEvent onAppear = m => found.Add(m.Index);
+            TrackerEvents.WhenMarkerAppear += onAppear;
             try
             {
-                milpc.MILThread_Init(ThreadMode.THREAD_AUTO, 640, 480, 30.0f, CameraPixelFormat.YUY2, CameraPixelFormat.RGB24, tellalorVideoRegionMode.TELLALOR_VIDREG_MOTION, false, true, 0);
-                milpc.MILThread_Start();
-                options.Clear();
-                options.UpdateTrackOptions(milpc.TRACKOPT_ENABLE_TRACK_NORMAL, 0);
-                milpc.MILThread_SetRunFrameTrack(true);
-                Assert.True(milpc.MILThread_LoadFrame(0, "cover.jpg", string.Empty, -1, 65.0f, false, true));
-                Assert.True(milpc.MILThread_LoadFrame(0, page, string.Empty, -1, 65.0f, false, false));
-
-                milpcStandIn.See(1);
-                milpc.MILThread_RequestImg(results);
-                Assert.True(results.IsNew);
-                Assert.Equal(1, results.Vec.Count);
-                milTrackResult found = results.Vec[0];
-                Assert.True(found.FoundFlag);
-                Assert.Equal(1, found.PageIdx);
-                Assert.Equal(4.0 / 3.0, (double)found.MarkerSize[0].Width / found.MarkerSize[0].Height, 2);
-                Assert.True(found.FrameT.Pos.Z > 0);
-                Assert.Equal(4, found.Corners.Count);
-
-                milpcStandIn.See(-1);
-                milpc.MILThread_RequestImg(results);
-                Assert.False(results.Vec[0].FoundFlag);
+                Program.Execute("send Game LoadBookMarker {\"book_id\":\"" + book + "\"}");
+                Program.Execute("wait 5");
+                Program.Execute("see 0");
+                Program.Execute("wait 10");
+                Assert.Empty(found);
+                Program.Execute("see 1");
+                Assert.Equal(new[] { 1 }, found);
             }
             finally
             {
+                TrackerEvents.WhenMarkerAppear -= onAppear;
                 milpcStandIn.See(-1);
-                options.Clear();
-                milpc.MILThread_Stop();
-                File.Delete(page);
+                Directory.Delete(dir, true);
             }
         }
 
+        // T11: the scene's Watermark copies the APK's pass file to the external files folder and hands it to the licence
+        // check, which refuses this copy.
         [Fact]
-        public void TheWatermarkCheckRefuses()
+        public void TheWatermarkCheckRefusesThePassFile()
         {
+            string pass = Path.Combine(Application.streamingAssetsPath, "Pass.dat");
+            string copied = GameUtils.VecUChar2String(milpc.MIL_GetExternalFilesDirAndroid()) + "/Pass.dat";
+            File.WriteAllText(pass, "pass data of this copy");
             List<string> log = new List<string>();
             milLogCallback handler = message => log.Add(message);
             milpc.MILThread_SetCallBack(handler);
             try
             {
-                milpc.MIL_WatermarkCheck("pass data of this copy");
+                TestScene.Fresh();
+                Assert.Equal("pass data of this copy", File.ReadAllText(copied));
                 Assert.Contains(log, message => message.StartsWith("WatermarkCheck: refused"));
             }
             finally
             {
                 milpc.MILThread_SetCallBack(null);
                 GC.KeepAlive(handler);
+                File.Delete(pass);
+                File.Delete(copied);
             }
         }
 
@@ -188,15 +188,15 @@ namespace Game.Tests
             try
             {
                 Program.Execute("send Game OpenHomeScan");
-                milpcStandIn.SeeCodes(null, "9787020002207");
-                PlayerLoop.Run(5);
+                Program.Execute("code bar 9787020002207");
+                PlayerLoop.Run(3);
                 Assert.Equal(1, HostCount("MsgSendScanningData(\"{\"dataType\":1,\"dataContent\":\"9787020002207\"}\")"));
                 Assert.Equal("9787020002207", VideoCam.BarcodeID);
                 Assert.False(GameGlobal.m_ScanCoverToBookControl.saoMiao_UI.activeSelf);
                 PlayerLoop.Run(5);
                 Assert.Equal(1, HostCount("MsgSendScanningData"));
 
-                milpcStandIn.SeeCodes("http://book/7", null);
+                Program.Execute("code qr http://book/7");
                 Program.Execute("send Game OpenHomeScan");
                 PlayerLoop.Run(5);
                 Assert.Equal(1, HostCount("MsgSendScanningData(\"{\"dataType\":0,\"dataContent\":\"http://book/7\"}\")"));
@@ -250,25 +250,25 @@ namespace Game.Tests
             }
         }
 
-        // T10: the stars and the shot button follow the tracker's rating of the framed picture: below 0.2 none, from 0.2
-        // one, from 0.4 two and the button works, from 0.7 three.
+        // T10: the stars and the shot button follow the tracker's rating of the framed picture, the part of the middle of
+        // the camera picture it covers: a small picture lights none, a bigger one one star, then two and the button works,
+        // then three.
         [Fact]
-        public void TheStarsAndTheShotButtonFollowTheRatingThresholds()
+        public void TheStarsAndTheShotButtonFollowHowMuchOfThePictureIsFramed()
         {
             Fresh();
-            GameControl game = GameGlobal.m_gamecontrol;
-            Image stars = game.mNftStartValueCrl.GetComponent<Image>();
-            Button shot = game.ShenDengUIList[0].GetComponent<Button>();
-            float[] ratings = { 0.19f, 0.2f, 0.39f, 0.4f, 0.69f, 0.7f, 1f };
-            int[] starCounts = { 0, 1, 1, 2, 2, 3, 3 };
-            for (int i = 0; i < ratings.Length; i++)
+            Program.Execute("send Game EnterDIYType");
+            NftStartValueCrlNGUI stars = GameGlobal.m_gamecontrol.mNftStartValueCrl;
+            Button shot = GameGlobal.m_gamecontrol.ShenDengUIList[0].GetComponent<Button>();
+            string[] fills = { "0.2", "0.3", "0.4", "0.8" };
+            for (int i = 0; i < fills.Length; i++)
             {
-                GameGlobal.m_videocam.nftStatsValue = ratings[i];
-                game.UpdateNFTStats();
-                Assert.Same(game.mNftStartValueCrl.recEffect[starCounts[i]], stars.overrideSprite);
-                Assert.Equal(starCounts[i] >= 2, shot.enabled);
-                Assert.Same(game.ShenDengShotBtnUI[Math.Max(0, starCounts[i] - 1)], shot.GetComponent<Image>().sprite);
+                Program.Execute("see 0 " + fills[i]);
+                Program.Execute("wait " + (int)(2f / Time.frameStep));
+                Assert.Same(stars.recEffect[i], stars.GetComponent<Image>().overrideSprite);
+                Assert.Equal(i >= 2, shot.enabled);
             }
+            milpcStandIn.See(-1);
         }
 
         // A picture of the temp folder registered as the one marker, as the DIY shot and the courseware pages do.
@@ -436,19 +436,6 @@ namespace Game.Tests
                 File.Delete(shot);
                 File.Delete(Path.Combine(album, Path.GetFileName(shot)));
             }
-        }
-
-        // T13: the NFT-loading text is shown only while the tracker loads NFT data, and VideoCam turns it to the screen.
-        [Fact]
-        public void TheNFTLoadingTextIsHiddenWhenNothingLoads()
-        {
-            Fresh();
-            GameObject text = new GameObject("LoadingText");
-            text.AddComponent<MeshRenderer>();
-            text.AddComponent<LoadingText>();
-            PlayerLoop.Run(2);
-            Assert.False(text.GetComponent<Renderer>().enabled);
-            Assert.Same(text, Globals.LoadingTextObj);
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for Unity's Android Java bridge (the Android app around Unity): Unity and the Android app are not available here;
-// every call is printed as one line "[host] Method(args)", the host's static values are paths under a folder on this machine
-// (DREAMBOOK_APP_ROOT, default <Application.home>/app/), and activation, purchase, lock and login questions are answered
+// every call is printed as one line "[host] Method(args)", the host's static values and the folders it names are paths under a
+// folder on this machine (DREAMBOOK_APP_ROOT, default <Application.home>/app/), and activation, purchase, lock and login questions are answered
 // "not activated / locked". Only a test (through the internal SetAnswer) may give another answer.
 using System;
 using System.Collections.Generic;
@@ -65,12 +65,20 @@ namespace UnityEngine
             }
         }
 
-        // The folder the host keeps book covers in, under the app's storage.
+        // The folders the host names on request, under the app's storage: book covers, the shared (common)
+        // resources of the lessons and templates, and the resource store's downloads.
         static string Folder(string method)
         {
-            if (method != "MsgGetBookCoverFloder") return null;
-            Directory.CreateDirectory(AppRoot + "bookcover");
-            return AppRoot + "bookcover";
+            string name;
+            switch (method)
+            {
+                case "MsgGetBookCoverFloder": name = "bookcover"; break;
+                case "MsgGetCommonPath": name = "common"; break;
+                case "MsgGetResStoreRootPath": name = "resstore"; break;
+                default: return null;
+            }
+            Directory.CreateDirectory(AppRoot + name);
+            return AppRoot + name;
         }
 
         static string Format(object a)
