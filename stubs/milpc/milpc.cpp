@@ -1231,7 +1231,7 @@ EXPORT void CSharp_MIL_WatermarkCheck(const char *data) {
 static const double FaceWidthMM = 150.0;
 static bool g_faceInView = false;
 static double g_faceX = 0, g_faceY = 0, g_faceSize = 0;
-static int g_faceLogged = -1; // what the face debug output last said: -1 nothing, 0 no face, 1 a face
+static std::string g_faceLogged; // what the face debug output last said
 
 static void FacePoints(StableVec<Point3D> &pts, const Point3D &head, double w) {
     pts.resize(30);
@@ -1274,11 +1274,11 @@ static void ReportFace(TrackResults &R) {
         R.Face3D.Rot = {0, 0, 0, -1}; // facing the camera
         FacePoints(R.Face3D.Face3DPts, head, FaceWidthMM);
     }
-    int now = (g_run.FaceTrack || g_run.Face3DTrack) ? (seen ? 1 : 0) : -1;
-    if ((g_set.FaceDebug || g_set.Face3DDebug) && now >= 0 && now != g_faceLogged) {
-        if (now) Log("Face: at (%.0f, %.0f), %.0f px wide, head at (%.0f, %.0f, %.0f) mm", g_faceX, g_faceY, g_faceSize, head.X, head.Y, head.Z);
-        else Log("Face: none");
-        g_faceLogged = now;
+    if ((g_set.FaceDebug || g_set.Face3DDebug) && (g_run.FaceTrack || g_run.Face3DTrack)) {
+        char said[160] = "Face: none";
+        if (seen) snprintf(said, sizeof said, "Face: at (%.0f, %.0f), %.0f px wide, head at (%.0f, %.0f, %.0f) mm", g_faceX, g_faceY, g_faceSize, head.X, head.Y, head.Z);
+        if (g_faceLogged != said) Log("%s", said);
+        g_faceLogged = said;
     }
 }
 

@@ -92,7 +92,8 @@ namespace Game.Tests
             Assert.InRange((double)typeof(Fps).GetField("FPS", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fps), 25.0, 35.0);
         }
 
-        // J4: the joystick test loads the template from Joy_Test without the host; its left stick walks the robot.
+        // J4: the joystick test loads the template from Joy_Test without the host; its left stick walks the robot, which
+        // stops when let go.
         [Fact]
         public void TheJoystickTestLoadsTheTemplateFromItsFolderAndTheStickWalksTheActor()
         {
@@ -108,10 +109,9 @@ namespace Game.Tests
             Assert.Equal("Idle", robot.GetComponent<JoystickAvatar>().m_CurrentTrigger);
 
             Vector3 before = robot.position;
-            Input.Drag(new Vector2(-340, 340), new Vector2(-340, 440), 10);
-            Program.Execute("wait 8");
-            Assert.Equal("Walk", robot.GetComponent<JoystickAvatar>().m_CurrentTrigger);
+            Program.Execute("drag -340 340 -340 440");
             Assert.True(Vector3.Distance(before, robot.position) > 0.1f);
+            Assert.Equal("Idle", robot.GetComponent<JoystickAvatar>().m_CurrentTrigger);
         }
 
         // S3: the tool's keys add a button to config.xml (A) and move the page's button (H); Q reads the buttons back.
