@@ -12,12 +12,22 @@ namespace DreamBookStart
             GameControl gameControl = GameObject.Find("Game").GetComponent<GameControl>();
             if (gameControl.ShenDeng != null) return;
 
-            // The lamp model: a prefab, kept out of the scene.
+            // The lamp model: a prefab, kept out of the scene. A tap on its collider (whose grandparent is tagged
+            // ShenDeng) plays the light below it, "Alading".
             GameObject prefabs = new GameObject("TrackingPrefabs");
             prefabs.SetActive(false);
             GameObject lamp = new GameObject("Alading");
             lamp.transform.SetParent(prefabs.transform, false);
-            lamp.AddComponent<BoxCollider>();
+            lamp.tag = "ShenDeng";
+            GameObject body = new GameObject("Lamp");
+            body.transform.SetParent(lamp.transform, false);
+            GameObject button = new GameObject("Collider");
+            button.transform.SetParent(body.transform, false);
+            button.AddComponent<BoxCollider>();
+            GameObject light = new GameObject("Alading");
+            light.transform.SetParent(button.transform, false);
+            light.AddComponent<ParticleSystemRenderer>();
+            light.AddComponent<ParticleSystem>();
             gameControl.ShenDeng = lamp;
 
             // The marker maker: the shot button photographs the framed picture and makes it the marker.

@@ -15,6 +15,7 @@ namespace DreamBookStart
             BuildCustomTemplet();
             BuildJoystick();
             BuildTracking();
+            BuildPacksBooks();
         }
 
         // What the camera sees: a marker index, or -1 for nothing.

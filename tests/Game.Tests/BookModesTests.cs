@@ -65,6 +65,33 @@ namespace Game.Tests
             return book;
         }
 
+        // The Android app opens a new book of this mode whose pages' model is the start's pack <pack>: the book names the
+        // model /models/<pack>.fbx, and its bundle file is there as the app looks for it.
+        string OpenWithPack(string mode, string pack)
+        {
+            string book = WriteBook(mode, 2);
+            string dir = GameGlobal.appPath + book;
+            string config = File.ReadAllText(dir + "/config.xml");
+            for (int i = 0; i < 2; i++)
+            {
+                config = config.Replace("/P" + i + "/model.unity3d", "/models/" + pack + ".fbx");
+                File.Delete(dir + "/P" + i + "/model5x_android.unity3d");
+            }
+            File.WriteAllText(dir + "/config.xml", config);
+            Directory.CreateDirectory(dir + "/models");
+            File.WriteAllText(dir + "/models/" + pack + "5x_android.unity3d", "UnityRaw\0" + pack + "5x_android.unity3d\0");
+            Send("LoadBookMarker", "{\"book_id\":\"" + book + "\"}");
+            PlayerLoop.Run(5);
+            return book;
+        }
+
+        static void Tap(Transform target, int frames)
+        {
+            Vector3 p = Camera.main.WorldToScreenPoint(target.position);
+            Input.Tap(p.x, p.y);
+            PlayerLoop.Run(frames);
+        }
+
         static void Send(string method, string argument = "")
         {
             GameObject.Find("Game").SendMessage(method, argument);
@@ -100,6 +127,26 @@ namespace Game.Tests
             Assert.Equal(Vector3.zero, GameObject.Find("LoadModel").transform.localScale);
         }
 
+        // B1: a puzzle page once captured reloads its model on the page (ReloadDefaultModel, started here as the capture
+        // does: the camera cannot yet hold a page inside the capture frame); the model's tapped door spins, and the
+        // spin's event rings the bell.
+        [Fact]
+        public void ACapturedPuzzlePageShowsItsModel()
+        {
+            Fresh();
+            OpenWithPack("PuzzleMode", "Maze");
+            See(0, 5);
+            PuzzleControl puzzle = GameGlobal.m_puzzlecontrol;
+            puzzle.StartCoroutine(puzzle.ReloadDefaultModel());
+            PlayerLoop.Run(60);
+            Transform maze = GameObject.Find("LoadModel").transform.Find("Maze(Clone)");
+            Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgSetCurMarkerIndex(0)"));
+
+            Tap(maze.Find("Collider_Door"), (int)(0.3f / Time.frameStep));
+            Assert.True(maze.GetComponent<Animation>().IsPlaying("spin"));
+            Assert.True(maze.Find("Bell").GetComponent<AudioSource>().isPlaying);
+        }
+
         // B3: a colouring page held fully in view is photographed: the page texture for the model and the new marker are
         // written, the host is told it is a wire-frame page, and the page's model is loaded.
         [Fact]
@@ -123,39 +170,26 @@ namespace Game.Tests
             return new Vector2(t.width, t.height);
         }
 
-        // B3: the coloured model wears the child's picture, and a tap on its collider plays its animations.
+        // B3: the colouring page's model, once the page is photographed, wears the page's picture (its body, and its
+        // head but for the eyes), and a tap on its collider plays its dance.
         [Fact]
         public void TheColouredModelWearsThePictureAndATapPlaysIt()
         {
             Fresh();
-            Open("DrawBooksMode");
-            GameObject model = new GameObject("DrawModel");
-            model.transform.position = new Vector3(0, 0, 10);
-            GameObject body = new GameObject("Body");
-            body.transform.SetParent(model.transform, false);
-            Renderer bodyRenderer = body.AddComponent<MeshRenderer>();
-            bodyRenderer.sharedMaterial = new Material(Shader.Find("Standard"));
-            Animation animation = body.AddComponent<Animation>();
-            animation.AddClip(new AnimationClip { name = "dance", length = 0.5f }, "dance");
-            animation.clip = animation.GetClip("dance");
-            GameObject collider = new GameObject("TheCollider");
-            collider.transform.SetParent(model.transform, false);
-            collider.AddComponent<BoxCollider>().size = new Vector3(4, 4, 1);
-            ResetModelRenderer parts = model.AddComponent<ResetModelRenderer>();
-            parts.modelRenderers = new[] { bodyRenderer };
-            parts.animations = new[] { animation };
-            DrawBookModelControl control = model.AddComponent<DrawBookModelControl>();
-            PlayerLoop.Run(1);
+            OpenWithPack("DrawBooksMode", "ColourBird");
+            See(0, 120);
+            Transform body = GameGlobal.m_drawbookcontrol.getModel.transform.GetChild(0);
+            Texture picture = body.GetComponent<Renderer>().material.mainTexture;
+            Assert.Equal(768, picture.width);
+            Material[] head = body.Find("Head").GetComponent<Renderer>().materials;
+            Assert.Same(picture, head[1].mainTexture);
+            Assert.NotSame(picture, head[0].mainTexture);
 
-            Texture2D picture = new Texture2D(768, 768);
-            control.ResetRendererMaterial(picture);
-            Assert.Same(picture, bodyRenderer.material.mainTexture);
-
-            Input.Tap(Screen.width / 2f, Screen.height / 2f);
-            PlayerLoop.Run(2);
-            Assert.True(animation.isPlaying);
+            Tap(body.Find("TheCollider"), 2);
+            Animation dance = body.GetComponent<Animation>();
+            Assert.True(dance.isPlaying);
             PlayerLoop.Run(60);
-            Assert.False(animation.isPlaying);
+            Assert.False(dance.isPlaying);
         }
 
         // B4/B10: an encyclopedia page recognised for long enough: recognition stops, the cognition-card pin shows its
@@ -173,6 +207,23 @@ namespace Game.Tests
             Assert.Same(RenZhiKaAimAtControl.instance.aimAtUITexs[2], Pin.material.mainTexture);
             Assert.True(GameObject.Find("BaiKeAimUI").GetComponent<UnityEngine.UI.Image>().enabled);
             Assert.False(GameGlobal.m_baikebookcontrol.m_cameraTex.enabled);
+        }
+
+        // B4: the encyclopedia page's model (LoadDefaultModel, started here directly) is locked before the camera where
+        // its LockModelState puts it, the page being lost while it loads.
+        [Fact]
+        public void AnEncyclopediaModelLocksBeforeTheCameraWhenLost()
+        {
+            Fresh();
+            OpenWithPack("BaiKeBookMode", "Lion");
+            See(1, 100);
+            BaiKeBookControl baiKe = GameGlobal.m_baikebookcontrol;
+            baiKe.StartCoroutine(baiKe.LoadDefaultModel());
+            PlayerLoop.Run(60);
+            Transform lion = GameObject.Find("Lion(Clone)").transform;
+            Assert.Same(Camera.main.transform, lion.parent);
+            Assert.Equal(new Vector3(0f, -1f, 6f), lion.localPosition);
+            Assert.Equal(Vector3.one * 0.5f, lion.localScale);
         }
 
         // B4/B8: a recognised page lost once scanning is on again: the pin goes back to picture 0, and five seconds later
@@ -237,6 +288,27 @@ namespace Game.Tests
             UnityEngine.UI.Image bar = GameGlobal.m_classschedulecontrol.m_CanBaoBaoControl.progressBar;
             Assert.True(bar.gameObject.activeInHierarchy);
             Assert.True(bar.fillAmount > 0f);
+        }
+
+        // B5: the class-schedule card's model (LoadDefaultModel, started here directly) brings its stars to collect;
+        // each tapped is collected, and all collected open the host's quiz.
+        [Fact]
+        public void CollectingAClassScheduleModelsStarsOpensTheQuiz()
+        {
+            Fresh();
+            AndroidJavaObject.SetAnswer("MsgNeedUnLockBook", false);
+            AndroidJavaObject.SetAnswer("MsgGetRandomModelPathIndex", 1);
+            OpenWithPack("ClassScheduleMode", "Alien");
+            See(0, 60);
+            ClassScheduleControl classSchedule = GameGlobal.m_classschedulecontrol;
+            classSchedule.StartCoroutine(classSchedule.LoadDefaultModel());
+            PlayerLoop.Run(60);
+            CollectPoint stars = GameObject.Find("CollectPoint").GetComponent<CollectPoint>();
+            Assert.Null(stars.transform.parent);
+
+            foreach (GameObject star in stars.points) Tap(star.transform, 3);
+            Assert.All(stars.points, star => Assert.False(star.activeSelf));
+            Assert.True(TestScene.HostWasAsked("MsgShowAnserView"));
         }
 
         // B6: "scan" trains the covers in the host's cover folder; a recognised cover is sent to the host as JSON and
@@ -367,58 +439,34 @@ namespace Game.Tests
             Assert.False(overlay.enabled);
         }
 
-        // B9: the host asks for a courseware model by click: it is loaded (behind the host's model-loading view) and
-        // becomes the courseware model.
-        [Fact]
-        public void ACoursewareModelAskedByTheHostIsLoaded()
-        {
-            Fresh();
-            string book = Open("CourseWareMode");
-            Send("ShowFourDModelDetailEvent", book + "/P1/model.unity3d");
-            PlayerLoop.Run(10);
-
-            Assert.True(TestScene.HostWasAsked("MsgShowModelLoadingView"));
-            Assert.True(TestScene.HostWasAsked("MsgRemoveModelLoadingView"));
-            GameObject model = GameGlobal.m_courseWareControl.setCourseWareModelGameObject;
-            Assert.NotNull(model);
-            Assert.StartsWith("model5x_android", model.name);
-            Assert.NotNull(model.GetComponent<ResetDrawLine>());
-        }
-
-        // B9: a courseware page seen tells the host the page; tapping a knowledge-point label joins it to its tag on the
-        // model by the line and plays that point's sound and animations.
+        // B9: on a courseware page the host asks for the page's model by click: it loads behind the host's model-loading
+        // view, and its opening action shows the point's label and model; tapping a knowledge-point label then joins it
+        // to its tag mount on the model by the line and plays that tag's sound and animations.
         [Fact]
         public void ACoursewareLabelTapJoinsItsTagAndPlaysThePoint()
         {
             Fresh();
-            Open("CourseWareMode");
+            string book = OpenWithPack("CourseWareMode", "Heart");
             See(0, 20);
             Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgSetCurMarkerIndex(0)"));
+            Send("ShowFourDModelDetailEvent", book + "/models/Heart.fbx");
+            PlayerLoop.Run((int)(3f / Time.frameStep));
+            Assert.True(TestScene.HostWasAsked("MsgShowModelLoadingView"));
+            Assert.True(TestScene.HostWasAsked("MsgRemoveModelLoadingView"));
+            GameObject heart = GameGlobal.m_courseWareControl.setCourseWareModelGameObject;
+            Assert.NotNull(heart.GetComponent<ResetDrawLine>());
+            Transform chambers = heart.transform.Find("Points/Chambers");
+            Assert.True(chambers.gameObject.activeSelf);
 
-            GameObject model = new GameObject("Courseware");
-            GameObject point = new GameObject("Point0");
-            point.transform.SetParent(model.transform, false);
-            GameObject tag = new GameObject("Tag0");
-            tag.transform.SetParent(point.transform, false);
-            Animation tagAnimation = tag.AddComponent<Animation>();
-            tagAnimation.AddClip(new AnimationClip { name = "button", length = 1f }, "button");
-            AudioSource sound = point.AddComponent<AudioSource>();
-            sound.clip = AudioClip.Create("point0", 44100, 1, 44100, false);
-            SciencePublishAnimationEvent science = point.AddComponent<SciencePublishAnimationEvent>();
-            science.modelTagMounts = new[] { tag };
-            science.audios = new[] { sound };
-            point.AddComponent<ControlSciencePublishAnimationEvent>();
-            model.AddComponent<ComboBoxModel>().tagObj = new[] { tag };
-            GameGlobal.m_courseWareControl.setCourseWareModelGameObject = model;
-            PlayerLoop.Run(1);
-
-            EventSystem.Click(GameObject.Find("modeltag0"));
+            GameObject label = GameObject.Find("modeltag1");
+            EventSystem.Click(label);
             PlayerLoop.Run(2);
-            Assert.Same(tag.transform, GameGlobal.m_drawline.model);
-            Assert.Same(GameObject.Find("modeltag0").transform, GameGlobal.m_drawline.ui);
+            Assert.Same(chambers.Find("Mount1"), GameGlobal.m_drawline.model);
+            Assert.Same(label.transform, GameGlobal.m_drawline.ui);
             Assert.True(GameGlobal.m_drawline.enabled);
-            Assert.True(sound.isPlaying);
-            Assert.True(tagAnimation.IsPlaying("button"));
+            Assert.True(chambers.Find("Sound1").GetComponent<AudioSource>().isPlaying);
+            Assert.True(chambers.Find("Mount1").GetComponent<Animation>().IsPlaying("button"));
+            Assert.True(chambers.Find("Ventricle").GetComponent<Animation>().IsPlaying("suface"));
         }
 
         // The scan-line variants nothing in the app starts, on their own objects: the 3D line sweeps down and back up

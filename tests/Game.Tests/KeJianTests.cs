@@ -52,6 +52,7 @@ namespace Game.Tests
                 Write(Path.Combine(book, "KeJianAsset", p.Key), Encoding.UTF8.GetBytes(p.Value));
             string res = Path.Combine(book, "ZiYuanKu");
             Write(Path.Combine(res, "Model", "modelAnim.unity3d"), Bundle("Model", "AnimCtrl"));
+            Write(Path.Combine(res, "Effect", "effect.unity3d"), Bundle("EffectData_0"));
             Write(Path.Combine(res, "Audio", "narration.wav"), TestScene.Wav(0.5f));
             Write(Path.Combine(res, "Sound", "bgm.wav"), TestScene.Wav(0.5f));
             Write(Path.Combine(res, "Sound", "click.wav"), TestScene.Wav(0.5f));
@@ -81,6 +82,13 @@ namespace Game.Tests
         static bool Blurred { get { return Camera.main.GetComponent<Blur>().enabled; } }
         static void Click(string name) { EventSystem.Click(Find(name)); PlayerLoop.Run(2); }
         static string SpriteName(string name) { Sprite s = Find(name).GetComponent<Image>().sprite; return s == null ? null : s.texture.name; }
+
+        // The lesson model's animator plays an action's clip, as the action's trigger asks, for so many seconds.
+        static void PlayClip(string state, float seconds)
+        {
+            Model.GetComponent<Animator>().Play(state);
+            PlayerLoop.Run((int)(seconds / Time.frameStep));
+        }
 
         static void OpenAndChoosePoint0(Dictionary<string, string> data = null)
         {
@@ -140,39 +148,29 @@ namespace Game.Tests
             Assert.True(TestScene.HostWasAsked("MsgShowOperatinView"));
         }
 
+        // K3: the first point's action clip (the lesson model pack's Act0) narrates, slides its picture callout in and out,
+        // plays its effect; when the narration and the clip have ended, the player bar offers replay.
         [Fact]
-        public void Narration_WhenItAndTheActionEnd_PlayerBarOffersReplay()
-        {
-            // A point that is narration only: no animation, so its action ends at the first end-of-clip event.
-            OpenAndChoosePoint0(new Dictionary<string, string> { { "action.txt", "Point0\t0\t\t" + View(-1, 5) } });
-            AudioSource narration = Actor.transform.Find("AudioPlayer").GetComponent<AudioSource>();
-
-            Model.SendMessage("PlayAudio", (object)0);
-            PlayerLoop.Run(1);
-            Assert.True(narration.isPlaying);
-
-            Model.SendMessage("PlayNext");
-            PlayerLoop.Run(20);
-            Assert.False(narration.isPlaying);
-            Assert.Equal("pause", SpriteName("Play"));
-            Assert.Equal(Vector3.zero, Find("Fast").transform.localScale);
-        }
-
-        [Fact]
-        public void PictureCallout_SlidesInAndOutWithITween()
+        public void ActionClip_NarratesShowsCalloutAndEffect_ThenPlayerBarOffersReplay()
         {
             OpenAndChoosePoint0();
+            AudioSource narration = Actor.transform.Find("AudioPlayer").GetComponent<AudioSource>();
             Image corner = Find("Vertical/Img0").GetComponent<Image>();
 
-            Model.SendMessage("PlayUIImg", (object)0);
+            PlayClip("Act0", 0.45f);
+            Assert.True(narration.isPlaying);
+            Assert.True(Model.transform.Find("Crater/Smoke(Clone)").GetComponent<ParticleSystem>().isPlaying);
             PlayerLoop.Run(15);
             Assert.Equal(5, corner.sprite.texture.width);
             Assert.Equal(360 - 200, corner.transform.localPosition.x, 3);
 
-            Model.SendMessage("StopUIImg", (object)0);
-            PlayerLoop.Run(15);
+            PlayerLoop.Run((int)(0.9f / Time.frameStep));
             Assert.Equal(360, corner.transform.localPosition.x, 3);
             Assert.Null(corner.sprite);
+            PlayerLoop.Run((int)(0.5f / Time.frameStep));
+            Assert.False(narration.isPlaying);
+            Assert.Equal("pause", SpriteName("Play"));
+            Assert.Equal(Vector3.zero, Find("Fast").transform.localScale);
         }
 
         [Fact]
@@ -211,15 +209,16 @@ namespace Game.Tests
             Assert.NotEqual("已经没有了", Find("Rate/Text").GetComponent<Text>().text);
         }
 
+        // K5: the model button the action clip opens, tapped on the model, plays its sound and hides.
         [Fact]
-        public void ModelButton_TappedOnModel_PlaysItsSoundAndHides()
+        public void ModelButton_OpenedByTheClip_TappedPlaysItsSoundAndHides()
         {
-            TestScene.Fresh();
-            Open(WriteBook(new Dictionary<string, string> { { "modelbtn.txt", "(0.0000, 0.0000, 0.0000);(0.3000, 0.3000, 0.3000)\nFalse\nKeJian.Data.SoundModelBtnData:0" } }));
+            OpenAndChoosePoint0(new Dictionary<string, string> { { "modelbtn.txt", "(0.0000, 0.0000, 0.0000);(0.3000, 0.3000, 0.3000)\nFalse\nKeJian.Data.SoundModelBtnData:0" } });
             GameObject button = Actor.transform.Find("ModelBtnPlayer/ModelBtn0").gameObject;
             Assert.False(button.activeSelf);
 
-            Model.SendMessage("OpenBtn", (object)0);
+            PlayClip("Act0", 0.45f);
+            Assert.True(button.activeSelf);
             Vector3 p = Camera.main.WorldToScreenPoint(button.transform.position);
             Input.Tap(p.x, p.y);
             PlayerLoop.Run(2);

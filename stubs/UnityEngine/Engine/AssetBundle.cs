@@ -168,10 +168,15 @@ namespace UnityEngine
             }
             return o;
         }
-        // Whether the bundle names such an asset; false too when its data is compressed in a way that cannot be read here (LZMA).
+        // Whether the bundle holds such an asset: for registered content, one of that name; else whether its data names it
+        // (false too when its data is compressed in a way that cannot be read here, LZMA).
         public bool Contains(string name)
         {
             if (!Check("Contains")) return false;
+            KeyValuePair<Object, Object[]>? content = Content();
+            if (content != null)
+                return content.Value.Value.Concat(new[] { content.Value.Key })
+                    .Any(a => a != null && string.Equals(a.name, Path.GetFileNameWithoutExtension(name ?? ""), StringComparison.OrdinalIgnoreCase));
             if (m_Readable == null && m_Bytes != null) m_Readable = BundleData.Readable(m_Bytes) ?? new byte[0];
             return BundleData.Holds(m_Readable, name);
         }
