@@ -24,6 +24,7 @@ namespace DreamBookStart
             BuildJoystick();
             BuildTracking();
             BuildGamePacks();
+            BuildPacksBooks();
         }
 
         // What the camera sees: a marker index, or -1 for nothing.

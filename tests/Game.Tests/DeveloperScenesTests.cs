@@ -24,8 +24,6 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("DREAMBOOK_APP_ROOT", m_AppRootBefore);
             Application.isEditor = false;
             milpcStandIn.SeeFace(0, 0, 0);
-            // The joystick test's pack goes with its scene: other books' packs of that name stay blank.
-            AssetBundle.AddBundle("NmlBundle.unity3d", null);
         }
 
         // A developers' scene in place of the main one (the tracker without the markers an earlier scene loaded).
@@ -92,7 +90,7 @@ namespace Game.Tests
             Assert.InRange((double)typeof(Fps).GetField("FPS", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fps), 25.0, 35.0);
         }
 
-        // J4: the joystick test loads the template from Joy_Test without the host; its left stick walks the robot, which
+        // J4: the joystick test loads the template from Joy_Test without the host; its left stick walks the bear, which
         // stops when let go.
         [Fact]
         public void TheJoystickTestLoadsTheTemplateFromItsFolderAndTheStickWalksTheActor()
@@ -104,14 +102,14 @@ namespace Game.Tests
                 + "\"BLoopType\":0,\"groundHeight\":0,\"animName_Move\":\"Walk\",\"animNames_A\":[\"Jump\",\"Wave\"],\"animNames_B\":[\"Eat\"]}"));
             Scene(DeveloperScenes.JoystickTest);
             Program.Execute("wait 30");
-            Transform robot = GameObject.Find("OperatingObject").transform;
-            Assert.Same(GameObject.Find("Actor").transform, robot.parent);
-            Assert.Equal("Idle", robot.GetComponent<JoystickAvatar>().m_CurrentTrigger);
+            Transform bear = GameObject.Find("OperatingObject").transform;
+            Assert.Same(GameObject.Find("Actor").transform, bear.parent);
+            Assert.Equal("Idle", bear.GetComponent<JoystickAvatar>().m_CurrentTrigger);
 
-            Vector3 before = robot.position;
+            Vector3 before = bear.position;
             Program.Execute("drag -340 340 -340 440");
-            Assert.True(Vector3.Distance(before, robot.position) > 0.1f);
-            Assert.Equal("Idle", robot.GetComponent<JoystickAvatar>().m_CurrentTrigger);
+            Assert.True(Vector3.Distance(before, bear.position) > 0.1f);
+            Assert.Equal("Idle", bear.GetComponent<JoystickAvatar>().m_CurrentTrigger);
         }
 
         // S3: the tool's keys add a button to config.xml (A) and move the page's button (H); Q reads the buttons back.
