@@ -142,8 +142,11 @@ namespace DreamBookStart
             s.bookName = KeJianChild(s.homePage, "BookName", typeof(Text)).GetComponent<Text>();
             KeJianPlace(s.bookName.gameObject, k_Top, new Vector2(0, -60), 240, 60);
 
-            // Hidden by a zero scale, the view list and the play controls come first, under the controls that show.
+            // The view list under the view button and the row of play controls are hidden by a zero scale.
             s.knowledgePage = KeJianFill(KeJianChild(s.root, "KnowledgePage"));
+            s.home = KeJianButton(s.knowledgePage, "Home", k_TopLeft, new Vector2(60, -60));
+            s.itemBank = KeJianButton(s.knowledgePage, "ItemBank", k_TopRight, new Vector2(-200, -60));
+            s.seePoint = KeJianButton(s.knowledgePage, "SeePoint", k_TopRight, new Vector2(-100, -60));
             s.seePointSelect = KeJianButton(s.knowledgePage, "SeePointSelect", k_TopRight, new Vector2(-100, -220));
             KeJianRect(s.seePointSelect.gameObject, 100, 200);
             s.seePointSelect.transform.localScale = Vector3.zero;
@@ -153,6 +156,8 @@ namespace DreamBookStart
             views.cellSize = new Vector2(100, 60);
             views.constraint = GridLayoutGroup.Constraint.FixedColumnCount;
             views.constraintCount = 1;
+            s.voice = KeJianButton(s.knowledgePage, "Voice", k_Left, new Vector2(60, 100));
+            s.bgm = KeJianButton(s.knowledgePage, "BGM", k_Left, new Vector2(60, -20));
             // The player bar along the bottom: its trigger shows the row of play controls above it.
             GameObject playBar = KeJianChild(s.knowledgePage, "PlayBar");
             KeJianPlace(playBar, k_Bottom, new Vector2(0, 150), 720, 300);
@@ -168,11 +173,6 @@ namespace DreamBookStart
             s.fast = KeJianButton(s.playCtrl.gameObject, "Fast", k_Centre, new Vector2(120, 0));
             s.next = KeJianButton(s.playCtrl.gameObject, "Next", k_Centre, new Vector2(240, 0));
             s.trigger = KeJianButton(playBar, "Trigger", k_Centre, new Vector2(0, -90));
-            s.home = KeJianButton(s.knowledgePage, "Home", k_TopLeft, new Vector2(60, -60));
-            s.itemBank = KeJianButton(s.knowledgePage, "ItemBank", k_TopRight, new Vector2(-200, -60));
-            s.seePoint = KeJianButton(s.knowledgePage, "SeePoint", k_TopRight, new Vector2(-100, -60));
-            s.voice = KeJianButton(s.knowledgePage, "Voice", k_Left, new Vector2(60, 100));
-            s.bgm = KeJianButton(s.knowledgePage, "BGM", k_Left, new Vector2(60, -20));
             s.knowledgePage.SetActive(false);
             return s;
         }

@@ -102,8 +102,8 @@ namespace Game.Tests
         static void Drop(WordTagDragControl game, string word, NetModel.Player.WordTag_New label)
         {
             GameObject chip = game.m_GameParent.GetComponentsInChildren<UnityEngine.UI.Text>().First(t => t.enabled && t.text == word).transform.parent.gameObject;
-            Input.Drag(Controls.Place(chip), Controls.Place(label.gameObject), 5);
-            PlayerLoop.Run(8);
+            Vector2 from = Controls.Place(chip), to = Controls.Place(label.gameObject);
+            Program.Execute(FormattableString.Invariant($"drag {from.x} {from.y} {to.x} {to.y} 5"));
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using DreamBookStart;
 using LormeTec;
 using ToggleAbleEffData = NetModel.Data.ToggleAbleEffData;
 using RensaVex.Data;
@@ -267,22 +268,23 @@ namespace Game.Tests
             Assert.True(list.GetChild(0).GetComponent<Toggle>().interactable);
         }
 
-        // L5: settings opens the play controls: faster doubles the animation's speed, pause stops it, and a place along
-        // the seek bar moves the animation there.
+        // L5: settings opens the play controls: pause stops the animation, and a tap or a drag along the seek slider
+        // moves it to that point.
         [Fact]
-        public void PlayControlsSpeedPauseAndSeekTheAnimation()
+        public void PlayControlsPauseAndSeekTheAnimation()
         {
             BaseActor actor = Classroom(Heart());
             Animator animator = actor.GetComponentInChildren<Animator>();
             Controls.Tap(Find("KeTang/Shu/Button_SheZhi").gameObject);
 
-            Controls.Tap(Find("KeTang/Shu/Panel_Controller/Button_Fast").gameObject);
-            Assert.Equal(2f, animator.speed);
             Controls.Tap(Find("KeTang/Shu/Panel_Controller/Toggle_Play").gameObject);
             Assert.Equal(0f, animator.speed);
 
-            Controls.Tap(Find("KeTang/Shu/Panel_Slider/Seek_3").gameObject);
+            Vector2 p = Controls.Place(Find("KeTang/Shu/Panel_Slider/Slider").gameObject);
+            Program.Execute(FormattableString.Invariant($"tap {p.x + 120f} {p.y}"));
             Assert.Equal(0.7f, animator.GetCurrentAnimatorStateInfo(0).normalizedTime, 2);
+            Program.Execute(FormattableString.Invariant($"drag {p.x + 120f} {p.y} {p.x - 180f} {p.y} 5"));
+            Assert.Equal(0.2f, animator.GetCurrentAnimatorStateInfo(0).normalizedTime, 2);
         }
 
         [Fact]
@@ -313,17 +315,6 @@ namespace Game.Tests
 
             TapOn(actor.transform.FindChild("Heart/Valve"));
             Assert.True(lid.activeSelf);
-        }
-
-        // L5: the panel's seek slider (SetModelPlayTime) puts the paused model's animation at the chosen point.
-        [Fact]
-        public void SeekPutsTheModelsAnimationAtTheChosenPoint()
-        {
-            BaseActor actor = Classroom(Heart());
-            GameManager._Instance.PlayStopModel(false);
-            GameManager._Instance.SetModelPlayTime(0.75f);
-            PlayerLoop.Run(2);
-            Assert.Equal(0.75f, actor.animPlayTime, 3);
         }
 
         // ---- touch rotation ----

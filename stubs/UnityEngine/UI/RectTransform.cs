@@ -175,10 +175,15 @@ namespace UnityEngine
         }
 
         public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint) { return RectangleContainsScreenPoint(rect, screenPoint, null); }
+        // A rectangle with no area (a zero size or scale) holds no point.
         public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint, Camera cam)
         {
             Vector2 local;
-            if (rect == null || !ScreenPointToLocalPointInRectangle(rect, screenPoint, cam, out local)) return false;
+            if (rect == null) return false;
+            Vector3[] corners = new Vector3[4];
+            rect.GetWorldCorners(corners);
+            if (Vector3.Cross(corners[1] - corners[0], corners[3] - corners[0]).sqrMagnitude == 0f) return false;
+            if (!ScreenPointToLocalPointInRectangle(rect, screenPoint, cam, out local)) return false;
             return rect.rect.Contains(local);
         }
 

@@ -16,7 +16,7 @@ namespace UnityEngine.UI
 
         [SerializeField] bool m_IsOn;
         [SerializeField] ToggleGroup m_Group;
-        ToggleEvent m_OnValueChanged = new ToggleEvent();
+        [SerializeField] ToggleEvent m_OnValueChanged = new ToggleEvent();
 
         public ToggleTransition toggleTransition = ToggleTransition.Fade;
         public Graphic graphic;

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 
 namespace UnityEngine.Events
 {
@@ -30,23 +31,46 @@ namespace UnityEngine.Events
 
         public void RemoveAllListeners() { m_Listeners.Clear(); }
 
-        // A listener set in the editor: a method without arguments of an object; the copy of the object calls its copy.
+        // A listener set in the editor: a method of an object by name, called with the event's own arguments (EventDefined)
+        // or with a bool of its own; the copy of the object calls its copy.
         [Serializable]
         internal sealed class PersistentCall
         {
             public Object target;
             public string methodName;
+            public PersistentListenerMode mode;
+            public bool boolArgument;
         }
         [SerializeField] List<PersistentCall> m_PersistentCalls = new List<PersistentCall>();
-        internal void AddPersistent(Object target, string methodName) { m_PersistentCalls.Add(new PersistentCall { target = target, methodName = methodName }); }
-        protected void InvokePersistent()
+        internal void AddPersistent(Object target, string methodName, PersistentListenerMode mode, bool boolArgument = false)
+        {
+            m_PersistentCalls.Add(new PersistentCall { target = target, methodName = methodName, mode = mode, boolArgument = boolArgument });
+        }
+        // Each call's method is found by name and parameter types on the target's class or a base class, as Unity does,
+        // and called through a delegate of its own type (a method that returns a value cannot be bound).
+        protected void InvokePersistent(Type[] eventTypes, object[] eventArguments)
         {
             foreach (PersistentCall call in m_PersistentCalls.ToArray())
             {
                 if (call.target == null) continue;
-                MethodInfo m = call.target.GetType().GetMethod(call.methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-                if (m != null) ((UnityAction)Delegate.CreateDelegate(typeof(UnityAction), call.target, m))();
+                bool own = call.mode == PersistentListenerMode.Bool;
+                Type[] types = own ? new[] { typeof(bool) } : eventTypes;
+                object[] arguments = own ? new object[] { call.boolArgument } : eventArguments;
+                MethodInfo m = FindMethod(call.target.GetType(), call.methodName, types);
+                if (m == null) continue;
+                Type delegateType = types.Length == 0 ? typeof(UnityAction) : typeof(UnityAction<>).MakeGenericType(types);
+                try { Delegate.CreateDelegate(delegateType, call.target, m).DynamicInvoke(arguments); }
+                catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
             }
+        }
+        static MethodInfo FindMethod(Type type, string name, Type[] types)
+        {
+            for (; type != null && type != typeof(object) && type != typeof(Object); type = type.BaseType)
+            {
+                MethodInfo m = type.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, types, null);
+                if (m != null) return m;
+            }
+            return null;
         }
         public int GetPersistentEventCount() { return m_PersistentCalls.Count; }
         public string GetPersistentMethodName(int index) { return m_PersistentCalls[index].methodName; }
@@ -73,7 +97,7 @@ namespace UnityEngine.Events
         public void RemoveListener(UnityAction call) { RemoveDelegate(call); }
         public void Invoke()
         {
-            InvokePersistent();
+            InvokePersistent(Type.EmptyTypes, new object[0]);
             foreach (Delegate d in Listeners()) ((UnityAction)d)();
         }
     }
@@ -83,7 +107,11 @@ namespace UnityEngine.Events
     {
         public void AddListener(UnityAction<T0> call) { AddDelegate(call); }
         public void RemoveListener(UnityAction<T0> call) { RemoveDelegate(call); }
-        public void Invoke(T0 arg0) { foreach (Delegate d in Listeners()) ((UnityAction<T0>)d)(arg0); }
+        public void Invoke(T0 arg0)
+        {
+            InvokePersistent(new[] { typeof(T0) }, new object[] { arg0 });
+            foreach (Delegate d in Listeners()) ((UnityAction<T0>)d)(arg0);
+        }
     }
 
     [Serializable]
@@ -118,7 +146,16 @@ namespace UnityEditor.Events
     {
         public static void AddPersistentListener(UnityEngine.Events.UnityEvent unityEvent, UnityEngine.Events.UnityAction call)
         {
-            unityEvent.AddPersistent((UnityEngine.Object)call.Target, call.Method.Name);
+            unityEvent.AddPersistent((UnityEngine.Object)call.Target, call.Method.Name, UnityEngine.Events.PersistentListenerMode.EventDefined);
+        }
+        public static void AddPersistentListener<T0>(UnityEngine.Events.UnityEvent<T0> unityEvent, UnityEngine.Events.UnityAction<T0> call)
+        {
+            unityEvent.AddPersistent((UnityEngine.Object)call.Target, call.Method.Name, UnityEngine.Events.PersistentListenerMode.EventDefined);
+        }
+        // A call with a fixed argument, whatever the event's own.
+        public static void AddBoolPersistentListener(UnityEngine.Events.UnityEventBase unityEvent, UnityEngine.Events.UnityAction<bool> call, bool argument)
+        {
+            unityEvent.AddPersistent((UnityEngine.Object)call.Target, call.Method.Name, UnityEngine.Events.PersistentListenerMode.Bool, boolArgument: argument);
         }
     }
 }
