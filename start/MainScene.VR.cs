@@ -132,7 +132,13 @@ namespace DreamBookStart
                 panoramaControl.quitPrefab = VrHotspot<IPoint>(prefabs, "GameOut");
             }
 
-            // The sphere the panorama books and the photo viewer load by name: a textured UV sphere seen from inside.
+            BuildPanoramaResources();
+        }
+
+        // The prefabs that the panorama books and the photo viewer load from Resources by name.
+        public static void BuildPanoramaResources()
+        {
+            // The sphere: a textured UV sphere seen from inside.
             GameObject sphere = (GameObject)Resources.Load("PanoSphere");
             if (sphere.GetComponent<MeshFilter>() == null)
             {

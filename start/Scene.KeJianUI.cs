@@ -1,7 +1,7 @@
 // The old KeJian lesson-UI test ("kejian-ui"): MainUIRoot makes a column of tag buttons from its test names and joins
-// each to its brief panel (Briefs) with a line; the last button plays them all.
+// each to its brief panel (Briefs) with a line; the last button plays them all. A tag button plays its knowledge point on
+// the lesson's GameManager, which the main scene's courseware book makes when the host opens a lesson, so the UI sits on the main scene.
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace DreamBookStart
@@ -14,10 +14,10 @@ namespace DreamBookStart
 
         public static void KeJianUI()
         {
+            MainScene.Build();
             GameObject canvas = KjChild("Canvas", null);
             canvas.AddComponent<Canvas>().renderMode = RenderMode.ScreenSpaceOverlay;
             canvas.AddComponent<GraphicRaycaster>();
-            new GameObject("EventSystem").AddComponent<EventSystem>();
 
             // The tag button: its label (child 0) and the point its line starts from (child 1), on its right edge.
             GameObject prefabs = new GameObject("KeJianUIPrefabs");

@@ -112,7 +112,8 @@ namespace Game.Tests
             Assert.Equal("Idle", bear.GetComponent<JoystickAvatar>().m_CurrentTrigger);
         }
 
-        // S3: the tool's keys add a button to config.xml (A) and move the page's button (H); Q reads the buttons back.
+        // S3: the tool's keys add a button to config.xml (A) and move the page's button (H); Q reads the buttons back; J removes
+        // the page's button with its video.
         [Fact]
         public void ThePageConfigKeysWriteAndEditConfigXmlAndQReadsItBack()
         {
@@ -132,6 +133,12 @@ namespace Game.Tests
             Transform old = page.Find("Button20140505140004856");
             Assert.Equal(new Vector3(4.5f, 4.5f, 4.5f), old.localPosition);
             Assert.Equal("AddButton", old.gameObject.tag);
+
+            Program.Execute("key j");
+            xml = File.ReadAllText(config);
+            Assert.DoesNotContain("Button20140505140004856", xml);
+            Assert.DoesNotContain("/P5/20140505140004856.mp4", xml);
+            Assert.Equal(1, xml.Split("DE_ACTION_3D_BUTTON").Length - 1);
         }
 
         // The Spine test: A runs the character left, flipped, and letting go idles it; D runs it back right.
@@ -150,9 +157,10 @@ namespace Game.Tests
             Assert.Equal(0f, hero.position.x, 3);
         }
 
-        // The KeJian UI test: a tag button for each name, the last playing them all, each joined to its brief by a line.
+        // The KeJian UI test: a tag button for each name, the last playing them all, each joined to its brief by a line;
+        // once the host has opened a lesson (two points), the second tag's tap plays the second point's clip.
         [Fact]
-        public void TheKeJianUITagButtonsAreJoinedToTheirBriefs()
+        public void TheKeJianUITagButtonsAreJoinedToTheirBriefsAndPlayTheLessonsPoints()
         {
             Scene(DeveloperScenes.KeJianUI);
             Transform root = GameObject.Find("MainUIRoot").transform;
@@ -161,6 +169,17 @@ namespace Game.Tests
             Assert.True(root.Find("TagButton0").localPosition.y > root.Find("TagButton1").localPosition.y);
             Assert.NotNull(GameObject.Find("line2"));
             Assert.Null(GameObject.Find("line3"));
+
+            string lesson = Path.Combine(Path.GetTempPath(), "kejian-" + Guid.NewGuid().ToString("N")) + "/KeJianAsset/";
+            string view = "(0,0,0)/0/(0,-1,5)/0";
+            Write(lesson + "action.txt", Encoding.UTF8.GetBytes("Point0\t0\tAct0\t" + view + "\nPoint1\t0\tAct1\t" + view));
+            Write(lesson + "view.txt", Encoding.UTF8.GetBytes(view + "\t0/360\t-1/1\t-1/1\t1/10\n" + view));
+            Write(lesson + "zhishidianbtn.txt", Encoding.UTF8.GetBytes("btn0.png\t\nbtn1.png\t"));
+            Write(GameGlobal.appPath + "common/ZiYuanKu/Model/modelAnim.unity3d", Encoding.ASCII.GetBytes("UnityRaw\0modelAnim.unity3d\0"));
+            Program.Execute("send Game Show4DCourseWare " + Path.GetDirectoryName(Path.GetDirectoryName(lesson)));
+            Program.Execute("wait 120");
+            Program.Execute("tap 160 680");
+            Assert.True(GameObject.Find("Actor").GetComponentInChildren<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Act1"));
         }
 
         // The tuning test: the right arrow widens the model and dims its rim light, which fades back in.
@@ -178,9 +197,10 @@ namespace Game.Tests
         }
 
         // V7: the viewer (as in the editor) draws its LoadImg button, which puts the photo, its music and two sound spots
-        // on the sphere; the lifting of a tap splits the view for glasses (the button's tap too) or joins it.
+        // on the sphere; a spot gazed at for a second plays; the lifting of a tap splits the view for glasses (the
+        // button's tap too) or joins it.
         [Fact]
-        public void ThePanoramaViewersButtonLoadsThePhotoAndATapSplitsTheView()
+        public void ThePanoramaViewersButtonLoadsThePhotoASpotGazedAtPlaysAndATapSplitsTheView()
         {
             string root = Path.Combine(Path.GetTempPath(), "apps-" + Guid.NewGuid().ToString("N")) + "/";
             string others = root + "A1BE7B838B3E4FB7A52114D31F41178E/others/";
@@ -198,7 +218,13 @@ namespace Game.Tests
 
             Camera left = GameObject.Find("PanoFirstCamera").GetComponent<Camera>();
             Assert.Equal(new Rect(0f, 0f, 0.5f, 1f), left.rect);
+            Assert.NotNull(GameObject.Find("PanoSecondCamera"));
+            AudioSource waterfall = Object.FindObjectsOfType<AudioSource>().Single(a => a.name == "PanoAudioObject" && a.clip.name == "waterfall.mp3");
+            Program.Execute("gyro 0 -90 0");
+            Program.Execute("wait 13");
+            Assert.False(waterfall.isPlaying);
             Program.Execute("wait 20");
+            Assert.True(waterfall.isPlaying);
             Program.Execute("tap 100 100");
             Assert.Equal(new Rect(0f, 0f, 1f, 1f), left.rect);
             Assert.Null(GameObject.Find("PanoSecondCamera"));

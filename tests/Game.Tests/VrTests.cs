@@ -199,47 +199,6 @@ namespace Game.Tests
             Assert.Null(GameObject.Find("MagicTopUI"));
         }
 
-        // V7: the panorama photo viewer's scene ("Panorama": PhotoPlayer with its camera, UIControl) loads the picture,
-        // the music and a sound spot as UIControl.LoadImg does; gazing at the spot for a second plays it, a tap splits
-        // the view for glasses.
-        [Fact]
-        public void ThePhotoViewerPlaysASoundSpotGazedAtAndATapSplitsTheView()
-        {
-            string root = Book("A1BE7B838B3E4FB7A52114D31F41178E", "CustomBooksMode", ("others/qiantai.png", new Texture2D(64, 32).EncodeToPNG()),
-                ("others/P071_A1_1.wav", TestScene.Wav(3f)), ("others/bird.wav", TestScene.Wav(3f)));
-            Environment.SetEnvironmentVariable("DREAMBOOK_APP_ROOT", root);
-            TestScene.Fresh();
-            GameObject first = new GameObject("PanoFirstCamera");
-            first.AddComponent<Camera>();
-            first.SetActive(false);
-            GameObject scene = new GameObject("Panorama");
-            PhotoPlayer photo = scene.AddComponent<PhotoPlayer>();
-            photo._pFirstCameraPrefab = first;
-            photo._fFOV = 60f;
-            scene.AddComponent<UIControl>();
-            string others = root + "/A1BE7B838B3E4FB7A52114D31F41178E/others/";
-            photo.init();
-            photo.create(others + "qiantai.png");
-            photo.setBGM(others + "P071_A1_1.wav");
-            photo.addAudioObject("x^0.5^x|y^0^y|file^bird.wav^file|scale^1^scale");
-            photo.setPointLightIntensity("5");
-            PlayerLoop.Run(3);
-            Assert.Equal(64, GameObject.Find("PanoSphere").GetComponent<Renderer>().material.mainTexture.width);
-            Assert.True(GameObject.Find("PanoSphere").GetComponent<AudioSource>().isPlaying);
-
-            AudioSource spot = GameObject.Find("PanoAudioObject").GetComponent<AudioSource>();
-            Quaternion look = Quaternion.Inverse(Quaternion.Euler(90f, 0f, 0f)) * Quaternion.LookRotation(spot.transform.position);
-            Input.gyro.attitude = new Quaternion(look.x, look.y, -look.z, -look.w);
-            PlayerLoop.Run(15);
-            Assert.False(spot.isPlaying);
-            PlayerLoop.Run(20);
-            Assert.True(spot.isPlaying);
-
-            Program.Execute("tap 100 100");
-            Assert.True(GameObject.Find("PanoSecondCamera").activeSelf);
-            Assert.Equal(new Rect(0f, 0f, 0.5f, 1f), GameObject.Find("PanoFirstCamera").GetComponent<Camera>().rect);
-        }
-
         // The start's lines, one after another.
         static void Run(params string[] lines)
         {

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Xml;
 using System.IO;
+using System.Linq;
 
 public class DPPXMLParseControl : MonoBehaviour {
 	
@@ -621,7 +622,7 @@ public class DPPXMLParseControl : MonoBehaviour {
 			XmlNodeList nodeList1 = doc.GetElementsByTagName("id"); 
 			
 			//遍历节点
-			foreach(XmlNode xmlnode in nodeList1) {
+			foreach(XmlNode xmlnode in nodeList1.Cast<XmlNode>().ToArray()) {
 				//判断节点是否相同  
 				if(xmlnode.InnerText ==  buttonName) {
 					XmlNode parentNode = xmlnode.ParentNode;
@@ -634,7 +635,7 @@ public class DPPXMLParseControl : MonoBehaviour {
 			XmlNodeList nodeList2 = doc.GetElementsByTagName("action_id"); 
 			
 			//遍历节点
-			foreach(XmlNode xmlnode in nodeList2) {
+			foreach(XmlNode xmlnode in nodeList2.Cast<XmlNode>().ToArray()) {
 				//判断节点是否相同  
 				if(xmlnode.InnerText ==  buttonName) {
 					XmlNode parentNode = xmlnode.ParentNode;
@@ -651,7 +652,7 @@ public class DPPXMLParseControl : MonoBehaviour {
 									XmlNodeList nodeList3 = doc.GetElementsByTagName("path"); 
 									
 									//遍历节点
-									foreach(XmlNode xmlnode3 in nodeList3) {
+									foreach(XmlNode xmlnode3 in nodeList3.Cast<XmlNode>().ToArray()) {
 										//判断节点是否相同  
 										if(xmlnode3.InnerText ==  searchName) {
 											//清空节点  
