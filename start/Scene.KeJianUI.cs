@@ -1,6 +1,7 @@
 // The old KeJian lesson-UI test ("kejian-ui"): MainUIRoot makes a column of tag buttons from its test names and joins
 // each to its brief panel (Briefs) with a line; the last button plays them all. A tag button plays its knowledge point on
-// the lesson's GameManager, which the main scene's courseware book makes when the host opens a lesson, so the UI sits on the main scene.
+// the lesson's GameManager, which the main scene's courseware book makes when the host opens a lesson, so the UI sits on
+// the main scene.
 using UnityEngine;
 using UnityEngine.UI;
 
