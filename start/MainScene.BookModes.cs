@@ -25,6 +25,7 @@ namespace DreamBookStart
             GameObject prefabs = new GameObject("BookModePrefabs");
             prefabs.SetActive(false);
             GameObject floor = BookModeQuad(prefabs, "Floor");
+            floor.GetComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Transparent/Diffuse")) { name = "Floor" };
             GameObject touchEffect = BookModeChild(prefabs, "TouchEffect");
 
             GameObject uiRoot = GameObject.Find("UI Root");
@@ -47,6 +48,12 @@ namespace DreamBookStart
 
             GameObject puzzle = GameObject.Find("Puzzle");
             puzzle.GetComponent<PuzzleControl>().floorPref = floor;
+            // The puzzle page's floor in its model holder, laid as PuzzleControl.ResetFloor lays it again after a book.
+            Transform puzzleLoadModel = GameObject.Find("Game").GetComponent<MXRSDKFunction>().singleBooks[2].transform.Find("LoadModel");
+            GameObject puzzleFloor = Object.Instantiate(floor);
+            puzzleFloor.name = "Floor";
+            puzzleFloor.transform.SetParent(puzzleLoadModel, false);
+            puzzleFloor.transform.localScale = new Vector3(0.345f, 0.3f, 0.18f + 0.05f);
             GameObject drawBook = GameObject.Find("DrawBook");
             drawBook.GetComponent<DrawBookControl>().floorPref = floor;
             drawBook.GetComponent<TaoBaoCardModeControl>().floorPref = floor;

@@ -245,7 +245,6 @@ namespace Game.Tests
         [Fact]
         public void AModelsViewpointsMoveTheCamera()
         {
-            Input.gyro.attitude = Quaternion.Euler(30f, 0f, 0f);
             GameObject garden = PreviewFourDItem("Garden");
             Assert.Contains("[host] MsgShowMultiViewButton(2)", TestScene.HostCalls);
 

@@ -127,35 +127,24 @@ namespace Game.Tests
         }
 
         // B1/B2: the first page, filling most of the camera picture, sticks out of the frame the game wants; held farther
-        // away, wholly inside it, it is taken and its model loads behind the host's training view.
+        // away, wholly inside it, it is taken behind the host's training view (a puzzle page is photographed as a new
+        // marker), and the page's model stands on the page, where its floor was; its tapped door spins, and the spin's
+        // event rings the bell.
         [Theory]
         [InlineData("PuzzleMode")]
         [InlineData("TaoBaoCardMode")]
-        public void AFirstPageHeldWhollyInTheFrameIsTaken(string mode)
+        public void APageHeldWhollyInTheFrameIsTakenAndShowsItsModel(string mode)
         {
             Fresh();
-            Open(mode);
+            OpenWithPack(mode, "Maze");
             Program.Execute("see 0");
             Program.Execute("wait 30");
             Assert.False(TestScene.HostWasAsked("MsgShowTrainMarkerLoading"));
             Program.Execute("see 0 0.4");
-            Program.Execute("wait 40");
+            Program.Execute("wait 150");
             Assert.True(TestScene.HostWasAsked("MsgShowTrainMarkerLoading"));
-        }
-
-        // B1: a puzzle page once captured reloads its model on the page (ReloadDefaultModel, started here as the capture
-        // does: the camera cannot yet hold a page inside the capture frame); the model's tapped door spins, and the
-        // spin's event rings the bell.
-        [Fact]
-        public void ACapturedPuzzlePageShowsItsModel()
-        {
-            Fresh();
-            OpenWithPack("PuzzleMode", "Maze");
-            See(0, 5);
-            PuzzleControl puzzle = GameGlobal.m_puzzlecontrol;
-            puzzle.StartCoroutine(puzzle.ReloadDefaultModel());
-            PlayerLoop.Run(60);
             Transform maze = GameObject.Find("LoadModel").transform.Find("Maze(Clone)");
+            Assert.Equal(Vector3.zero, maze.localPosition);
             Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgSetCurMarkerIndex(0)"));
 
             Tap(maze.Find("Collider_Door"), (int)(0.3f / Time.frameStep));

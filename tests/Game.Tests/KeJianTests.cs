@@ -264,16 +264,17 @@ namespace Game.Tests
             Assert.Equal(0f, Time.timeScale);
         }
 
-        // K7: the host opens a 4D model (as `send Game ShowNewEggs <book>`): its model stands under the actor, held in space, and the loading view goes.
+        // K7: with the phone's gyro on, the host opens a 4D model: its model stands under the actor, placed at its home view and held there, and the loading view goes.
         [Fact]
         public void HostOpensFourDModel_ModelUnderActorInSpace()
         {
             TestScene.Fresh();
-            GameObject.Find("Game").SendMessage("ShowNewEggs", WriteBook());
-            PlayerLoop.Run(120);
+            DreamBookStart.Program.Execute("gyro 0 0 0");
+            DreamBookStart.Program.Execute("send Game ShowNewEggs " + WriteBook());
+            DreamBookStart.Program.Execute("wait 120");
 
             Assert.NotNull(Model.GetComponent<BaseAvatar>());
-            Assert.NotNull(Actor.GetComponent<FourDExperienceModelControl>());
+            Assert.True(Actor.GetComponent<FourDExperienceModelControl>().islookTransformPos);
             Assert.True(TestScene.HostWasAsked("MsgRemoveModelLoadingView"));
         }
 

@@ -209,7 +209,7 @@ namespace Game.Tests
 
         // T8/T10: the host enters the DIY "magic lamp" mode; framing a picture lights three stars and the shot button;
         // the shot saves the framed camera picture as 1.jpg, tells the host to put the lamp, and makes the picture the
-        // marker: seen again, the lamp stands on it.
+        // marker: seen again, the lamp stands on it; a tap on the lamp lights it, and the host is asked for the book cover.
         [Fact]
         public void TheMagicLampPhotographsThePictureAndStandsOnIt()
         {
@@ -241,6 +241,14 @@ namespace Game.Tests
                 Assert.NotNull(lamp);
                 Assert.Equal("Alading(Clone)", lamp.name);
                 Assert.Equal("LoadModel", lamp.transform.parent.name);
+
+                Transform button = lamp.transform.Find("Lamp/Collider");
+                Vector3 p = Camera.main.WorldToScreenPoint(button.position);
+                Program.Execute(FormattableString.Invariant($"tap {p.x} {p.y}"));
+                Assert.True(button.Find("Alading").GetComponent<ParticleSystem>().isPlaying);
+                Assert.False(TestScene.HostWasAsked("MsgShowBookCover"));
+                Program.Execute("wait " + ((int)(6f / Time.frameStep) + 2));
+                Assert.True(TestScene.HostWasAsked("MsgShowBookCover"));
             }
             finally
             {

@@ -21,6 +21,7 @@ namespace KeJian.Manager
         {
             m_gyrogameupdate = Camera.main.GetComponent<GyroGameUpdate>();
             m_Actor = GameObject.Find("Actor").GetComponent<BaseActor>();
+            m_HomePageControl = GameObject.Find("NewCourseWarePage").GetComponent<HomePageControl>();
             m_SpeedIndex = m_Speeds.Length / 2;
             m_ActionDatas = actionDatas.m_ActionDatas;
             m_ModelHomeData = new ViewPointData();
