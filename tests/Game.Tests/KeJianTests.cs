@@ -275,6 +275,8 @@ namespace Game.Tests
 
             Assert.NotNull(Model.GetComponent<BaseAvatar>());
             Assert.True(Actor.GetComponent<FourDExperienceModelControl>().islookTransformPos);
+            Assert.True(Camera.main.transform.InverseTransformPoint(Actor.transform.position).z > 1f);
+            Assert.False(float.IsNaN(Actor.transform.localScale.x));
             Assert.True(TestScene.HostWasAsked("MsgRemoveModelLoadingView"));
         }
 

@@ -24,7 +24,13 @@ namespace KeJian.Manager
             m_HomePageControl = GameObject.Find("NewCourseWarePage").GetComponent<HomePageControl>();
             m_SpeedIndex = m_Speeds.Length / 2;
             m_ActionDatas = actionDatas.m_ActionDatas;
-            m_ModelHomeData = new ViewPointData();
+            // No home page: the home view is where the model stands before the camera (its SetModelTransform).
+            SetModelTransform place = fbx.GetComponent<SetModelTransform>();
+            if (place == null)
+            {
+                place = fbx.AddComponent<SetModelTransform>();
+            }
+            m_ModelHomeData = new ViewPointData { m_AngleVector = place.rot, m_PosVector = place.pos };
 
             yield return StartCoroutine(Actor.Init(fbx, animCtrl, groundData, audioClipDatas, soundClipData, effDatas, uiImageDatas, uiImageDatas_Frame));
 
