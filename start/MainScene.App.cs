@@ -59,8 +59,10 @@ namespace DreamBookStart
             GameObject scanDot = AppQuad(prefabs, "ScanDot");
             scanDot.AddComponent<ScanDotControl>();
 
-            // The camera: tracker, video background, gyro, lines.
+            // The camera: tracker, video background, gyro, lines; the tracker's options on the SDK, which the camera
+            // leaves when its gyro view is turned off.
             GameObject sdk = AppRoot(roots, "SDK");
+            sdk.AddComponent<TrackerOptions>();
             GameObject cam = AppChild(sdk, "Main Camera");
             cam.tag = "MainCamera";
             Camera mainCamera = cam.AddComponent<Camera>();
@@ -68,7 +70,6 @@ namespace DreamBookStart
             cam.AddComponent<DrawLine>().enabled = false;
             cam.AddComponent<GyroGameUpdate>().enabled = false;
             cam.AddComponent<VideoCam>();
-            cam.AddComponent<TrackerOptions>();
             cam.AddComponent<TrackerManager>();
             GameObject tempCamera = AppRoot(roots, "TempCamera");
             // The turn a drag gives the model, which GestureControlForARGyro composes on this object;
