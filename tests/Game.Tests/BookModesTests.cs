@@ -87,20 +87,16 @@ namespace Game.Tests
         static void Tap(Transform target, int frames)
         {
             Vector3 p = Camera.main.WorldToScreenPoint(target.position);
-            Input.Tap(p.x, p.y);
-            PlayerLoop.Run(frames);
+            Program.Execute(FormattableString.Invariant($"tap {p.x} {p.y}"));
+            PlayerLoop.Run(frames - 2);
         }
 
-        static void Send(string method, string argument = "")
-        {
-            GameObject.Find("Game").SendMessage(method, argument);
-            PlayerLoop.Run(1);
-        }
+        static void Send(string method, string argument = "") { Program.Execute("send Game " + method + " " + argument); }
 
         static void See(int page, int frames)
         {
-            MainScene.See(page);
-            PlayerLoop.Run(frames);
+            Program.Execute(page < 0 ? "lose" : "see " + page);
+            PlayerLoop.Run(frames - 2);
         }
 
         static int Asked(string method) { return TestScene.HostCalls.Count(c => c.Contains(method + "(")); }
@@ -204,7 +200,7 @@ namespace Game.Tests
         {
             Fresh();
             Open("BaiKeBookMode");
-            MainScene.See(1);
+            Program.Execute("see 1");
             for (int i = 0; i < 100 && Globals.TrackMgr.RunRecognition; i++) PlayerLoop.Run(1);
 
             Assert.False(Globals.TrackMgr.RunRecognition);

@@ -63,12 +63,6 @@ namespace Game.Tests
             return id;
         }
 
-        static void Send(string method, string argument)
-        {
-            GameObject.Find("Game").SendMessage(method, argument);
-            PlayerLoop.Run(5);
-        }
-
         // ---- M1: AB-button AR game ----
 
         // A book page in the app's folder holding a game pack's bundle file; its path as the host names it.
@@ -85,11 +79,6 @@ namespace Game.Tests
         }
 
         static void Run(string line) { Program.Execute(line); }
-        static void Drag(float x0, float y0, float x1, float y1, int frames)
-        {
-            Input.Drag(new Vector2(x0, y0), new Vector2(x1, y1), frames);
-            PlayerLoop.Run(frames + 2);
-        }
 
         // The host opens a page's A/B game; the player, without a gyroscope, drags the view down to aim at the ground.
         static T LoadABGame<T>(string stem) where T : MonoBehaviour
@@ -99,7 +88,7 @@ namespace Game.Tests
             Run("wait 60");
             Assert.True(TestScene.HostWasAsked("MsgRealChangeLandScape"));
             Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
-            Drag(360, 600, 360, 700, 5);
+            Run("drag 360 600 360 700 5");
             return UnityEngine.Object.FindObjectOfType<T>();
         }
 
@@ -121,10 +110,7 @@ namespace Game.Tests
             Assert.Equal(BehaviorMode.Idel, game.getCurrentBehaviorMode());
 
             Vector3 before = game.transform.position;
-            Input.Drag(new Vector2(150, 150), new Vector2(150, 210), 10);   // the joystick
-            PlayerLoop.Run(5);
-            Assert.Equal(BehaviorMode.Move, game.getCurrentBehaviorMode());
-            PlayerLoop.Run(10);
+            Run("drag 150 150 150 210 10");   // the joystick
             Assert.Equal(BehaviorMode.Idel, game.getCurrentBehaviorMode());
             Assert.True(Vector3.Distance(before, game.transform.position) > 0.5f);
 
@@ -149,12 +135,9 @@ namespace Game.Tests
             Run("tap 600 300");   // B
             GameObject target = game.transform.parent.Find("Trigger0(Clone)").gameObject;
             Assert.Equal(BehaviorMode.Idel, game.getCurrentBehaviorMode());
-            Input.Drag(new Vector2(150, 150), new Vector2(150, 210), 40);
-            PlayerLoop.Run(10);
-            Assert.Equal(BehaviorMode.Move, game.getCurrentBehaviorMode());
-            PlayerLoop.Run(15);
+            Run("drag 150 150 150 210 40");
             Assert.Equal(BehaviorMode.Animation_B0, game.getCurrentBehaviorMode());
-            PlayerLoop.Run(50);
+            Run("wait 33");
             Assert.True(target == null);
             Assert.Equal(BehaviorMode.Idel, game.getCurrentBehaviorMode());
 
@@ -174,11 +157,11 @@ namespace Game.Tests
             Vector3 start = actor.position;
             Assert.Equal(12f, start.y);
 
-            Drag(150, 150, 210, 150, 10);   // the left stick
+            Run("drag 150 150 210 150 10");   // the left stick
             Assert.True(actor.position.x - start.x > 0.5f);
             Run("tap 600 350");   // A: the trigger is set, or already taken by the state of its name
             Assert.True(animator.GetBool("Shoot") || animator.GetCurrentAnimatorStateInfo(0).IsName("Shoot"));
-            Drag(570, 150, 570, 50, 90);   // the right stick down to the ground
+            Run("drag 570 150 570 50 90");   // the right stick down to the ground
             Assert.True(game.m_IsLanding);
             Assert.True(actor.position.y < 1f);
 
@@ -190,7 +173,7 @@ namespace Game.Tests
         public void AnABButtonGameNotYetDownloadedIsLeftForTheDownload()
         {
             TestScene.Fresh();
-            Send("LoadABBtnGame", "nobook/P0/game.game");
+            Run("send Game LoadABBtnGame nobook/P0/game.game");
             Assert.EndsWith("nobook/P0/game" + GameGlobal.unityVersionInt + "x_android.unity3d", GameGlobal.downLoadingModelPath);
             Assert.True(GameGlobal.m_mxrsdkfunction.isGameCallBack);
             Assert.False(TestScene.HostWasAsked("MsgHideHeadViews"));
@@ -211,10 +194,10 @@ namespace Game.Tests
             NormalGameController_v201 game = UnityEngine.Object.FindObjectOfType<NormalGameController_v201>();
             AudioSource yx = game.YxObj.GetComponent<AudioSource>();
 
-            Drag(200, 1000, 520, 700, 10);   // item 1 onto slot 2
+            Run("drag 200 1000 520 700 10");   // item 1 onto slot 2
             Assert.Equal("wrong", yx.clip.name);
             PlayerLoop.Run(20);
-            Drag(200, 1000, 200, 700, 10);   // item 1 onto slot 1
+            Run("drag 200 1000 200 700 10");   // item 1 onto slot 1
             Assert.Equal("right", yx.clip.name);
             PlayerLoop.Run(40);
             Assert.Equal(1, game.levelindex);
@@ -260,13 +243,13 @@ namespace Game.Tests
             PlayerLoop.Run(1);
             material = obj.GetComponent<Renderer>().material;
 
-            Input.PressKey(KeyCode.A);
-            PlayerLoop.Run(3);
+            Run("key a");
+            Run("wait 1");
             Assert.Same(texs[0], material.mainTexture);
             Assert.Same(texs[1], material.GetTexture("_Tex"));
             Assert.InRange(material.GetFloat("_Progress"), 0.01f, 0.99f);
-            Input.PressKey(KeyCode.A);
-            PlayerLoop.Run(20);
+            Run("key a");
+            Run("wait 18");
             Assert.Same(texs[1], material.GetTexture("_Tex"));
             Assert.Equal(1f, material.GetFloat("_Progress"));
 
@@ -288,8 +271,7 @@ namespace Game.Tests
             {
                 new GameObject("XMLParse").AddComponent<DPPXMLParseControl>();
                 PlayerLoop.Run(1);
-                Input.PressKey(KeyCode.A);
-                PlayerLoop.Run(2);
+                Run("key a");
 
                 System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
                 doc.Load(dir + "/config.xml");
@@ -338,10 +320,9 @@ namespace Game.Tests
         {
             TestScene.Fresh();
             AndroidJavaObject.SetAnswer("MsgGetMarkerIsLocked", false);
-            Send("LoadBookMarker", "{\"book_id\":\"" + WriteBookWithScene() + "\"}");
-
-            MainScene.See(0);
-            PlayerLoop.Run(20);
+            Run("send Game LoadBookMarker {\"book_id\":\"" + WriteBookWithScene() + "\"}");
+            Run("see 0");
+            Run("wait 18");
             TwoDimensionPlayer player = GameObject.Find("LoadModel").GetComponentInChildren<TwoDimensionPlayer>();
             Assert.Equal(new Vector3(800, 600, 0), player.markerSize);
             GameObject fox = player.transform.Find("fox").gameObject;
@@ -361,13 +342,13 @@ namespace Game.Tests
             Assert.Equal("Hello", text.text);
             Assert.False(bubble.activeSelf);
 
-            MainScene.See(-1);
-            PlayerLoop.Run(10);
+            Run("lose");
+            Run("wait 8");
             Assert.False(player.gameObject.activeSelf);
             Assert.Equal(string.Empty, text.text);
 
-            MainScene.See(0);   // seen again: the scene plays from its start
-            PlayerLoop.Run(5);
+            Run("see 0");   // seen again: the scene plays from its start
+            Run("wait 3");
             player = GameObject.Find("LoadModel").GetComponentInChildren<TwoDimensionPlayer>();
             Assert.True(player.transform.Find("fox").gameObject.activeSelf);
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using DreamBookStart;
 using KeJian;
 using KeJian.Data;
 using UnityEngine;
@@ -65,8 +66,8 @@ namespace Game.Tests
         // The host opens the lesson (as `send Game Show4DCourseWare <book>`) and it loads.
         static void Open(string book)
         {
-            GameObject.Find("Game").SendMessage("Show4DCourseWare", book);
-            PlayerLoop.Run(120);
+            Program.Execute("send Game Show4DCourseWare " + book);
+            Program.Execute("wait 119");
         }
 
         // An active object by name, or by "parent/child" below the first active parent of that name.
@@ -95,7 +96,7 @@ namespace Game.Tests
         public void HostOpensLesson_ModelUnderActorBehindFrostedGlass()
         {
             TestScene.Fresh();
-            Find("Game").SendMessage("GetCWTitleName", "Volcanoes");
+            Program.Execute("send Game GetCWTitleName Volcanoes");
             Open(WriteBook());
 
             Assert.NotNull(Model.GetComponent<BaseAvatar>());
@@ -215,8 +216,7 @@ namespace Game.Tests
             PlayerLoop.Run((int)(0.45f / Time.frameStep));   // the point's trigger plays Act0
             Assert.True(button.activeSelf);
             Vector3 p = Camera.main.WorldToScreenPoint(button.transform.position);
-            Input.Tap(p.x, p.y);
-            PlayerLoop.Run(2);
+            Program.Execute(FormattableString.Invariant($"tap {p.x} {p.y}"));
 
             Assert.Equal("click", Actor.transform.Find("SoundPlayer").GetComponent<AudioSource>().clip.name);
             Assert.False(button.activeSelf);
@@ -252,14 +252,13 @@ namespace Game.Tests
             OpenAndChoosePoint0();
             Click("Trigger");
             Click("Play");
-            GameObject book = Find("NewCourseWareBook");
 
-            book.SendMessage("ShowOrCloseUI", "0");
-            PlayerLoop.Run(40);
+            Program.Execute("send NewCourseWareBook ShowOrCloseUI 0");
+            Program.Execute("wait 39");
             Assert.Null(Find("NewCourseWarePage"));
             Assert.True(TestScene.HostWasAsked("MsgCanDoScreenShot"));
 
-            book.SendMessage("ShowOrCloseUI", "1");
+            Program.Execute("send NewCourseWareBook ShowOrCloseUI 1");
             Assert.NotNull(Find("NewCourseWarePage"));
             Assert.Equal(0f, Time.timeScale);
         }

@@ -35,8 +35,8 @@ namespace Game.Tests
             string path = Path.Combine(m_Dir, "RensaVex.unity3d");
             File.WriteAllBytes(path, pack);
             TestScene.Fresh();
-            GameObject.Find("Game").SendMessage("ShowJSXFModelForClick", path);
-            PlayerLoop.Run(30);
+            Program.Execute("send Game ShowJSXFModelForClick " + path);
+            Program.Execute("wait 29");
             return GameManager._Instance;
         }
 
@@ -154,8 +154,7 @@ namespace Game.Tests
         static void TapOn(Transform part)
         {
             Vector3 p = Camera.main.WorldToScreenPoint(part.position);
-            Input.Tap(p.x, p.y);
-            PlayerLoop.Run(3);
+            Program.Execute(FormattableString.Invariant($"tap {p.x} {p.y}"));
         }
 
         [Fact]
@@ -328,13 +327,11 @@ namespace Game.Tests
             model.transform.SetParent(parent.transform, false);
             ModelRotate rotate = model.AddComponent<ModelRotate>();
             PlayerLoop.Run(1);
-            Input.Drag(new Vector2(500f, 500f), new Vector2(600f, 500f), 2);
-            PlayerLoop.Run(4);
+            Program.Execute("drag 500 500 600 500 2");
             Assert.Equal(0f, model.transform.localEulerAngles.y);
 
             rotate.nowParent = parent.transform;
-            Input.Drag(new Vector2(500f, 500f), new Vector2(600f, 500f), 2);
-            PlayerLoop.Run(4);
+            Program.Execute("drag 500 500 600 500 2");
             Assert.NotEqual(0f, model.transform.localEulerAngles.y);
         }
     }

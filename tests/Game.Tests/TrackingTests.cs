@@ -75,16 +75,14 @@ namespace Game.Tests
         static void Fresh()
         {
             milpc.Options.Clear();
-            milpc.Options.Recognizer.clearMarker();
-            milpcStandIn.SeeCodes(null, null);
             TestScene.Fresh();
             MainScene.BuildTracking();
         }
 
         static void See(int marker, int frames)
         {
-            milpcStandIn.See(marker);
-            PlayerLoop.Run(frames);
+            Program.Execute(marker < 0 ? "lose" : "see " + marker);
+            PlayerLoop.Run(frames - 2);
         }
 
         // A recognition model (the tracker's format) that knows this many cards.
@@ -116,13 +114,13 @@ namespace Game.Tests
                 See(2, 6);
                 Assert.Empty(read);
                 Assert.Equal(6, pre.Count(id => id == 2));
-                See(2, 1);
+                PlayerLoop.Run(1);
                 Assert.Equal(new[] { 2 }, read);
                 Assert.Equal(2, VideoCam.instance.getRecognitionIDValue);
 
                 See(-1, 5);
                 Assert.Empty(lost);
-                See(-1, 1);
+                PlayerLoop.Run(1);
                 Assert.Single(lost);
                 Assert.Equal(-1, VideoCam.instance.getRecognitionIDValue);
 
@@ -165,7 +163,7 @@ namespace Game.Tests
                 See(2, 36);
                 Assert.Empty(read);
                 int hidden = HostCount("MsgHideSimilarMarker");
-                See(2, 1);
+                PlayerLoop.Run(1);
                 Assert.Equal(new[] { 2 }, read);
                 Assert.Equal(hidden + 1, HostCount("MsgHideSimilarMarker"));
             }
@@ -387,31 +385,20 @@ namespace Game.Tests
         public void TheGyroStabilisedCameraTurnsWithThePhone()
         {
             Fresh();
-            Quaternion before = Input.gyro.attitude;
-            try
-            {
-                Transform camera = Camera.main.transform;
-                camera.gameObject.AddComponent<Gyro>();
-                Globals.TrackMgr.RunGyroStab = true;
-                Input.gyro.attitude = Quaternion.identity;
-                PlayerLoop.Run(2);
-                Quaternion level = camera.localRotation;
+            Transform camera = Camera.main.transform;
+            camera.gameObject.AddComponent<Gyro>();
+            Globals.TrackMgr.RunGyroStab = true;
+            PlayerLoop.Run(2);
+            Quaternion level = camera.localRotation;
 
-                Quaternion tilt = Quaternion.Euler(20, 30, 0);
-                Input.gyro.attitude = tilt;
-                PlayerLoop.Run(2);
-                Assert.True(Quaternion.Angle(tilt * level, camera.localRotation) < 0.01f);
-                Assert.Equal(Vector3.zero, camera.position);
+            Program.Execute("gyro 20 30 0");
+            Quaternion turned = Input.gyro.attitude * level;
+            Assert.True(Quaternion.Angle(turned, camera.localRotation) < 0.01f);
+            Assert.Equal(Vector3.zero, camera.position);
 
-                Globals.TrackMgr.RunGyroStab = false;
-                Input.gyro.attitude = Quaternion.identity;
-                PlayerLoop.Run(2);
-                Assert.True(Quaternion.Angle(tilt * level, camera.localRotation) < 0.01f);
-            }
-            finally
-            {
-                Input.gyro.attitude = before;
-            }
+            Globals.TrackMgr.RunGyroStab = false;
+            Program.Execute("gyro 0 0 0");
+            Assert.True(Quaternion.Angle(turned, camera.localRotation) < 0.01f);
         }
 
         // T12: a screenshot is written once as a PNG of the screen's size to the external files folder, and copied to
