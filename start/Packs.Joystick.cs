@@ -10,7 +10,7 @@ namespace DreamBookStart
     {
         static void BuildPacksJoystick()
         {
-            // A bear with its clips; "Eat" brings a cake to walk to.
+            // A bear with its clips, each clip that plays once ending on PlayNext; "Eat" brings a cake to walk to.
             GameObject bear = GameObject.CreatePrefab("Bear");
             bear.AddComponent<Animator>();
             bear.AddComponent<CapsuleCollider>();
@@ -24,7 +24,7 @@ namespace DreamBookStart
             nml.name = "NmlBundle";
             foreach (string clip in clips)
             {
-                animationClips.Add(PackClip(clip, 1f, clip == "Idle" || clip == "Walk" ? WrapMode.Loop : WrapMode.Once));
+                animationClips.Add(clip == "Idle" || clip == "Walk" ? PackClip(clip, 1f, WrapMode.Loop) : PackClip(clip, 1f, WrapMode.Once, PackEvent(1f, "PlayNext", 0)));
                 nml.animClipInfoDatas.Add(new BaseAnimClipInfoData(clip) { showName = clip, relatedPrefab = clip == "Eat" ? cake : null });
             }
             animCtrl.animationClips = animationClips.ToArray();

@@ -101,12 +101,13 @@ namespace Game.Tests
             Write(dir + "/JoyStick/Joystick.nml", Encoding.UTF8.GetBytes("{\"moveSpeed\":10,\"moveSpeed_UpDown\":5,\"rotateSpeed\":1,\"b_Type\":1,"
                 + "\"BLoopType\":0,\"groundHeight\":0,\"animName_Move\":\"Walk\",\"animNames_A\":[\"Jump\",\"Wave\"],\"animNames_B\":[\"Eat\"]}"));
             Scene(DeveloperScenes.JoystickTest);
-            Program.Execute("wait 30");
+            Program.Execute("wait 90");
             Transform bear = GameObject.Find("OperatingObject").transform;
             Assert.Same(GameObject.Find("Actor").transform, bear.parent);
             Assert.Equal("Idle", bear.GetComponent<JoystickAvatar>().m_CurrentTrigger);
 
             Vector3 before = bear.position;
+            Assert.True(before.x < 100f);   // placed before the camera
             Program.Execute("drag -340 340 -340 440");
             Assert.True(Vector3.Distance(before, bear.position) > 0.1f);
             Assert.Equal("Idle", bear.GetComponent<JoystickAvatar>().m_CurrentTrigger);

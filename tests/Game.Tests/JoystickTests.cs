@@ -156,8 +156,10 @@ namespace Game.Tests
             float before = Vector3.Distance(Model.position, cake.transform.position);
             PlayerLoop.Run(20);
             Assert.True(Vector3.Distance(Model.position, cake.transform.position) < before);
-            PlayerLoop.Run(300);
+            for (int i = 0; i < 300 && Playing != "Eat"; i++) PlayerLoop.Run(1);
             Assert.Equal("Eat", Playing);
+            PlayerLoop.Run(40);   // the clip's end (PlayNext) brings it back to idle
+            Assert.Equal("Idle", Playing);
         }
 
         [Fact]
