@@ -279,8 +279,7 @@ namespace DreamBookStart
             return s.Root;
         }
 
-        // A car (with its path) or an animal: where the camera goes to see it, its animations. The lists and names the
-        // scene leaves empty are set empty, as Unity's serializer keeps them.
+        // A car (with its path) or an animal: where the camera goes to see it, its animations.
         static MagicModelSystem VrSafariSystem(GameObject go, CameraPathBezierAnimator path)
         {
             MagicModelSystem system = go.AddComponent<MagicModelSystem>();
@@ -288,13 +287,10 @@ namespace DreamBookStart
             system.PathSystem.Path = path;
             system.PathSystem.CameraTrackObj = (go.transform.Find("CarCamera") ?? go.transform.Find("LionCamera")).gameObject;
             system.PathSystem.IsCanMove = system.PathSystem.IsCanPause = path != null;
-            system.PathSystem.RandomPath = new CameraPathBezierAnimator[0];
             AnimationSystem a = system.AnimationSystem;
             a.Model = go.GetComponent<Animation>();
             a.IdelAniName = "idle";
             a.EventAniName = "drive";
-            a.PauseAniName = "";
-            a.IdleOpenObj = a.IdleCloseObj = a.EventOpenObj = a.EventCloseObj = a.LastIdleOpenObj = a.LastIdleCloseObj = a.LastEventOpenObj = a.LastEventCloseObj = new GameObject[0];
             system.RotateAroundSystem.Radius = 0f;
             return system;
         }
@@ -338,13 +334,10 @@ namespace DreamBookStart
             system.PathSystem_v1.Path = path;
             system.PathSystem_v1.CameraTrackObj = (go.transform.Find("CarCamera") ?? go.transform.Find("LionCamera")).gameObject;
             system.PathSystem_v1.IsCanMove = system.PathSystem_v1.IsCanPause = path != null;
-            system.PathSystem_v1.RandomPath = new CameraPathBezierAnimator[0];
             AnimationSystem_v1 a = system.AnimationSystem_v1;
             a.Model = go.GetComponent<Animation>();
             a.IdelAniName = "idle";
             a.EventAniName = "drive";
-            a.PauseAniName = "";
-            a.IdleOpenObj = a.IdleCloseObj = a.EventOpenObj = a.EventCloseObj = a.LastIdleOpenObj = a.LastIdleCloseObj = a.LastEventOpenObj = a.LastEventCloseObj = new GameObject[0];
             system.RotateAroundSystem_v1.Radius = 0f;
             return system;
         }

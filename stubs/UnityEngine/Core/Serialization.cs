@@ -1,5 +1,6 @@
 // Stand-in for Unity's serializer defaults: Unity is not available here; as Unity does for a new script, its serialized
-// fields that are null get their empty value (an empty string, array or list, a new [Serializable] object).
+// fields that are null get their empty value (an empty string, array or list, a new [Serializable] object), also inside
+// the [Serializable] objects the script makes itself.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -17,8 +18,14 @@ namespace UnityEngine
             for (Type t = target.GetType(); t != null && t != stop && t != typeof(object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(k_Fields))
                 {
-                    if (f.IsInitOnly || !IsSerialized(f) || f.GetValue(target) != null) continue;
-                    object value = Empty(f.FieldType, depth);
+                    if (f.IsInitOnly || !IsSerialized(f)) continue;
+                    object value = f.GetValue(target);
+                    if (value != null)
+                    {
+                        if (depth < k_MaxDepth && IsSerializableClass(value.GetType())) FillDefaults(value, typeof(object), depth + 1);
+                        continue;
+                    }
+                    value = Empty(f.FieldType, depth);
                     if (value != null) f.SetValue(target, value);
                 }
         }
@@ -29,13 +36,17 @@ namespace UnityEngine
             return (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && (f.Attributes & FieldAttributes.NotSerialized) == 0;
         }
 
+        static bool IsSerializableClass(Type type)
+        {
+            return type.IsClass && !typeof(Object).IsAssignableFrom(type) && !typeof(Delegate).IsAssignableFrom(type) && type.IsDefined(typeof(SerializableAttribute), false);
+        }
+
         static object Empty(Type type, int depth)
         {
             if (type == typeof(string)) return "";
             if (type.IsArray && type.GetArrayRank() == 1) return Array.CreateInstance(type.GetElementType(), 0);
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
-            if (depth < k_MaxDepth && type.IsClass && !type.IsAbstract && !typeof(Object).IsAssignableFrom(type) && !typeof(Delegate).IsAssignableFrom(type)
-                && type.IsDefined(typeof(SerializableAttribute), false) && type.GetConstructor(Type.EmptyTypes) != null)
+            if (depth < k_MaxDepth && IsSerializableClass(type) && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
             {
                 object value = Activator.CreateInstance(type);
                 FillDefaults(value, typeof(object), depth + 1);
