@@ -402,6 +402,11 @@ public class VXMLParse : MonoBehaviour
     void ShowMarkerButtons(int markerIndex, bool forWordRec)
     {
         currentMarkerIndex = markerIndex;
+        GameObject arUI = GameObject.Find("ARUI");
+        if (forWordRec && arUI != null)
+        {
+            ModelControl.modelDestroyThisChilds(arUI);
+        }
         string idName = GetMarkerIdName(markerIndex);
         foreach (XmlNode action in GetActions(FindEvent("DE_EVENT_TRACKED", "marker_id", idName)))
         {

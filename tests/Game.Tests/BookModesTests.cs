@@ -390,7 +390,7 @@ namespace Game.Tests
         }
 
         // B7: a word card that is locked shows nothing (the host handles the purchase); once unlocked and scanning again,
-        // a card shows the tip and its item buttons.
+        // a card shows the tip and its item buttons, and the next card's buttons replace them.
         [Fact]
         public void AWordCardShowsItsTipAndButtonsOnlyWhenNotLocked()
         {
@@ -411,6 +411,10 @@ namespace Game.Tests
             Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgSetDownloadMarkerIndex(1)"));
             Assert.True(TestScene.HostWasAsked("MsgShowWordRecognitionTip"));
             Assert.True(GameGlobal.m_gamecontrol.isShowBtnList);
+
+            Send("EnableWordRecognitionEvent");
+            See(0, 20);
+            Assert.Equal(new[] { "audioB0" }, GameObject.Find("ARUI").transform.Cast<Transform>().Select(t => t.name));
         }
 
         // B7: the button-list variant puts a card's item buttons in the list, without the tip.

@@ -266,8 +266,8 @@ namespace Game.Tests
         }
 
         // V5, each safari version: the camera rides car A; gazing at the lion flies it there, the lion's narration plays
-        // while the camera circles it, then it flies back to the seat. Gazing at the bonnet starts car A, gazing again
-        // stops it; gazing at car C flies the camera over, and car C drives on while car A's animation stops.
+        // while the camera circles it, then it flies back to the seat. Gazing at the bonnet starts car A (the lion goes on
+        // moving), gazing again stops it; gazing at car C flies the camera over, and car C drives on while car A's animation stops.
         [Theory]
         [InlineData("safari")]
         [InlineData("safarinew")]
@@ -286,6 +286,7 @@ namespace Game.Tests
 
             Run("gyro 21.8 0 0", "wait 45");
             Assert.True(carA.position.z > -4f);
+            Assert.Equal(1f, GameObject.Find("Lion").GetComponent<Animation>()["idle"].speed);
             Run("gyro -60 0 0", "gyro 21.8 0 0", "wait 45");
             float stopped = carA.position.z;
             Run("gyro 3.13 139.06 0", "wait 90");

@@ -9,6 +9,11 @@ public class CarCtrl : MonoBehaviour {
 	}
 
 	public void SetModelSystem(GameObject model){
+		MagicModelSystem system = model.GetComponent<MagicModelSystem>();
+		MagicModelSystem_v1 system_v1 = model.GetComponent<MagicModelSystem_v1>();
+		if(!(system != null && system.AnimalSystem.IsCar) && !(system_v1 != null && system_v1.AnimalSystem_v1.IsCar)){
+			return;
+		}
 		LastCar = model;
 		SetAnimSpeed(LastCar, 1f);
 	}
