@@ -20,6 +20,9 @@ namespace DreamBookStart
             JoystickActorPrefab = JoystickActorPrefabOf(JoystickPrefabs.transform);
             JoystickUIPrefab = CtChild("Joystick_Template", JoystickPrefabs.transform, true);
             JoystickUIPrefab.AddComponent<Canvas>();
+            CanvasScaler scaler = JoystickUIPrefab.AddComponent<CanvasScaler>();
+            scaler.uiScaleMode = CanvasScaler.ScaleMode.ScaleWithScreenSize;
+            scaler.referenceResolution = new Vector2(1920, 1080);
             JoystickUIPrefab.AddComponent<GraphicRaycaster>();
             JoystickUIPrefab.AddComponent<JoystickTemplet.GameManager>();
             JoystickUIPrefab.AddComponent<JoystickTemplet.UIImageManager>();

@@ -19,20 +19,25 @@ namespace DreamBookStart
             AssetBundle.AddBundle("levelgame.game", LevelGamePack());
         }
 
-        // The game's canvas on the screen.
+        // The game's canvas on the screen, laid out for the landscape screen the game turns to.
         static GameObject GameCanvas(Transform parent)
         {
             GameObject canvas = CtChild("Canvas", parent, true);
             canvas.AddComponent<Canvas>();
+            CanvasScaler scaler = canvas.AddComponent<CanvasScaler>();
+            scaler.uiScaleMode = CanvasScaler.ScaleMode.ScaleWithScreenSize;
+            scaler.referenceResolution = new Vector2(1280, 720);
             canvas.AddComponent<GraphicRaycaster>();
             return canvas;
         }
-        // A UI object at a screen point (the canvas fills the screen).
+        // A UI object at a point of the screen its canvas is laid out for (the canvas fills the screen).
         static GameObject GameUI(string name, Transform parent, Vector2 screen, Vector2 size)
         {
             GameObject go = CtChild(name, parent, true);
             go.GetComponent<RectTransform>().sizeDelta = size;
-            go.transform.localPosition = new Vector3(screen.x - Screen.width / 2f, screen.y - Screen.height / 2f, 0);
+            CanvasScaler scaler = parent.GetComponentInParent<CanvasScaler>();
+            Vector2 layout = scaler != null && scaler.uiScaleMode == CanvasScaler.ScaleMode.ScaleWithScreenSize ? scaler.referenceResolution : new Vector2(Screen.width, Screen.height);
+            go.transform.localPosition = new Vector3(screen.x - layout.x / 2f, screen.y - layout.y / 2f, 0);
             return go;
         }
         static Button GameButton(string name, Transform parent, Vector2 screen)
@@ -107,7 +112,7 @@ namespace DreamBookStart
             CtSet(control, "canShotTexture", new Texture2D(4, 4) { name = "CanShot" });
             CtSet(control, "canNotShotTexture", new Texture2D(4, 4) { name = "CanNotShot" });
             CtSet(control, "TriggerObjects", new[] { BehaviorMode.Animation_B0, BehaviorMode.Animation_B1, BehaviorMode.Animation_B2 }.Select(ABTriggerObject<TTrigger>).ToArray());
-            UnityEventTools.AddPersistentListener(GameButton("Back", canvas.transform, new Vector2(100, 1200)).onClick, (UnityAction)System.Delegate.CreateDelegate(typeof(UnityAction), control, "ExitGame"));
+            UnityEventTools.AddPersistentListener(GameButton("Back", canvas.transform, new Vector2(100, 650)).onClick, (UnityAction)System.Delegate.CreateDelegate(typeof(UnityAction), control, "ExitGame"));
             CtSet(control, "originalPoint", obj.transform);
             CtSet(control, "minDistance", 2f);
             return root;
@@ -176,7 +181,7 @@ namespace DreamBookStart
             CtSet(control, "m_AudioSource_State", root.AddComponent<AudioSource>());
             CtSet(control, "m_Button_A", GameButton("A", canvas.transform, new Vector2(600, 350)));
             CtSet(control, "m_Button_Reset", GameButton("Reset", canvas.transform, new Vector2(600, 500)));
-            CtSet(control, "m_Button_Back", GameButton("Back", canvas.transform, new Vector2(100, 1200)));
+            CtSet(control, "m_Button_Back", GameButton("Back", canvas.transform, new Vector2(100, 650)));
             CtSet(control, "m_ActorTransform", actor.transform);
             CtSet(control, "m_Collider_Ground", ground.GetComponent<BoxCollider>());
             CtSet(control, "m_Transform_Shadow", shadow.transform);

@@ -226,7 +226,7 @@ namespace Game.Tests
 
             Transform walker = garden.transform.Find("Walker");
             Transform plane = garden.transform.Find("ClickPlane");
-            Vector3 target = plane.position + plane.right * 3f;
+            Vector3 target = plane.position + plane.right * 1f;
             Vector3 p = Camera.main.WorldToScreenPoint(target);
             Program.Execute(FormattableString.Invariant($"tap {p.x} {p.y}"));
             float before = Vector3.Distance(walker.position, target);

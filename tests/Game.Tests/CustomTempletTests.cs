@@ -19,7 +19,7 @@ namespace Game.Tests
         const string CustomDataJson = "{\"wordTagDic\":{\"Idle\":[\"\",\"tail\"]},\"animInteractions\":["
             + "{\"interactionType\":0,\"openTime\":0,\"triggerPos\":{\"x\":0,\"y\":0,\"z\":0},\"triggerScale\":{\"x\":1,\"y\":1,\"z\":1},"
             + "\"interactionDatas\":[{\"type\":\"InteractionData_URLPlay\",\"url\":\"http://example.org/a\"},{\"type\":\"InteractionData_VideoPlay\",\"videoName\":\"v.mp4\"}]},"
-            + "{\"interactionType\":1,\"openTime\":2,\"triggerPos\":{\"x\":2,\"y\":0,\"z\":0},\"interactionDatas\":[{\"type\":\"InteractionData_AudioPlay\",\"showName\":\"say\",\"clipName\":\"hi.wav\"}]}]}";
+            + "{\"interactionType\":1,\"openTime\":2,\"triggerPos\":{\"x\":1,\"y\":0,\"z\":0},\"interactionDatas\":[{\"type\":\"InteractionData_AudioPlay\",\"showName\":\"say\",\"clipName\":\"hi.wav\"}]}]}";
 
         static string Write(string path, byte[] bytes)
         {
@@ -145,7 +145,7 @@ namespace Game.Tests
             CustomTemplet.GameManager manager = Open(Book());
             Hotspots(manager);
             GameObject button = GameGlobal.m_NewCourseWareControl.triggerObj.GetComponentsInChildren<UnityEngine.UI.Button>(true).First(b => b.name == "Button_Action0").gameObject;
-            Vector3 hotspot = manager.m_Actor.transform.TransformPoint(new Vector3(2, 0, 0));
+            Vector3 hotspot = manager.m_Actor.transform.TransformPoint(new Vector3(1, 0, 0));
 
             Tap(hotspot);
             Assert.False(button.activeSelf);

@@ -188,6 +188,7 @@ namespace Game.Tests
             string book = GameBook("levelgame.game", "others/gamemodel" + GameGlobal.unityVersionInt + "x_android.unity3d");
             Run("send Game MsgGetBookGUID " + book);
             Run("send Game SetGameLinkModelID gamemodel.mxrfbx");
+            Run("send Game SetGameShowType 1");   // a portrait game
             Run("send Game IsGameTypeModel");
             Run("send Game ShowFourDModelDetailEvent " + book + "/P0/levelgame.game");
             Run("wait 60");

@@ -62,10 +62,25 @@ namespace UnityEngine
 
     public static partial class Screen
     {
-        public static int width { get; set; } = 720;
-        public static int height { get; set; } = 1280;
+        // The phone's 720x1280 screen: a landscape orientation turns it to 1280x720, a portrait one back.
+        static int s_Width = 720, s_Height = 1280;
+        static ScreenOrientation s_Orientation = ScreenOrientation.Portrait;
+        public static int width { get { return s_Width; } set { s_Width = value; } }
+        public static int height { get { return s_Height; } set { s_Height = value; } }
         public static float dpi { get; set; } = 320f;
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
+        public static ScreenOrientation orientation
+        {
+            get { return s_Orientation; }
+            set
+            {
+                s_Orientation = value;
+                bool landscape = value == ScreenOrientation.LandscapeLeft || value == ScreenOrientation.LandscapeRight;
+                if (value != ScreenOrientation.AutoRotation && value != ScreenOrientation.Unknown && landscape != s_Width > s_Height)
+                {
+                    int w = s_Width; s_Width = s_Height; s_Height = w;
+                }
+            }
+        }
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
         public static bool fullScreen { get; set; } = true;
         public static bool autorotateToPortrait { get; set; } = true;

@@ -99,46 +99,58 @@ namespace UnityEngine
             s_Frames.Enqueue(() => { s_Held.Add(key); s_Down.Add(key); });
             s_Frames.Enqueue(() => { s_Held.Remove(key); s_Up.Add(key); });
         }
-        // A finger (and the mouse) that touches the screen at (x, y) for one frame and lifts in the next.
+        // A finger (and the mouse) that touches the screen at (x, y) for one frame and lifts in the next; off the screen it touches nothing.
         public static void Tap(float x, float y)
         {
             Vector2 p = new Vector2(x, y);
+            bool down = false;
             s_Frames.Enqueue(() =>
             {
+                if (!(down = OnScreen(p))) return;
                 s_Touches.Add(new Touch { fingerId = 0, position = p, rawPosition = p, phase = TouchPhase.Began, tapCount = 1 });
                 s_Mouse = new Vector3(x, y, 0f);
                 s_Held.Add(KeyCode.Mouse0); s_Down.Add(KeyCode.Mouse0);
             });
             s_Frames.Enqueue(() =>
             {
+                if (!down) return;
                 s_Touches.Add(new Touch { fingerId = 0, position = p, rawPosition = p, phase = TouchPhase.Ended, tapCount = 1, deltaTime = Time.frameStep });
                 s_Held.Remove(KeyCode.Mouse0); s_Up.Add(KeyCode.Mouse0);
             });
         }
-        // A finger that moves from one point to another over a number of frames.
+        // A finger that moves from one point to another over a number of frames; put down off the screen it touches nothing,
+        // and it stops at the screen's edge.
         public static void Drag(Vector2 from, Vector2 to, int frames)
         {
             frames = Math.Max(1, frames);
+            bool down = false;
             s_Frames.Enqueue(() =>
             {
+                if (!(down = OnScreen(from))) return;
                 s_Touches.Add(new Touch { position = from, rawPosition = from, phase = TouchPhase.Began, tapCount = 1 });
                 s_Mouse = from; s_Held.Add(KeyCode.Mouse0); s_Down.Add(KeyCode.Mouse0);
             });
             for (int i = 1; i <= frames; i++)
             {
-                Vector2 prev = Vector2.Lerp(from, to, (i - 1) / (float)frames), p = Vector2.Lerp(from, to, i / (float)frames);
+                float t0 = (i - 1) / (float)frames, t1 = i / (float)frames;
                 s_Frames.Enqueue(() =>
                 {
+                    if (!down) return;
+                    Vector2 prev = ToScreen(Vector2.Lerp(from, to, t0)), p = ToScreen(Vector2.Lerp(from, to, t1));
                     s_Touches.Add(new Touch { position = p, rawPosition = p, deltaPosition = p - prev, deltaTime = Time.frameStep, phase = TouchPhase.Moved, tapCount = 1 });
                     s_Mouse = p; s_Held.Add(KeyCode.Mouse0);
                 });
             }
             s_Frames.Enqueue(() =>
             {
-                s_Touches.Add(new Touch { position = to, rawPosition = to, phase = TouchPhase.Ended, tapCount = 1 });
+                if (!down) return;
+                Vector2 end = ToScreen(to);
+                s_Touches.Add(new Touch { position = end, rawPosition = end, phase = TouchPhase.Ended, tapCount = 1 });
                 s_Held.Remove(KeyCode.Mouse0); s_Up.Add(KeyCode.Mouse0);
             });
         }
+        static bool OnScreen(Vector2 p) { return p.x >= 0f && p.y >= 0f && p.x <= Screen.width && p.y <= Screen.height; }
+        static Vector2 ToScreen(Vector2 p) { return new Vector2(Mathf.Clamp(p.x, 0f, Screen.width), Mathf.Clamp(p.y, 0f, Screen.height)); }
         public static bool HasQueuedInput { get { return s_Frames.Count > 0; } }
 
         internal static void BeginFrame()

@@ -66,6 +66,7 @@ namespace UnityEngine
             Physics.ResetContacts();
             Time.Reset();
             Input.Reset();
+            Screen.orientation = ScreenOrientation.Portrait;
         }
 
         static List<MonoBehaviour> ActiveBehaviours()
