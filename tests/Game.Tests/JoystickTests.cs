@@ -87,6 +87,13 @@ namespace Game.Tests
             // the born effect, played once the model is in: its sparkles on the model with their chime, and the model rises
             Assert.True(Model.Find("Sparkle(Clone)").GetComponent<AudioSource>().isPlaying);
             Assert.True(Model.GetComponent<Animation>().IsPlaying("Rise"));
+
+            // left with Back and opened again: the new actor sets up its own effects and plays its born effect
+            Controls.Tap(JoystickTemplet.UIImageManager._Instance.mButton_Back);
+            Program.Execute("send Game getCustomModel");
+            Program.Execute("wait 50");
+            Assert.DoesNotContain(TestScene.Logs, l => l.Contains("该动画数据已存在"));
+            Assert.True(Model.Find("Sparkle(Clone)").GetComponent<AudioSource>().isPlaying);
         }
 
         [Fact]

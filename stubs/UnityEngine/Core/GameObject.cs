@@ -290,7 +290,7 @@ namespace UnityEngine
                 for (Type t = from.GetType(); t != null && t != stop; t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        f.SetValue(to, CopyFieldValue(f, f.GetValue(from), map));
+                        if (t.Assembly == typeof(GameObject).Assembly || IsCopied(f)) f.SetValue(to, CopyFieldValue(f, f.GetValue(from), map));
                     }
                 Behaviour fb = from as Behaviour;
                 if (fb != null) ((Behaviour)to).m_Enabled = fb.m_Enabled;

@@ -1,7 +1,8 @@
 // Stand-in for Unity's prefab assets and the serialized copy Instantiate makes of them: Unity is not available here.
 // A prefab is an object outside the scene that the start builds (its scripts run only in its instances); Instantiate
-// copies a script's serialized fields (public, or [SerializeField], not [NonSerialized]) by value as Unity does: arrays,
-// lists and [Serializable] classes are copied, and references into the copied hierarchy point at their copies.
+// copies a script's serialized fields (public, or [SerializeField], not [NonSerialized], of a type Unity serializes) by
+// value as Unity does: arrays, lists and [Serializable] classes are copied, and references into the copied hierarchy point
+// at their copies; the script's other fields keep what its constructor gives. The engine's own components copy all.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,6 +14,12 @@ namespace UnityEngine
     {
         // An empty prefab asset; objects parented under it before their components are added stay out of the scene too.
         public static GameObject CreatePrefab(string name) { return CreateAsset(name); }
+
+        // Whether a script's field (or a [Serializable] object's) in the copy takes the original's value.
+        static bool IsCopied(FieldInfo f)
+        {
+            return !f.IsInitOnly && Serialization.IsSerialized(f) && Serialization.IsSerializableType(f.FieldType);
+        }
 
         // The value a field of the copy takes.
         static object CopyFieldValue(FieldInfo f, object v, Dictionary<Object, Object> map)
@@ -56,10 +63,8 @@ namespace UnityEngine
             for (Type ct = t; ct != null && ct != typeof(object); ct = ct.BaseType)
                 foreach (FieldInfo f in ct.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    bool serialized = (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && (f.Attributes & FieldAttributes.NotSerialized) == 0;
-                    object fv = f.GetValue(v);
                     // A field that is not serialized keeps the value the new object was made with.
-                    if (serialized) f.SetValue(copy, CopySerialized(fv, map, depth + 1));
+                    if (IsCopied(f)) f.SetValue(copy, CopySerialized(f.GetValue(v), map, depth + 1));
                 }
             return copy;
         }

@@ -36,6 +36,22 @@ namespace UnityEngine
             return (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && (f.Attributes & FieldAttributes.NotSerialized) == 0;
         }
 
+        // Unity serializes primitives, enums, strings, its objects and structs, [Serializable] classes and structs, and
+        // arrays and lists of these; not dictionaries, sets, interfaces, delegates or abstract classes.
+        internal static bool IsSerializableType(Type type)
+        {
+            if (type.IsArray) return type.GetArrayRank() == 1 && IsSerializableElement(type.GetElementType());
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return IsSerializableElement(type.GetGenericArguments()[0]);
+            return IsSerializableElement(type);
+        }
+
+        static bool IsSerializableElement(Type type)
+        {
+            if (type.IsPrimitive || type.IsEnum || type == typeof(string) || typeof(Object).IsAssignableFrom(type)) return true;
+            if (type.Assembly == typeof(object).Assembly || type.IsInterface || type.IsAbstract || typeof(Delegate).IsAssignableFrom(type)) return false;
+            return type.IsValueType && type.Assembly == typeof(Object).Assembly || type.IsDefined(typeof(SerializableAttribute), false);
+        }
+
         static bool IsSerializableClass(Type type)
         {
             return type.IsClass && !typeof(Object).IsAssignableFrom(type) && !typeof(Delegate).IsAssignableFrom(type) && type.IsDefined(typeof(SerializableAttribute), false);
