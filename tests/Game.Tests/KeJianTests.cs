@@ -143,16 +143,18 @@ namespace Game.Tests
         }
 
         // K3: the first point's action clip (the lesson model pack's Act0) narrates, slides its picture callout in and out,
-        // plays its effect; when the narration and the clip have ended, the player bar offers replay.
+        // plays its effect, draws its word label's line; when the narration and the clip have ended, the player bar offers replay.
         [Fact]
         public void ActionClip_NarratesShowsCalloutAndEffect_ThenPlayerBarOffersReplay()
         {
-            OpenAndChoosePoint0();
+            OpenAndChoosePoint0(new Dictionary<string, string> { { "modeltag.txt", "Crater\tLabel\tCrater" } });
             AudioSource narration = Actor.transform.Find("AudioPlayer").GetComponent<AudioSource>();
             Image corner = Find("Vertical/Img0").GetComponent<Image>();
+            LineRenderer line = Model.transform.Find("Crater/WordLine(Clone)").GetComponent<LineRenderer>();
 
             PlayerLoop.Run((int)(0.45f / Time.frameStep));   // the point's trigger plays Act0
             Assert.True(narration.isPlaying);
+            Assert.Equal(2, line.positionCount);
             Assert.True(Model.transform.Find("Crater/Smoke(Clone)").GetComponent<ParticleSystem>().isPlaying);
             PlayerLoop.Run(15);
             Assert.Equal(5, corner.sprite.texture.width);

@@ -1,4 +1,4 @@
-// Stand-in for Unity's animation: Unity is not available here; clips move no bones, but states keep time, speed and length, advance with game time, end, and fire their events.
+// Stand-in for Unity's animation: Unity is not available here; clips move no bones, but states keep time, speed and length, advance with game time, end, and fire their events; an animator's clip sets the fields its curves name.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -73,7 +73,28 @@ namespace UnityEngine
                 target.SendMessage(e.functionName, e.ArgumentFor(target), e.messageOptions);
             }
         }
-        public void SampleAnimation(GameObject go, float time) { }
+
+        // A curve that moves a float field of a component on the object at a path under the animated one.
+        sealed class Binding { internal string path; internal Type type; internal string property; internal AnimationCurve curve; }
+        readonly List<Binding> m_Curves = new List<Binding>();
+        public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve)
+        {
+            m_Curves.RemoveAll(b => b.path == relativePath && b.type == type && b.property == propertyName);
+            if (curve != null) m_Curves.Add(new Binding { path = relativePath, type = type, property = propertyName, curve = curve });
+        }
+        // Sets each curve's field to the curve's value at this time.
+        public void SampleAnimation(GameObject go, float time)
+        {
+            foreach (Binding b in m_Curves)
+            {
+                Transform t = string.IsNullOrEmpty(b.path) ? go.transform : go.transform.Find(b.path);
+                Component c = t != null ? t.GetComponent(b.type) : null;
+                System.Reflection.FieldInfo f = null;
+                for (Type ct = b.type; c != null && f == null && ct != null; ct = ct.BaseType)
+                    f = ct.GetField(b.property, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+                if (f != null && f.FieldType == typeof(float)) f.SetValue(c, b.curve.Evaluate(time));
+            }
+        }
     }
 
     public sealed partial class AnimationState : TrackedReference
@@ -408,6 +429,7 @@ namespace UnityEngine
             m_Time += dt * speed;
             if (m_StateClip == null) return;
             float length = m_StateClip.length;
+            m_StateClip.SampleAnimation(gameObject, m_StateClip.isLooping && length > 0f ? m_Time % length : Mathf.Min(m_Time, length));
             if (!m_StateClip.isLooping || length <= 0f) { m_StateClip.Fire(gameObject, null, from, m_Time); return; }
             // A looping clip fires its events on each pass the frame crosses.
             for (int pass = Mathf.FloorToInt(from / length); pass < Mathf.CeilToInt(m_Time / length); pass++)
