@@ -258,13 +258,18 @@ namespace Game.Tests
             Assert.Equal(new Vector2(200f, 200f), ((RectTransform)list.GetChild(0)).sizeDelta);
             Assert.Equal(new Vector2(160f, 160f), ((RectTransform)list.GetChild(1)).sizeDelta);
 
-            list.GetChild(1).GetComponent<Toggle>().isOn = true;
+            Controls.Tap(list.GetChild(1).gameObject);
             PlayerLoop.Run(40);
 
             Assert.NotNull(actor.transform.FindChild("Lung"));
             Assert.Null(actor.transform.FindChild("Heart"));
             Assert.Equal("Lung", actor.m_Data_Nml.modelName);
             Assert.True(list.GetChild(0).GetComponent<Toggle>().interactable);
+
+            // the toggles lie in a row: the first can be tapped again
+            Controls.Tap(list.GetChild(0).gameObject);
+            PlayerLoop.Run(40);
+            Assert.Equal("Heart", actor.m_Data_Nml.modelName);
         }
 
         // L5: settings opens the play controls: pause stops the animation, and a tap or a drag along the seek slider

@@ -1,4 +1,5 @@
-// Stand-in for Unity's layout groups: Unity is not available here; a grid keeps its cell size, spacing and constraint and places its active children in rows and columns.
+// Stand-in for Unity's layout groups: Unity is not available here; a grid keeps its cell size, spacing and constraint and places its active children in rows and columns;
+// a horizontal group places them in a row at their own sizes (as with its child control and force expand off).
 using System;
 using UnityEngine.EventSystems;
 
@@ -87,6 +88,42 @@ namespace UnityEngine.UI
                 float left = padding.left + x * (cell.x + gap.x);
                 float top = padding.top + y * (cell.y + gap.y);
                 c.anchoredPosition = new Vector2(left + cell.x * c.pivot.x, -top - cell.y * (1f - c.pivot.y));
+            }
+        }
+    }
+
+    public abstract partial class HorizontalOrVerticalLayoutGroup : LayoutGroup
+    {
+        public float spacing { get; set; }
+    }
+
+    public partial class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup
+    {
+        // Children (active, in sibling order) left to right, spacing apart; the row and each child are placed in the
+        // padded rect by the child alignment.
+        public override void SetLayoutHorizontal()
+        {
+            RectTransform rt = rectTransform;
+            if (rt == null) return;
+            System.Collections.Generic.List<RectTransform> children = new System.Collections.Generic.List<RectTransform>();
+            float width = 0f;
+            for (int i = 0; i < rt.childCount; i++)
+            {
+                RectTransform c = rt.GetChild(i) as RectTransform;
+                if (c == null || !c.gameObject.activeSelf) continue;
+                width += (children.Count > 0 ? spacing : 0f) + c.rect.width;
+                children.Add(c);
+            }
+            Rect r = rt.rect;
+            float alongX = (int)childAlignment % 3 * 0.5f, alongY = (int)childAlignment / 3 * 0.5f;
+            float x = padding.left + (r.width - padding.horizontal - width) * alongX;
+            foreach (RectTransform c in children)
+            {
+                Vector2 size = c.rect.size;
+                c.anchorMin = c.anchorMax = new Vector2(0f, 1f);
+                float y = padding.top + (r.height - padding.vertical - size.y) * alongY;
+                c.anchoredPosition = new Vector2(x + size.x * c.pivot.x, -y - size.y * (1f - c.pivot.y));
+                x += size.x + spacing;
             }
         }
     }
