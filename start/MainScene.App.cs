@@ -161,6 +161,12 @@ namespace DreamBookStart
             AppRoot(roots, "NewCourseWareBook").AddComponent<NewCourseWareControl>();
             AppKeep(roots, AppQuad(null, "ShotBackground")).AddComponent<ShotBackgroundControl>();
             AppRoot(roots, "ScanCoverToBook").AddComponent<ScanCoverToBookControl>();
+            // The 2D scenes' helper, with the player template its prefab gives it: the dialog boxes' font.
+            GameObject twoDimensionPlayer = GameObject.CreatePrefab("TwoDimensionPlayer");
+            twoDimensionPlayer.AddComponent<RectTransform>();
+            QuaneLor.TwoDimensionPlayer playerTemplate = twoDimensionPlayer.AddComponent<QuaneLor.TwoDimensionPlayer>();
+            LtSet(playerTemplate, "m_Font_Dialog", new Font("DialogFont"));
+            LtSet(AppRoot(roots, "SpineAnimationHelper").AddComponent<SpineAnimationHelper>(), "m_PlayerTemplate", playerTemplate);
 
             // The camera picture and the page video.
             GameObject videoPlane = AppKeep(roots, AppQuad(null, "VideoPlane"));

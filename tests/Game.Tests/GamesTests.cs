@@ -331,6 +331,7 @@ namespace Game.Tests
             Assert.True(fox.GetComponent<AudioSource>().isPlaying);
             Text text = player.GetComponentsInChildren<Text>(true).Single();
             Assert.Equal(string.Empty, text.text);
+            Assert.Equal("DialogFont", text.font.name);
 
             PlayerLoop.Run(15);   // the voice (0.5 s) ends: the dialog box comes and types at 10 letters a second
             GameObject bubble = text.transform.parent.gameObject;
