@@ -129,8 +129,9 @@ namespace Game.Tests
             Assert.False(TestScene.HostWasAsked("MsgRemoveCWModelLoadingView"));
         }
 
+        // K4: the point's second view is an entry in the view list; tapped, the model stands where that view puts it.
         [Fact]
-        public void KnowledgePoint_ShowsItsPageAndViewButtons()
+        public void KnowledgePoint_ShowsItsPage_ViewEntryMovesModelToItsView()
         {
             OpenAndChoosePoint0();
 
@@ -140,6 +141,12 @@ namespace Game.Tests
             Assert.False(Blurred);
             Assert.False(Actor.isMainMenu);
             Assert.True(TestScene.HostWasAsked("MsgShowOperatinView"));
+
+            Click("SeePoint");
+            Controls.Tap(Find("ViewList").transform.GetChild(0).gameObject);
+            PlayerLoop.Run(3);
+            Assert.Equal(new Vector3(0, -2, 6), Actor.GetComponent<SetModelTransform>().pos);
+            Assert.Equal(6f, Camera.main.transform.InverseTransformPoint(Actor.transform.position).z, 3);
         }
 
         // K3: the first point's action clip (the lesson model pack's Act0) narrates, slides its picture callout in and out,

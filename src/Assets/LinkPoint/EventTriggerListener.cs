@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 /// <summary>
 /// UI 物体点击事件监听
 /// </summary>
-public class EventTriggerListener : MonoBehaviour, IPointerClickHandler
+public class EventTriggerListener : MonoBehaviour, IPointerDownHandler, IPointerClickHandler
 {
     public delegate void VoidDelegate(GameObject go);
 
@@ -19,6 +19,9 @@ public class EventTriggerListener : MonoBehaviour, IPointerClickHandler
         }
         return listener;
     }
+
+    // 按下也由自身接收，使点击不被父物体的按钮截走
+    public void OnPointerDown(PointerEventData eventData) { }
 
     public void OnPointerClick(PointerEventData eventData)
     {
