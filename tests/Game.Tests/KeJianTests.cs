@@ -229,8 +229,9 @@ namespace Game.Tests
             Assert.False(button.activeSelf);
         }
 
+        // K6: after Switch the desk is the landscape one, and the first point's picture callout slides in at a landscape place.
         [Fact]
-        public void SwitchScreen_MovesDeskToLandscapeLayout()
+        public void SwitchScreen_MovesDeskAndCalloutsToLandscapeLayout()
         {
             TestScene.Fresh();
             Open(WriteBook());
@@ -239,6 +240,14 @@ namespace Game.Tests
             Assert.Null(Find("Screen_V"));
             Assert.NotNull(Find("Screen_H/HomePage"));
             Assert.Null(Find("Screen_H/KnowledgePage"));
+
+            PlayerLoop.Run(1);
+            Controls.Tap(Find("BtnList").transform.GetChild(0).gameObject);
+            PlayerLoop.Run((int)(0.45f / Time.frameStep) + 18);
+            Image callout = Find("Horizontal/Img0").GetComponent<Image>();
+            Assert.Equal(5, callout.sprite.texture.width);
+            Assert.Equal(200 - 640, callout.transform.localPosition.y, 3);
+            Assert.Null(Find("Vertical/Img0").GetComponent<Image>().sprite);
         }
 
         [Fact]

@@ -191,9 +191,6 @@ public class HomePageControl : MonoBehaviour
         switch (GameGlobal.m_NewCourseWareControl.courseWareMode)
         {
             case NewCourseWareModes.NewFourDCourseWare:
-                //主图片显示切换
-                FindObjectOfType<UIImageManager>().ChangeScreen();
-
                 GameManager._Instance.ResetHomePageModeTrans(ScreenState);
                 StartCoroutine(GameManager._Instance.SetModelTransformPos());
                 break;
