@@ -118,6 +118,7 @@ namespace Game.Tests
             Assert.False(Camera.main.GetComponent<TrackerManager>().RunRecognition);
         }
 
+        // K1: a lesson without action data is refused: the host's loading view goes, and the next lesson opens with one actor.
         [Fact]
         public void LessonWithoutActionData_IsNotOpened()
         {
@@ -125,8 +126,13 @@ namespace Game.Tests
             Open(WriteBook(new Dictionary<string, string> { { "action.txt", null } }));
 
             Assert.Contains(TestScene.Logs, l => l.StartsWith("KeJian Data Error"));
-            Assert.Null(Actor.transform.Find("Model"));
-            Assert.False(TestScene.HostWasAsked("MsgRemoveCWModelLoadingView"));
+            Assert.True(TestScene.HostWasAsked("MsgRemoveModelLoadingView"));
+            Assert.Null(Actor);
+            Assert.Null(Find("NewCourseWarePage"));
+
+            Open(WriteBook());
+            Assert.Single(UnityEngine.Object.FindObjectsOfType<BaseActor>());
+            Assert.NotNull(Model.GetComponent<BaseAvatar>());
         }
 
         // K4: the point's second view is an entry in the view list; tapped, the model stands where that view puts it.

@@ -97,6 +97,11 @@ namespace KeJian.Manager
 			if (actionData == null || camViewData == null || uiBtnData == null)
 			{
 				Debug.LogError("KeJian Data Error: " + u3dPath);
+				// 课件不能打开: 移除加载框和打开时已创建的角色、界面
+				GameInteraction.MsgRemoveModelLoadingView();
+				NewCourseWareControl courseWare = GetComponent<NewCourseWareControl>();
+				courseWare.NewCourseWareObj = GameObject.Find("Actor");
+				courseWare.StartCoroutine(courseWare.NewCourseWareBookResetParameter());
 				yield break;
 			}
 			AudioClipData audioData = AudioClipData.Convert(texts[GenelDefine.AudioBundleName]);
