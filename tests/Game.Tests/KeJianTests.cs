@@ -286,8 +286,9 @@ namespace Game.Tests
         }
 
         // K7: with the phone's gyro on, the host opens a 4D model: its model stands under the actor, placed at its home view and held there, and the loading view goes.
+        // Its UI's mask is gone from over the model, no control of the lesson's desk (answering nothing here) is on its screen, and the host's back leaves it.
         [Fact]
-        public void HostOpensFourDModel_ModelUnderActorInSpace()
+        public void HostOpensFourDModel_ModelUnderActorInSpace_UncoveredUntilHostGoesBack()
         {
             TestScene.Fresh();
             DreamBookStart.Program.Execute("gyro 0 0 0");
@@ -299,6 +300,11 @@ namespace Game.Tests
             Assert.True(Camera.main.transform.InverseTransformPoint(Actor.transform.position).z > 1f);
             Assert.False(float.IsNaN(Actor.transform.localScale.x));
             Assert.True(TestScene.HostWasAsked("MsgRemoveModelLoadingView"));
+
+            Assert.Empty(UnityEngine.EventSystems.EventSystem.RaycastAt(Camera.main.WorldToScreenPoint(Actor.transform.position)));
+            Assert.Empty(KeJian.Manager.GameManager._Instance.GetComponentsInChildren<Selectable>());
+            DreamBookStart.Program.Execute("send Game ResetParameterWhenBack");
+            Assert.True(TestScene.HostWasAsked("MsgClickBackBtnWhenCustomBooksMode"));
         }
 
         [Fact]

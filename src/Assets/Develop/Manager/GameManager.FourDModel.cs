@@ -35,6 +35,8 @@ namespace KeJian.Manager
             yield return StartCoroutine(Actor.Init(fbx, animCtrl, groundData, audioClipDatas, soundClipData, effDatas, uiImageDatas, uiImageDatas_Frame));
 
             m_Actor.BackToIdle();
+            // Loaded: the page's mask goes, as the lesson's home page takes its own away.
+            m_HomePageControl.m_MaskObj.SetActive(false);
         }
 	}
 }
