@@ -118,6 +118,7 @@ namespace Game.Tests
             Assert.False(Camera.main.GetComponent<TrackerManager>().RunRecognition);
         }
 
+        // K1: a lesson without action data is refused: the host's loading view goes, and the next lesson opens with one actor.
         [Fact]
         public void LessonWithoutActionData_IsNotOpened()
         {
@@ -125,12 +126,18 @@ namespace Game.Tests
             Open(WriteBook(new Dictionary<string, string> { { "action.txt", null } }));
 
             Assert.Contains(TestScene.Logs, l => l.StartsWith("KeJian Data Error"));
-            Assert.Null(Actor.transform.Find("Model"));
-            Assert.False(TestScene.HostWasAsked("MsgRemoveCWModelLoadingView"));
+            Assert.True(TestScene.HostWasAsked("MsgRemoveModelLoadingView"));
+            Assert.Null(Actor);
+            Assert.Null(Find("NewCourseWarePage"));
+
+            Open(WriteBook());
+            Assert.Single(UnityEngine.Object.FindObjectsOfType<BaseActor>());
+            Assert.NotNull(Model.GetComponent<BaseAvatar>());
         }
 
+        // K4: the point's second view is an entry in the view list; tapped, the model stands where that view puts it.
         [Fact]
-        public void KnowledgePoint_ShowsItsPageAndViewButtons()
+        public void KnowledgePoint_ShowsItsPage_ViewEntryMovesModelToItsView()
         {
             OpenAndChoosePoint0();
 
@@ -140,6 +147,12 @@ namespace Game.Tests
             Assert.False(Blurred);
             Assert.False(Actor.isMainMenu);
             Assert.True(TestScene.HostWasAsked("MsgShowOperatinView"));
+
+            Click("SeePoint");
+            Controls.Tap(Find("ViewList").transform.GetChild(0).gameObject);
+            PlayerLoop.Run(3);
+            Assert.Equal(new Vector3(0, -2, 6), Actor.GetComponent<SetModelTransform>().pos);
+            Assert.Equal(6f, Camera.main.transform.InverseTransformPoint(Actor.transform.position).z, 3);
         }
 
         // K3: the first point's action clip (the lesson model pack's Act0) narrates, slides its picture callout in and out,
@@ -224,8 +237,9 @@ namespace Game.Tests
             Assert.False(button.activeSelf);
         }
 
+        // K6: after Switch the desk is the landscape one, and the first point's picture callout slides in at a landscape place.
         [Fact]
-        public void SwitchScreen_MovesDeskToLandscapeLayout()
+        public void SwitchScreen_MovesDeskAndCalloutsToLandscapeLayout()
         {
             TestScene.Fresh();
             Open(WriteBook());
@@ -234,6 +248,14 @@ namespace Game.Tests
             Assert.Null(Find("Screen_V"));
             Assert.NotNull(Find("Screen_H/HomePage"));
             Assert.Null(Find("Screen_H/KnowledgePage"));
+
+            PlayerLoop.Run(1);
+            Controls.Tap(Find("BtnList").transform.GetChild(0).gameObject);
+            PlayerLoop.Run((int)(0.45f / Time.frameStep) + 18);
+            Image callout = Find("Horizontal/Img0").GetComponent<Image>();
+            Assert.Equal(5, callout.sprite.texture.width);
+            Assert.Equal(200 - 640, callout.transform.localPosition.y, 3);
+            Assert.Null(Find("Vertical/Img0").GetComponent<Image>().sprite);
         }
 
         [Fact]
@@ -266,8 +288,9 @@ namespace Game.Tests
         }
 
         // K7: with the phone's gyro on, the host opens a 4D model: its model stands under the actor, placed at its home view and held there, and the loading view goes.
+        // Its UI's mask is gone from over the model, no control of the lesson's desk (answering nothing here) is on its screen, and the host's back leaves it.
         [Fact]
-        public void HostOpensFourDModel_ModelUnderActorInSpace()
+        public void HostOpensFourDModel_ModelUnderActorInSpace_UncoveredUntilHostGoesBack()
         {
             TestScene.Fresh();
             DreamBookStart.Program.Execute("gyro 0 0 0");
@@ -279,6 +302,11 @@ namespace Game.Tests
             Assert.True(Camera.main.transform.InverseTransformPoint(Actor.transform.position).z > 1f);
             Assert.False(float.IsNaN(Actor.transform.localScale.x));
             Assert.True(TestScene.HostWasAsked("MsgRemoveModelLoadingView"));
+
+            Assert.Empty(UnityEngine.EventSystems.EventSystem.RaycastAt(Camera.main.WorldToScreenPoint(Actor.transform.position)));
+            Assert.Empty(KeJian.Manager.GameManager._Instance.GetComponentsInChildren<Selectable>());
+            DreamBookStart.Program.Execute("send Game ResetParameterWhenBack");
+            Assert.True(TestScene.HostWasAsked("MsgClickBackBtnWhenCustomBooksMode"));
         }
 
         [Fact]
