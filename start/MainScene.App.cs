@@ -60,8 +60,9 @@ namespace DreamBookStart
             scanDot.AddComponent<ScanDotControl>();
 
             // The camera: tracker, video background, gyro, lines; the tracker's options on the SDK, which the camera
-            // leaves when its gyro view is turned off.
+            // leaves when its gyro view is turned off. The rig stands where the panoramas and the VR views put their viewer.
             GameObject sdk = AppRoot(roots, "SDK");
+            sdk.transform.position = new Vector3(0f, 25f, 0f);
             sdk.AddComponent<TrackerOptions>();
             GameObject cam = AppChild(sdk, "Main Camera");
             cam.tag = "MainCamera";

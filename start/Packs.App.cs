@@ -134,8 +134,9 @@ namespace DreamBookStart
             photo.transform.localPosition = new Vector3(2f, 1f, 0f);
             PackRenderer(photo, true);
 
+            // The coins are laid round the viewer's place (0, 25, 0): the app puts their holder at the world's origin.
             GameObject coins = PackChild(garden, "CollectPoint");
-            for (int i = 0; i < 3; i++) PackChild(coins, "Coin" + i, typeof(BoxCollider)).transform.localPosition = new Vector3(1.2f * (i - 1), 0.5f, 6f);
+            for (int i = 0; i < 3; i++) PackChild(coins, "Coin" + i, typeof(BoxCollider)).transform.localPosition = new Vector3(1.2f * (i - 1), 25.5f, 6f);
             coins.AddComponent<CollectPoint>();
 
             SetMultiViewGameobjects views = garden.AddComponent<SetMultiViewGameobjects>();

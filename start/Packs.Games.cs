@@ -58,8 +58,9 @@ namespace DreamBookStart
             where TControl : MonoBehaviour where TEvent : MonoBehaviour where TTrigger : MonoBehaviour
         {
             GameObject root = GameObject.CreatePrefab(name);
+            // The move plane 5 below the viewer's place (0, 25, 0).
             GameObject plane = CtChild("MovePlane", root.transform);
-            plane.transform.localPosition = new Vector3(0, -5, 0);
+            plane.transform.localPosition = new Vector3(0, 20, 0);
             plane.AddComponent<BoxCollider>().size = new Vector3(200, 0.01f, 200);
             CtChild("Line", root.transform).AddComponent<LineRenderer>();
             GameObject audio = CtChild("OperatingObjectAudio", root.transform);

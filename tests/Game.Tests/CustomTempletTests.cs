@@ -268,7 +268,7 @@ namespace Game.Tests
 
             GameObject model = Place(manager);
 
-            Assert.Equal(new Vector3(0, 0, 5), model.transform.position);
+            Assert.Equal(new Vector3(0, 0, 5), model.transform.position - Camera.main.transform.position);
             Assert.Equal(180f, model.transform.eulerAngles.y, 3);
             Assert.NotNull(model.GetComponent<GestureControlForARGyro>());
             Assert.True(GameGlobal.canMove);

@@ -146,7 +146,7 @@ namespace Game.Tests
         public void ButtonBPutsThePropAtTheAimPointAndTheModelWalksToIt()
         {
             Started(B_Type.Auto);
-            Program.Execute("gyro -30 0 0");
+            Program.Execute("gyro 20 0 0");
             PlayerLoop.Run(28);
             Controls.Tap(JoystickTemplet.UIImageManager._Instance.mButton_B);
             GameObject cake = GameObject.Find("Cake(Clone)");

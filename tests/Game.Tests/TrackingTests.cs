@@ -390,11 +390,12 @@ namespace Game.Tests
             Globals.TrackMgr.RunGyroStab = true;
             PlayerLoop.Run(2);
             Quaternion level = camera.localRotation;
+            Vector3 place = camera.position;
 
             Program.Execute("gyro 20 30 0");
             Quaternion turned = Input.gyro.attitude * level;
             Assert.True(Quaternion.Angle(turned, camera.localRotation) < 0.01f);
-            Assert.Equal(Vector3.zero, camera.position);
+            Assert.Equal(place, camera.position);
 
             Globals.TrackMgr.RunGyroStab = false;
             Program.Execute("gyro 0 0 0");

@@ -232,37 +232,42 @@ namespace Game.Tests
             return Book("pano", "PanoramaBookMode", files.ToArray());
         }
 
-        // V3: gazing at the hotspot loads the safety quiz. A wrong answer shows its pages, then its scene in slow motion,
-        // which stands still while the camera circles it; the right answer plays its scene; the summary runs its pages
-        // with the narration; replay starts over; exit leaves the quiz. (The answers spread round (0, 25, 0), above.)
+        // V3: gazing at the hotspot straight ahead loads the safety quiz. A wrong answer shows its pages, then its scene in
+        // slow motion, which stands still while the camera circles it; the right answer plays its scene; the summary runs
+        // its pages with the narration; replay starts over; exit leaves the quiz, and the hotspot is where it was. (The
+        // answers spread round the viewer at eye height, the replay below them; looking up looks at none.)
         [Fact]
         public void TheSafetyQuizPlaysWrongInSlowMotionRightAndTheSummaryAndReplaysAndExits()
         {
             OpenFacingForward(QuizBook(), "pano");
-            Run("wait 200", "gyro -26.57 0 0", "wait 90");
+            Run("wait 200");
+            Transform hotspot = Hotspot("ModelPoint"), cam = Camera.main.transform;
+            Vector3 seen = hotspot.position - cam.position;
+            Run("gyro -60 0 0", "wait 90");
             SecuritySystem_v1 quiz = GameObject.Find("SecuritySystem").GetComponent<SecuritySystem_v1>();
             Animation kitchen = GameObject.Find("Kitchen").GetComponent<Animation>();
             Assert.Equal(SecurityStep.ShowChooseUI, quiz.SecurityStep);
 
-            Run("gyro -68.2 -24 0", "wait 45", "gyro 0 0 0", "wait 55");
+            Run("gyro 0 -24 0", "wait 45", "gyro -60 0 0", "wait 55");
             Assert.Equal(SecurityStep.RunWrongUI, quiz.SecurityStep);
             Run("wait 150");
             Assert.Equal(0.1f, kitchen["fire"].speed, 3);
             Run("wait 150");
             Assert.Equal(0f, kitchen["fire"].speed);
             Assert.True(quiz.CameraTrackObjParent.GetComponent<TweenRotation>().enabled);
-            Run("wait 250", "gyro -68.2 -8 0", "wait 45", "gyro 0 0 0", "wait 155");
+            Run("wait 250", "gyro 0 -8 0", "wait 45", "gyro -60 0 0", "wait 155");
             Assert.True(kitchen.IsPlaying("lid"));
-            Run("wait 60", "gyro -68.2 8 0", "wait 45", "gyro 0 0 0", "wait 55");
+            Run("wait 60", "gyro 0 8 0", "wait 45", "gyro -60 0 0", "wait 55");
             Assert.Equal(SecurityStep.RunFinalUI, quiz.SecurityStep);
             Assert.StartsWith("XMZJ", quiz.FinalUI.MeshRenderer.material.mainTexture.name);
             Assert.True(GameObject.Find("Summary").GetComponent<AudioSource>().isPlaying);
 
-            Run("wait 250", "gyro -64.54 0 0", "wait 45", "gyro 0 0 0", "wait 15");
+            Run("wait 250", "gyro 21.8 0 0", "wait 45", "gyro -60 0 0", "wait 15");
             Assert.Equal(SecurityStep.RunWrongUI, quiz.SecurityStep);
-            Run("gyro -68.2 24 0", "wait 60");
+            Run("gyro 0 24 0", "wait 60");
             Assert.Null(GameObject.Find("SecuritySystem"));
             Assert.Equal(2, TestScene.HostCalls.Count(c => c.Contains("MsgRemoveModelLoadingView(")));
+            Assert.True(Vector3.Distance(seen, hotspot.position - cam.position) < 0.01f);
         }
 
         // V5, each safari version: the camera rides car A; gazing at the lion flies it there, the lion's narration plays
