@@ -48,12 +48,15 @@ namespace DreamBookStart
 
             GameObject puzzle = GameObject.Find("Puzzle");
             puzzle.GetComponent<PuzzleControl>().floorPref = floor;
-            // The puzzle page's floor in its model holder, laid as PuzzleControl.ResetFloor lays it again after a book.
-            Transform puzzleLoadModel = GameObject.Find("Game").GetComponent<MXRSDKFunction>().singleBooks[2].transform.Find("LoadModel");
-            GameObject puzzleFloor = Object.Instantiate(floor);
-            puzzleFloor.name = "Floor";
-            puzzleFloor.transform.SetParent(puzzleLoadModel, false);
-            puzzleFloor.transform.localScale = new Vector3(0.345f, 0.3f, 0.18f + 0.05f);
+            // The puzzle page's and the TaoBao card's floor in their model holders, laid as PuzzleControl.ResetFloor lays it again after a book.
+            foreach (int book in new[] { 2, 3 })
+            {
+                Transform bookLoadModel = GameObject.Find("Game").GetComponent<MXRSDKFunction>().singleBooks[book].transform.Find("LoadModel");
+                GameObject bookFloor = Object.Instantiate(floor);
+                bookFloor.name = "Floor";
+                bookFloor.transform.SetParent(bookLoadModel, false);
+                bookFloor.transform.localScale = new Vector3(0.345f, 0.3f, 0.18f + 0.05f);
+            }
             GameObject drawBook = GameObject.Find("DrawBook");
             drawBook.GetComponent<DrawBookControl>().floorPref = floor;
             drawBook.GetComponent<TaoBaoCardModeControl>().floorPref = floor;

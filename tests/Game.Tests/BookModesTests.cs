@@ -148,6 +148,18 @@ namespace Game.Tests
             Assert.True(maze.Find("Bell").GetComponent<AudioSource>().isPlaying);
         }
 
+        // B2: a second card of an activated TaoBao book, shown while the first card's model stands, loads its own model.
+        [Fact]
+        public void ASecondTaoBaoCardShownWhileTheFirstCardsModelStandsLoadsItsModel()
+        {
+            Fresh();
+            OpenWithPack("TaoBaoCardMode", "Maze");
+            AndroidJavaObject.SetAnswer("MsgIfActiveThisBook", 1);
+            foreach (string line in new[] { "see 0 0.4", "wait 150", "lose", "wait 10", "see 1 0.4", "wait 150" }) Program.Execute(line);
+            Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgSetCurMarkerIndex(1)"));
+            Assert.DoesNotContain(TestScene.Logs, l => l.Contains("Exception"));
+        }
+
         // B3: a colouring page held fully in view is photographed: the page texture for the model and the new marker are
         // written, the host is told it is a wire-frame page, and the page's model is loaded.
         [Fact]

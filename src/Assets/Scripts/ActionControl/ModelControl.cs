@@ -30,14 +30,17 @@ public static class ModelControl
     }
 
     /// <summary>
-    /// 删除这个物体下的所有子物体
+    /// 删除这个物体下的所有子物体（模型托上的 Floor 留下）
     /// </summary>
     public static void modelDestroyThisChilds(GameObject parent)
     {
         Transform t = parent.transform;
         for (int i = t.childCount - 1; i >= 0; i--)
         {
-            Object.Destroy(t.GetChild(i).gameObject);
+            if (t.GetChild(i).name != "Floor")
+            {
+                Object.Destroy(t.GetChild(i).gameObject);
+            }
         }
     }
 
