@@ -151,7 +151,8 @@ namespace DreamBookStart
             drawBook.AddComponent<DrawBookControl>();
             drawBook.AddComponent<TaoBaoCardModeControl>();
             AppRoot(roots, "FourDExperience").AddComponent<FourDExperienceControl>();
-            AppRoot(roots, "Puzzle").AddComponent<PuzzleControl>();
+            // The puzzle control rests in the mode its reset gives it, until a book hands it its own.
+            AppRoot(roots, "Puzzle").AddComponent<PuzzleControl>().dreamBookMode = DreamBookModes.CustomBooksMode;
             AppRoot(roots, "WordRecognition").AddComponent<WordRecognitionControl>();
             AppRoot(roots, "WordRecognitionForBtnList").AddComponent<WordRecognitionControlForBtnList>();
             AppRoot(roots, "BaiKeBook").AddComponent<BaiKeBookControl>();

@@ -247,6 +247,7 @@ namespace Game.Tests
                 Assert.False(TestScene.HostWasAsked("MsgShowBookCover"));
                 Program.Execute("wait " + ((int)(6f / Time.frameStep) + 2));
                 Assert.True(TestScene.HostWasAsked("MsgShowBookCover"));
+                Assert.DoesNotContain(TestScene.Logs, l => l.Contains("Exception"));
             }
             finally
             {
