@@ -76,8 +76,9 @@ namespace DreamBookStart
         {
             GameObject alien = GameObject.CreatePrefab("Alien");
             PackChild(alien, "Collider_Body", typeof(BoxCollider));
+            // The stars are laid round the viewer's place (0, 25, 0): the app puts their holder at the world's origin.
             GameObject stars = PackChild(alien, "CollectPoint");
-            for (int i = 0; i < 3; i++) PackChild(stars, "Star" + i, typeof(BoxCollider)).transform.localPosition = new Vector3(1.2f * (i - 1), 2f, 6f);
+            for (int i = 0; i < 3; i++) PackChild(stars, "Star" + i, typeof(BoxCollider)).transform.localPosition = new Vector3(1.2f * (i - 1), 27f, 6f);
             stars.AddComponent<CollectPoint>();
             return alien;
         }
