@@ -12,6 +12,8 @@ namespace DreamBookStart
         public static void JoystickTest()
         {
             MainScene.Build();
+            // The camera looks down at the actor's move plane, 10 below it and 15 ahead.
+            Camera.main.transform.localEulerAngles = new Vector3(33.7f, 0f, 0f);
 
             Object.Instantiate(MainScene.JoystickActorPrefab).name = "Actor";
             Object.Instantiate(MainScene.JoystickUIPrefab).name = "Joystick_Template";

@@ -480,6 +480,7 @@ namespace Game.Tests
             Assert.NotNull(heart.GetComponent<ResetDrawLine>());
             Transform chambers = heart.transform.Find("Points/Chambers");
             Assert.True(chambers.gameObject.activeSelf);
+            Assert.InRange(Camera.main.WorldToViewportPoint(chambers.position).y, 0f, 1f);
 
             GameObject label = GameObject.Find("modeltag1");
             Controls.Tap(label);

@@ -107,7 +107,7 @@ namespace Game.Tests
             Assert.Equal("Idle", bear.GetComponent<JoystickAvatar>().m_CurrentTrigger);
 
             Vector3 before = bear.position;
-            Assert.True(before.x < 100f);   // placed before the camera
+            Assert.InRange(Camera.main.WorldToViewportPoint(before).y, 0f, 1f);   // placed before the camera
             Program.Execute("drag 98 528 98 628");
             Assert.True(Vector3.Distance(before, bear.position) > 0.1f);
             Assert.Equal("Idle", bear.GetComponent<JoystickAvatar>().m_CurrentTrigger);
