@@ -53,7 +53,7 @@ public class VXMLParse : MonoBehaviour
         string path = ConfigPath(book);
         if (!File.Exists(path))
         {
-            Debug.LogError("VXMLParse: no config " + path);
+            if (book.Length > 0) Debug.LogError("VXMLParse: no config " + path);
             return false;
         }
         XmlDocument doc = new XmlDocument();

@@ -177,7 +177,7 @@ namespace Game.Tests
         // The folder of a 4D item the host hands over, holding its model bundle (whose data names the start's pack, if given).
         string FourDItem(string pack)
         {
-            string item = Path.Combine(m_Root, "item");
+            string item = Path.Combine(m_Root, "resstore", "item");
             Directory.CreateDirectory(item);
             File.WriteAllBytes(Path.Combine(item, "customModel5x_android.unity3d"), System.Text.Encoding.ASCII.GetBytes("UnityRaw\0" + (pack == null ? " 4D item" : pack + "5x_android.unity3d\0")));
             return item;
@@ -213,6 +213,18 @@ namespace Game.Tests
             Program.Execute("gyro 0 90 0");
             Assert.True(Vector3.Dot(cam.forward, model.position - cam.position) < 0.1f);
             Assert.Equal(where, model.position);
+        }
+
+        // A9: the host opens an item of its resource store with no book open: it stands before the camera, and no book's config is looked for.
+        [Fact]
+        public void AStoreItemOpensWithNoBookAndNoError()
+        {
+            Start();
+            Program.Execute("gyro 0 0 0");
+            Program.Execute("send Game ShowFourDModelDetailEvent " + FourDItem("Parrot"));
+            Program.Execute("wait 60");
+            Assert.NotNull(GameGlobal.m_fourdexperiencecontrol.getFourDModelGameObject);
+            Assert.True(!TestScene.Logs.Any(l => l.Contains("VXMLParse")), string.Join("\n", TestScene.Logs));
         }
 
         // A9: the garden's photo frame is taken off the model (ImageFrame); a tap on its ground sends the walker there

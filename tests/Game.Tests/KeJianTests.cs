@@ -127,6 +127,7 @@ namespace Game.Tests
 
             Assert.Contains(TestScene.Logs, l => l.StartsWith("KeJian Data Error"));
             Assert.True(TestScene.HostWasAsked("MsgRemoveModelLoadingView"));
+            Assert.Contains("(true)", TestScene.HostCalls.Last(c => c.Contains("MsgSetHeadFooterVisibility")));
             Assert.Null(Actor);
             Assert.Null(Find("NewCourseWarePage"));
 

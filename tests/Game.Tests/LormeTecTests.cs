@@ -157,6 +157,25 @@ namespace Game.Tests
             Program.Execute(FormattableString.Invariant($"tap {p.x} {p.y}"));
         }
 
+        // L1: once a pack has decoded (its data stands in for the key's work), StartLormeTec loads its first model and plays its music.
+        [Fact]
+        public void TheClassroomsMusicPlaysOnceItsModelHasLoaded()
+        {
+            GameManager manager = Open(Marked(new byte[300]));
+            LormeTecData data = ScriptableObject.CreateInstance<LormeTecData>();
+            data.m_BGM = Clip("bgm", 5f);
+            data.m_BornEffData = new LormeTecData.BornEffData();
+            data.m_ModelDatas = new List<Data_Nml> { Heart() };
+            typeof(GameManager).GetProperty("m_LormeTecData").SetValue(manager, data);
+            manager.StartCoroutine(manager.StartLormeTec(Path.Combine(m_Dir, "RensaVex.unity3d")));
+            PlayerLoop.Run(30);
+
+            Assert.NotNull(manager.m_Actor.GetComponentInChildren<BaseAvatar>());
+            AudioSource bgm = (AudioSource)typeof(GameManager).GetField("m_BGMPlayer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manager);
+            Assert.Same(data.m_BGM, bgm.clip);
+            Assert.True(bgm.isPlaying);
+        }
+
         [Fact]
         public void ModelIsPlacedInFrontOfTheCameraForGyroViewing()
         {

@@ -218,21 +218,21 @@ namespace Game.Tests
         string QuizBook()
         {
             string config = "<config><resources><images><image><id>I1</id><path>/others/room.png</path></image></images>" +
-                "<models><model><id>M1</id><path>/others/firesafety.unity3d</path></model></models></resources><events>" +
+                "<audios><audio><id>A1</id><path>/others/whoosh.wav</path></audio></audios><models><model><id>M1</id><path>/others/firesafety.unity3d</path></model></models></resources><events>" +
                 "<event><event_type>DE_EVENT_TOUCH_BUTTON</event_type><action_id>Button1</action_id><actions><track><row><action><id>S1</id>" +
                 "<action_type>DE_ACTION_360_SCENE_IMAGE</action_type><parameters><image_id>I1</image_id></parameters></action></row></track></actions></event>" +
                 "<event><event_type>DE_EVENT_TOUCH_360_SCENE</event_type><action_id>S1</action_id><parameters><position><x>0.5</x><y>0</y></position>" +
-                "<undone_image>I1</undone_image><image_scale>1</image_scale></parameters><actions><track><row><action><id>H1</id>" +
+                "<undone_image>I1</undone_image><image_scale>1</image_scale><loading_sound>A1</loading_sound></parameters><actions><track><row><action><id>H1</id>" +
                 "<action_type>DE_ACTION_3D_MODEL</action_type><parameters><model_id>M1</model_id></parameters></action></row></track></actions></event></events></config>";
             byte[] png = new Texture2D(4, 3).EncodeToPNG();
-            var files = new List<(string, byte[])> { ("others/config.xml", Encoding.UTF8.GetBytes(config)), ("others/room.png", png),
+            var files = new List<(string, byte[])> { ("others/config.xml", Encoding.UTF8.GetBytes(config)), ("others/room.png", png), ("others/whoosh.wav", TestScene.Wav(9f)),
                 ("others/firesafety5x_android.unity3d", Encoding.ASCII.GetBytes("UnityRaw\0firesafety")) };
             for (int i = 1; i <= 13; i++) files.Add(("others/UI/zongjie/XMZJ" + i.ToString("00") + ".png", png));
             foreach (string answer in new[] { "wrong", "correct", "final", "exit" }) files.Add(("others/UI/choose/" + answer + ".png", png));
             return Book("pano", "PanoramaBookMode", files.ToArray());
         }
 
-        // V3: gazing at the hotspot straight ahead loads the safety quiz. A wrong answer shows its pages, then its scene in
+        // V3: gazing at the hotspot straight ahead plays its loading sound and loads the safety quiz. A wrong answer shows its pages, then its scene in
         // slow motion, which stands still while the camera circles it; the right answer plays its scene; the summary runs
         // its pages with the narration; replay starts over; exit leaves the quiz, and the hotspot is where it was. (The
         // answers spread round the viewer at eye height, the replay below them; looking up looks at none.)
@@ -247,6 +247,8 @@ namespace Game.Tests
             SecuritySystem_v1 quiz = GameObject.Find("SecuritySystem").GetComponent<SecuritySystem_v1>();
             Animation kitchen = GameObject.Find("Kitchen").GetComponent<Animation>();
             Assert.Equal(SecurityStep.ShowChooseUI, quiz.SecurityStep);
+            AudioSource loading = hotspot.GetChild(0).GetComponent<AudioSource>();
+            Assert.True(loading.isPlaying && loading.clip.name == "whoosh");
 
             Run("gyro 0 -24 0", "wait 45", "gyro -60 0 0", "wait 55");
             Assert.Equal(SecurityStep.RunWrongUI, quiz.SecurityStep);

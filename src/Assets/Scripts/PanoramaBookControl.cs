@@ -519,7 +519,7 @@ public class PanoramaBookControl : MonoBehaviour
         modelObj.transform.GetChild(0).transform.localScale = vec3;
         SetTransform(modelObj.transform, PosVec, new Vector3(2F, 2F, 2F) * scale);
         modelObj.GetComponent<ModelPoint>().loading_animation = la;
-        string loadingAudioPathTemp = getAbsluteAudioPath(loadingAudioPath);
+        string loadingAudioPathTemp = getResourcePath(loadingAudioPath);
         WWW data1 = new WWW(loadingAudioPathTemp);
         yield return data1;
 

@@ -99,6 +99,7 @@ namespace KeJian.Manager
 				Debug.LogError("KeJian Data Error: " + u3dPath);
 				// 课件不能打开: 移除加载框和打开时已创建的角色、界面
 				GameInteraction.MsgRemoveModelLoadingView();
+				GameInteraction.MsgSetHeadFooterVisibility(true);
 				NewCourseWareControl courseWare = GetComponent<NewCourseWareControl>();
 				courseWare.NewCourseWareObj = GameObject.Find("Actor");
 				courseWare.StartCoroutine(courseWare.NewCourseWareBookResetParameter());

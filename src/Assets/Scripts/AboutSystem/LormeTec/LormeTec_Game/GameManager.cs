@@ -65,6 +65,7 @@ namespace LormeTec
             Debug.Log("===m_LormeTecData===" + (m_LormeTecData == null));
             Debug.Log("===m_LormeTecData.m_BGM===" + (m_LormeTecData.m_BGM == null));
             m_BGMPlayer.clip = m_LormeTecData.m_BGM;
+            m_BGMPlayer.Play();
 
             Debug.Log("==加载第一个模型作为默认模型==");
             yield return StartCoroutine(InitDefaultModel());
