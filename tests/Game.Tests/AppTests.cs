@@ -224,7 +224,7 @@ namespace Game.Tests
             Program.Execute("send Game ShowFourDModelDetailEvent " + FourDItem("Parrot"));
             Program.Execute("wait 60");
             Assert.NotNull(GameGlobal.m_fourdexperiencecontrol.getFourDModelGameObject);
-            Assert.True(!TestScene.Logs.Any(l => l.Contains("VXMLParse")), string.Join("\n", TestScene.Logs));
+            Assert.DoesNotContain(TestScene.Logs, l => l.Contains("VXMLParse"));
         }
 
         // A9: the garden's photo frame is taken off the model (ImageFrame); a tap on its ground sends the walker there
