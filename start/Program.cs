@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Runtime.InteropServices;
 using UnityEngine;
 
 namespace DreamBookStart
@@ -71,6 +72,7 @@ namespace DreamBookStart
                         float[] n = Numbers(rest);
                         if (n.Length < 1) { Console.WriteLine("usage: see <markerIndex> [fill]"); return true; }
                         milpcStandIn.See((int)n[0], n.Length > 1 ? n[1] : 0.8);
+                        SeePicture((int)n[0]);
                         PlayerLoop.Run(2);
                         return true;
                     }
@@ -141,6 +143,19 @@ namespace DreamBookStart
                     return true;
             }
         }
+
+        // The seen marker's picture, read from its image file as Unity reads a PNG (a JPEG's pixels stay white), for the
+        // tracking stand-in's camera image.
+        static void SeePicture(int markerIndex)
+        {
+            string file = Marshal.PtrToStringUTF8(MIL_StandIn_MarkerImage(markerIndex));
+            Texture2D picture = new Texture2D(2, 2);
+            if (File.Exists(file) && picture.LoadImage(File.ReadAllBytes(file)))
+                MIL_StandIn_SeePicture(picture.GetRawTextureData(), picture.width, picture.height);
+        }
+
+        [DllImport("milpc")] static extern IntPtr MIL_StandIn_MarkerImage(int markerIndex);
+        [DllImport("milpc")] static extern void MIL_StandIn_SeePicture(byte[] rgba, int width, int height);
 
         // A send line's GameObject (in quotes when its name has spaces), method and the argument as it is.
         static string[] SendParts(string rest)

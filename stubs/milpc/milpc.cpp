@@ -3,8 +3,9 @@
 // scripts give it (options, run flags, loaded marker frames, vectors, the movie player, the GPS, paths) and
 // reports a loaded marker as found, with its size, pose, corners and rating, while the start or a test says the
 // camera sees it and how much of the picture it fills (MIL_StandIn_See, an entry point of its own;
-// MIL_StandIn_SeeCodes, the other, puts a QR code or a barcode in view). A marker whose image cannot be read
-// is never found. The licence check MIL_WatermarkCheck always refuses.
+// MIL_StandIn_SeeCodes puts a QR code or a barcode in view, MIL_StandIn_SeePicture gives the seen page's picture,
+// which the camera image shows). A marker whose image cannot be read is never found. The licence check
+// MIL_WatermarkCheck always refuses.
 //
 // Only the CSharp_* entry points that the project's code reaches are exported, with the types the SWIG
 // wrappers give them (a C# bool travels as unsigned int, a string as char*, a proxy as a pointer).
@@ -357,7 +358,7 @@ static bool WritePNG(const std::string &path, int w, int h, const std::vector<un
 // The markers the camera can see, in the order they were loaded: the frames with an image, then
 // (in NFT-based tracking) the entries of the NFT database, which all belong to frame set 0. A marker whose
 // image could not be read keeps its place (size 0x0) but is never found.
-struct Seeable { int Set, Page, Slot, Width, Height; std::string QR; };
+struct Seeable { int Set, Page, Slot, Width, Height; std::string QR, File; };
 
 static int NumFrameSets() {
     int n = 0;
@@ -382,14 +383,15 @@ static std::vector<Seeable> SeeableMarkers() {
     for (auto &f : g_frames) {
         if (f.ImgPath.empty()) continue;
         int page = pages[f.FrameIndex]++;
-        list.push_back({f.FrameIndex, page, f.CubeIdx >= 0 ? f.CubeIdx : page, f.ImgWidth, f.ImgHeight, ""});
+        list.push_back({f.FrameIndex, page, f.CubeIdx >= 0 ? f.CubeIdx : page, f.ImgWidth, f.ImgHeight, "", FindImage(f.ImgPath, f.IsAsset)});
     }
     if (g_options.Track & OPT_TRACK_NFT_BASED) {
         int page = 0;
         for (auto &e : g_options.DB.Entries) {
             int w = 0, h = 0;
-            ImageSize(FindImage(e.Path, e.IsAsset), w, h);
-            list.push_back({0, page, page, w, h, e.QR});
+            std::string file = FindImage(e.Path, e.IsAsset);
+            ImageSize(file, w, h);
+            list.push_back({0, page, page, w, h, e.QR, file});
             ++page;
         }
     }
@@ -413,7 +415,11 @@ static void PoseOf(const Size &s, double fill, Transform &t, Point2D corners[4])
     corners[3] = {cx - hw, cy + hh};
 }
 
-// The camera image: grey, the seen marker a white quad.
+// The picture on the seen page (RGBA, rows bottom-up as Unity keeps them); none: the page is white.
+static std::vector<unsigned char> g_seenPicture;
+static int g_seenPictureW = 0, g_seenPictureH = 0;
+
+// The camera image: grey, the seen marker its picture (white when none) scaled to its quad.
 static void RenderCamera(const Point2D *corners) {
     size_t n = (size_t)g_cam.Width * g_cam.Height * 4;
     g_cam.Image.assign(n, 0);
@@ -425,6 +431,11 @@ static void RenderCamera(const Point2D *corners) {
         for (int x = x0; x < x1; ++x) {
             unsigned char *p = &g_cam.Image[((size_t)y * g_cam.Width + x) * 4];
             p[0] = p[1] = p[2] = 255;
+            if (g_seenPicture.empty()) continue;
+            int sx = (int)((x + 0.5 - corners[0].x) * g_seenPictureW / (corners[2].x - corners[0].x));
+            int sy = g_seenPictureH - 1 - (int)((y + 0.5 - corners[0].y) * g_seenPictureH / (corners[2].y - corners[0].y));
+            sx = std::min(std::max(sx, 0), g_seenPictureW - 1); sy = std::min(std::max(sy, 0), g_seenPictureH - 1);
+            memcpy(p, &g_seenPicture[((size_t)sy * g_seenPictureW + sx) * 4], 3);
         }
 }
 
@@ -533,11 +544,26 @@ static void Track(TrackResults &R) {
 
 // ---------------------------------------------------------------------------------------------
 // The stand-in's own entry point: what the camera sees (index into the loaded markers, -1 nothing) and
-// the share of the image width the page fills (0.8 when not above 0).
+// the share of the image width the page fills (0.8 when not above 0); the page is white until its picture is given.
 
 EXPORT void MIL_StandIn_See(int markerIndex, double fill) {
+    g_seenPicture.clear();
     g_seenFill.store(fill > 0 ? fill : 0.8);
     g_seen.store(markerIndex < 0 ? -1 : markerIndex);
+}
+// The file of loaded marker markerIndex's image ("" when none), and the picture on the page in view (RGBA, rows
+// bottom-up; null: a white page), which the start reads from that file.
+EXPORT const char *MIL_StandIn_MarkerImage(int markerIndex) {
+    static std::string file;
+    std::vector<Seeable> markers = SeeableMarkers();
+    file = markerIndex >= 0 && markerIndex < (int)markers.size() ? markers[markerIndex].File : "";
+    return file.c_str();
+}
+EXPORT void MIL_StandIn_SeePicture(const unsigned char *rgba, int w, int h) {
+    g_seenPicture.clear();
+    if (rgba && w > 0 && h > 0) g_seenPicture.assign(rgba, rgba + (size_t)w * h * 4);
+    g_seenPictureW = w;
+    g_seenPictureH = h;
 }
 // The QR code and the barcode in view (null or empty: none), read while their decoders run.
 EXPORT void MIL_StandIn_SeeCodes(const char *qr, const char *barcode) { g_seenQR = S(qr); g_seenBarcode = S(barcode); }

@@ -184,16 +184,20 @@ namespace Game.Tests
         }
 
         // B3: the colouring page's model, once the page is photographed, wears the page's picture (its body, and its
-        // head but for the eyes), and a tap on its collider plays its dance.
+        // head but for the eyes), coloured as the page is, and a tap on its collider plays its dance.
         [Fact]
         public void TheColouredModelWearsThePictureAndATapPlaysIt()
         {
             Fresh();
-            OpenWithPack("DrawBooksMode", "ColourBird");
+            string book = OpenWithPack("DrawBooksMode", "ColourBird");
+            Texture2D page = new Texture2D(400, 300);
+            page.SetPixels(150, 100, 100, 100, Enumerable.Repeat((Color)new Color32(0, 120, 200, 255), 100 * 100).ToArray());
+            File.WriteAllBytes(GameGlobal.appPath + book + "/markers/P0.png", page.EncodeToPNG());
             See(0, 120);
             Transform body = GameGlobal.m_drawbookcontrol.getModel.transform.GetChild(0);
             Texture picture = body.GetComponent<Renderer>().material.mainTexture;
             Assert.Equal(768, picture.width);
+            Assert.Equal(new Color32(0, 120, 200, 255), (Color32)((Texture2D)picture).GetPixel(384, 384));
             Material[] head = body.Find("Head").GetComponent<Renderer>().materials;
             Assert.Same(picture, head[1].mainTexture);
             Assert.NotSame(picture, head[0].mainTexture);
