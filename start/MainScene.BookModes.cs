@@ -109,13 +109,15 @@ namespace DreamBookStart
             // The word cards' button list: the holder of a card's item buttons, in front of the camera.
             BookModeChild(GameObject.Find("Main Camera"), "WordUIBtn");
 
-            // Courseware: the holder of a model's knowledge-point tags, and the labels they are joined to by a line.
-            new GameObject("ModelTag");
+            // Courseware: the UI's holder of a model's knowledge-point tags, and the labels they are joined to by a line.
+            // It is saved at scale 0, hidden: CourseWareControl scales it to 1 when a courseware model with tags loads.
+            GameObject modelTag = BookModeChild(uiRoot, "ModelTag");
+            modelTag.transform.localScale = Vector3.zero;
             // The labels stand in a column at the left of the screen (UI pixels).
             for (int i = 0; i < k_ModelTagLabels; i++)
             {
                 int tagIndex = i;
-                GameObject label = BookModeQuad(uiRoot, "modeltag" + i);
+                GameObject label = BookModeQuad(modelTag, "modeltag" + i);
                 label.AddComponent<Image>();
                 ((RectTransform)label.transform).sizeDelta = new Vector2(200f, 100f);
                 label.transform.localPosition = new Vector3(-250f, 300f - 140f * i, 0f);

@@ -94,7 +94,7 @@ namespace DreamBookStart
             GameObject points = PackChild(heart, "Points");
             PackChild(points, "Label", typeof(ResetModelTagPos));
             GameObject chambers = PackChild(points, "Chambers");
-            chambers.transform.localPosition = new Vector3(0f, 25f, 5f);   // before the viewer's place (0, 25, 0): the app puts the model at the world's origin
+            chambers.transform.localPosition = new Vector3(0f, 24f, 5f);   // on a table before the viewer's place (0, 25, 0), below the eye: the app puts the model at the world's origin
             GameObject valve = PackChild(chambers, "Collider_Valve", typeof(BoxCollider));
             Animation beat = PackAnimation(chambers, PackClip("beat", 1f, WrapMode.Once));
             chambers.AddComponent<MHS_TOUCHEVENT>().events = new[] { new Animation_Event_V101 { collider = valve.GetComponent<Collider>(), ani = beat, aniName = "beat" } };

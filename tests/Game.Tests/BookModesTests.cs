@@ -462,13 +462,15 @@ namespace Game.Tests
             Assert.False(overlay.enabled);
         }
 
-        // B9: on a courseware page the host asks for the page's model by click: it loads behind the host's model-loading
-        // view, and its opening action shows the point's label and model; tapping a knowledge-point label then joins it
-        // to its tag mount on the model by the line and plays that tag's sound and animations.
+        // B9: on a courseware page (the phone held upright) the host asks for the page's model by click: it loads behind
+        // the host's model-loading view into the gyro view, and its opening action shows the point's label and model;
+        // tapping a knowledge-point label then joins it to its tag mount on the model by the line and plays that tag's
+        // sound and animations.
         [Fact]
         public void ACoursewareLabelTapJoinsItsTagAndPlaysThePoint()
         {
             Fresh();
+            Program.Execute("gyro 0 0 0");
             string book = OpenWithPack("CourseWareMode", "Heart");
             See(0, 20);
             Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgSetCurMarkerIndex(0)"));
@@ -481,6 +483,7 @@ namespace Game.Tests
             Transform chambers = heart.transform.Find("Points/Chambers");
             Assert.True(chambers.gameObject.activeSelf);
             Assert.InRange(Camera.main.WorldToViewportPoint(chambers.position).y, 0f, 1f);
+            Assert.InRange(chambers.lossyScale.x, 0.1f, 10f);   // the gyro view's distance scaling keeps it finite
 
             GameObject label = GameObject.Find("modeltag1");
             Controls.Tap(label);

@@ -324,10 +324,13 @@ namespace Game.Tests
             Run("send Game LoadBookMarker {\"book_id\":\"" + WriteBookWithScene() + "\"}");
             Run("see 0");
             Run("wait 18");
-            TwoDimensionPlayer player = GameObject.Find("LoadModel").GetComponentInChildren<TwoDimensionPlayer>();
+            Transform loadModel = GameObject.Find("LoadModel").transform;
+            TwoDimensionPlayer player = loadModel.parent.GetComponentInChildren<TwoDimensionPlayer>();
             Assert.Equal(new Vector3(800, 600, 0), player.markerSize);
             GameObject fox = player.transform.Find("fox").gameObject;
             Assert.True(fox.activeSelf);
+            Assert.Equal(Vector3.zero, loadModel.localScale);   // buttons shown: the models are hidden, not the scene
+            Assert.NotEqual(Vector3.zero, fox.transform.lossyScale);
             Assert.Equal("Talk", fox.GetComponent<Spine.Unity.SkeletonAnimation>().AnimationName);
             Assert.True(fox.GetComponent<AudioSource>().isPlaying);
             Text text = player.GetComponentsInChildren<Text>(true).Single();
@@ -351,7 +354,7 @@ namespace Game.Tests
 
             Run("see 0");   // seen again: the scene plays from its start
             Run("wait 3");
-            player = GameObject.Find("LoadModel").GetComponentInChildren<TwoDimensionPlayer>();
+            player = loadModel.parent.GetComponentInChildren<TwoDimensionPlayer>();
             Assert.True(player.transform.Find("fox").gameObject.activeSelf);
         }
 

@@ -212,6 +212,23 @@ namespace Game.Tests
             Assert.False(ButtonsShown());
         }
 
+        // A4: a page button in the screen's left column, where the courseware labels stand, is the page's alone: the
+        // labels are hidden until a courseware model loads.
+        [Fact]
+        public void APageButtonWhereTheCoursewareLabelsStandHandsOnlyItsResource()
+        {
+            string root = CopyOfExampleBook("CustomBooksMode");
+            string config = Path.Combine(root, "sample", "config.xml");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("<x>-0.3</x><y>0.2</y>", "<x>0.7</x><y>0.3</y>"));
+            OpenBook(root, true);
+            SeePage();
+            int logged = TestScene.Logs.Count;
+            Program.Execute("tap 208 553");
+            Program.Execute("wait 3");
+            Assert.Contains(TestScene.HostCalls, c => c.StartsWith("[host] MsgBtnClick(0, \"B1\""));
+            Assert.DoesNotContain(TestScene.Logs.Skip(logged), l => l.Contains("Exception"));
+        }
+
         // A12: after a video, keeping the page's centre button in the middle of the view for 1.25 s taps it again.
         [Fact]
         public void GazingAtAButtonTapsIt()

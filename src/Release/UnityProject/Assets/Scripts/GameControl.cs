@@ -320,7 +320,7 @@ public class GameControl : MonoBehaviour
             GameGlobal.m_vxmlparse.ReadSameMarkerButton(markerId);
             StartCoroutine(GameGlobal.m_mxrsdkfunction.PlaySingleAudioBtnAni());
 		}
-		SpineAnimationHelper.Instance.PlayTwoDimension(GameGlobal.appPath + GameGlobal.defaultResourcePath + bookName + "/" + GameGlobal.m_vxmlparse.GetMarkerIdName(markerIdTemp), GameObject.Find("LoadModel").transform);
+		SpineAnimationHelper.Instance.PlayTwoDimension(GameGlobal.appPath + GameGlobal.defaultResourcePath + bookName + "/" + GameGlobal.m_vxmlparse.GetMarkerIdName(markerIdTemp), GameObject.Find("LoadModel").transform.parent);
 	}
 	
 	IEnumerator markerAppearWhenIsShowModel(int markerIdTemp){
