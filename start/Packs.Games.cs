@@ -144,6 +144,8 @@ namespace DreamBookStart
         static GameObject ABGameV2Pack()
         {
             GameObject root = GameObject.CreatePrefab("ABGame_V2");
+            // The ground 12 below the viewer's place (0, 25, 0): Reset puts the actor 12 above it, before the viewer.
+            root.transform.localPosition = new Vector3(0, 13, 0);
             GameObject ground = CtChild("Ground", root.transform);
             ground.AddComponent<BoxCollider>().size = new Vector3(200, 0.01f, 200);
             GameObject shadow = CtChild("Shadow", ground.transform);

@@ -18,7 +18,8 @@ namespace Game.Tests
 
         const string CustomDataJson = "{\"wordTagDic\":{\"Idle\":[\"\",\"tail\"]},\"animInteractions\":["
             + "{\"interactionType\":0,\"openTime\":0,\"triggerPos\":{\"x\":0,\"y\":0,\"z\":0},\"triggerScale\":{\"x\":1,\"y\":1,\"z\":1},"
-            + "\"interactionDatas\":[{\"type\":\"InteractionData_URLPlay\",\"url\":\"http://example.org/a\"},{\"type\":\"InteractionData_VideoPlay\",\"videoName\":\"v.mp4\"}]},"
+            + "\"interactionDatas\":[{\"type\":\"InteractionData_URLPlay\",\"url\":\"http://example.org/a\"},{\"type\":\"InteractionData_VideoPlay\",\"videoName\":\"v.mp4\"},"
+            + "{\"type\":\"InteractionData_ImagePlay\",\"imageName\":\"p.png\"}]},"
             + "{\"interactionType\":1,\"openTime\":2,\"triggerPos\":{\"x\":1,\"y\":0,\"z\":0},\"interactionDatas\":[{\"type\":\"InteractionData_AudioPlay\",\"showName\":\"say\",\"clipName\":\"hi.wav\"}]}]}";
 
         static string Write(string path, byte[] bytes)
@@ -125,17 +126,24 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TappingAHotspotOpensItsWebPageAndVideoInTheHost()
+        public void TappingAHotspotOpensItsWebPageAndVideoInTheHostAndShowsItsPicture()
         {
             TestScene.Fresh();
             string[] book = Book();
             CustomTemplet.GameManager manager = Open(book);
             Hotspots(manager);
+            // Its picture, as the template's data names it once the pack has decoded.
+            ((CustomTemplet.InteractionData_ImagePlay)manager.m_CustomData.animInteractions[0].interactionDatas[2]).SetImage(new Texture2D(4, 4));
+            int logged = TestScene.Logs.Count;
 
             Tap(manager.m_Actor.transform.position);
+            PlayerLoop.Run(20);
 
             Assert.True(TestScene.HostWasAsked("MsgPlayKnowledageWebview"));
             Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgPlayKnowledageVideo(\"" + book[1] + "/CustomTemplete/Video/v.mp4\")"));
+            // The picture stands beside the model, joined to it by its line, drawn each frame.
+            Assert.Contains(manager.GetComponentsInChildren<UnityEngine.UI.Image>(true), i => i.sprite != null && i.GetComponent<CustomTemplet.Line>().m_TargetTrans != null);
+            Assert.DoesNotContain(TestScene.Logs.Skip(logged), l => l.Contains("Exception"));
         }
 
         [Fact]

@@ -80,15 +80,17 @@ namespace Game.Tests
 
         static void Run(string line) { Program.Execute(line); }
 
-        // The host opens a page's A/B game; the player, without a gyroscope, drags the view down to aim at the ground.
-        static T LoadABGame<T>(string stem) where T : MonoBehaviour
+        // The host opens a page's A/B game; the player, without a gyroscope, drags the view down to aim at the ground
+        // (with one, holds the phone forward).
+        static T LoadABGame<T>(string stem, bool gyro = false) where T : MonoBehaviour
         {
             TestScene.Fresh();
+            if (gyro) Run("gyro 0 0 0");
             Run("send Game LoadABBtnGame " + GameBook(stem + GameGlobal.unityVersionInt + "x_android.unity3d") + "/P0/" + stem + ".game");
             Run("wait 60");
             Assert.True(TestScene.HostWasAsked("MsgRealChangeLandScape"));
             Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
-            Run("drag 360 600 360 700 5");
+            if (!gyro) Run("drag 360 600 360 700 5");
             return UnityEngine.Object.FindObjectOfType<T>();
         }
 
@@ -151,11 +153,11 @@ namespace Game.Tests
         [Fact]
         public void TheABGameV2FliesByTheLeftStickShootsOnALandsByTheRightStickAndResets()
         {
-            OperatingObjectControl_V2 game = LoadABGame<OperatingObjectControl_V2>("abgame_v2");
+            OperatingObjectControl_V2 game = LoadABGame<OperatingObjectControl_V2>("abgame_v2", true);
             Transform actor = game.transform.Find("Actor");
             Animator animator = actor.GetComponentInChildren<Animator>();
             Vector3 start = actor.position;
-            Assert.Equal(12f, start.y);
+            Assert.Equal(12f, actor.localPosition.y);
 
             Run("drag 150 150 210 150 10");   // the left stick
             Assert.True(actor.position.x - start.x > 0.5f);
@@ -163,10 +165,12 @@ namespace Game.Tests
             Assert.True(animator.GetBool("Shoot") || animator.GetCurrentAnimatorStateInfo(0).IsName("Shoot"));
             Run("drag 570 150 570 50 90");   // the right stick down to the ground
             Assert.True(game.m_IsLanding);
-            Assert.True(actor.position.y < 1f);
+            Assert.True(actor.localPosition.y < 1f);
 
-            Run("tap 600 500");   // Reset
-            Assert.Equal(12f, actor.position.y);
+            Run("tap 600 500");   // Reset: the actor is on the screen, before the phone held forward
+            Assert.Equal(12f, actor.localPosition.y);
+            Vector3 seen = Camera.main.WorldToScreenPoint(actor.position);
+            Assert.True(seen.z > 0 && seen.x >= 0 && seen.x <= Screen.width && seen.y >= 0 && seen.y <= Screen.height);
         }
 
         [Fact]
