@@ -419,7 +419,7 @@ static void PoseOf(const Size &s, double fill, Transform &t, Point2D corners[4])
 static std::vector<unsigned char> g_seenPicture;
 static int g_seenPictureW = 0, g_seenPictureH = 0;
 
-// The camera image: grey, the seen marker its picture (white when none) scaled to its quad.
+// The camera image: grey, the picture in view (a loaded marker, found or not, shows its picture; else white) on its quad.
 static void RenderCamera(const Point2D *corners) {
     size_t n = (size_t)g_cam.Width * g_cam.Height * 4;
     g_cam.Image.assign(n, 0);
@@ -509,7 +509,7 @@ static void Track(TrackResults &R) {
             g_options.PoseCalibration = false;
         }
     }
-    RenderCamera(g_seenFound ? g_seenCorners : nullptr);
+    RenderCamera(seen >= 0 ? g_seenCorners : nullptr);
 
     // recognition of the loaded recognition model's markers
     R.SetRecognitionIDs.clear();

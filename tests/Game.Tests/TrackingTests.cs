@@ -206,7 +206,7 @@ namespace Game.Tests
         }
 
         // T8/T10: the host enters the DIY "magic lamp" mode; framing a picture lights three stars and the shot button;
-        // the shot saves the framed camera picture as 1.jpg, tells the host to put the lamp, and makes the picture the
+        // the shot saves the framed camera picture, the page, as 1.jpg, tells the host to put the lamp, and makes the picture the
         // marker: seen again, the lamp stands on it; a tap on the lamp lights it, and the host is asked for the book cover.
         [Fact]
         public void TheMagicLampPhotographsThePictureAndStandsOnIt()
@@ -230,7 +230,9 @@ namespace Game.Tests
                 Controls.Tap(shot.gameObject);
                 PlayerLoop.Run(1);
                 Assert.True(TestScene.HostWasAsked("MsgPutMagicLamp"));
-                Assert.True(File.Exists(photo));
+                Texture2D shotPicture = new Texture2D(2, 2);
+                Assert.True(shotPicture.LoadImage(File.ReadAllBytes(photo)));
+                Assert.Equal(Color.white, shotPicture.GetPixel(shotPicture.width / 2, shotPicture.height / 2));
                 Assert.Equal(GameObject.Find("NFTBook").GetComponent<TrackerMarker>().Markers[0].Name, photo);
 
                 See(-1, 3);
