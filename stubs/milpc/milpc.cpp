@@ -358,7 +358,7 @@ static bool WritePNG(const std::string &path, int w, int h, const std::vector<un
 // The markers the camera can see, in the order they were loaded: the frames with an image, then
 // (in NFT-based tracking) the entries of the NFT database, which all belong to frame set 0. A marker whose
 // image could not be read keeps its place (size 0x0) but is never found.
-struct Seeable { int Set, Page, Slot, Width, Height; std::string QR, File; };
+struct Seeable { int Set, Page, Slot, Width, Height; std::string QR, Path; bool IsAsset; };
 
 static int NumFrameSets() {
     int n = 0;
@@ -383,15 +383,14 @@ static std::vector<Seeable> SeeableMarkers() {
     for (auto &f : g_frames) {
         if (f.ImgPath.empty()) continue;
         int page = pages[f.FrameIndex]++;
-        list.push_back({f.FrameIndex, page, f.CubeIdx >= 0 ? f.CubeIdx : page, f.ImgWidth, f.ImgHeight, "", FindImage(f.ImgPath, f.IsAsset)});
+        list.push_back({f.FrameIndex, page, f.CubeIdx >= 0 ? f.CubeIdx : page, f.ImgWidth, f.ImgHeight, "", f.ImgPath, f.IsAsset});
     }
     if (g_options.Track & OPT_TRACK_NFT_BASED) {
         int page = 0;
         for (auto &e : g_options.DB.Entries) {
             int w = 0, h = 0;
-            std::string file = FindImage(e.Path, e.IsAsset);
-            ImageSize(file, w, h);
-            list.push_back({0, page, page, w, h, e.QR, file});
+            ImageSize(FindImage(e.Path, e.IsAsset), w, h);
+            list.push_back({0, page, page, w, h, e.QR, e.Path, e.IsAsset});
             ++page;
         }
     }
@@ -556,7 +555,7 @@ EXPORT void MIL_StandIn_See(int markerIndex, double fill) {
 EXPORT const char *MIL_StandIn_MarkerImage(int markerIndex) {
     static std::string file;
     std::vector<Seeable> markers = SeeableMarkers();
-    file = markerIndex >= 0 && markerIndex < (int)markers.size() ? markers[markerIndex].File : "";
+    file = markerIndex >= 0 && markerIndex < (int)markers.size() ? FindImage(markers[markerIndex].Path, markers[markerIndex].IsAsset) : "";
     return file.c_str();
 }
 EXPORT void MIL_StandIn_SeePicture(const unsigned char *rgba, int w, int h) {
