@@ -212,16 +212,22 @@ namespace Game.Tests
             Assert.False(ButtonsShown());
         }
 
+        // The example book, unlocked, its first button moved to the given place on the page, and its page seen.
+        void SeeExamplePageWithItsButtonAt(string position)
+        {
+            string root = CopyOfExampleBook("CustomBooksMode");
+            string config = Path.Combine(root, "sample", "config.xml");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("<x>-0.3</x><y>0.2</y>", position));
+            OpenBook(root, true);
+            SeePage();
+        }
+
         // A4: a page button in the screen's left column, where the courseware labels stand, is the page's alone: the
         // labels are hidden until a courseware model loads.
         [Fact]
         public void APageButtonWhereTheCoursewareLabelsStandHandsOnlyItsResource()
         {
-            string root = CopyOfExampleBook("CustomBooksMode");
-            string config = Path.Combine(root, "sample", "config.xml");
-            File.WriteAllText(config, File.ReadAllText(config).Replace("<x>-0.3</x><y>0.2</y>", "<x>0.7</x><y>0.3</y>"));
-            OpenBook(root, true);
-            SeePage();
+            SeeExamplePageWithItsButtonAt("<x>0.7</x><y>0.3</y>");
             int logged = TestScene.Logs.Count;
             Program.Execute("tap 208 553");
             Program.Execute("wait 3");
@@ -233,11 +239,7 @@ namespace Game.Tests
         [Fact]
         public void GazingAtAButtonTapsIt()
         {
-            string root = CopyOfExampleBook("CustomBooksMode");
-            string config = Path.Combine(root, "sample", "config.xml");
-            File.WriteAllText(config, File.ReadAllText(config).Replace("<x>-0.3</x><y>0.2</y>", "<x>0</x><y>0</y>"));
-            OpenBook(root, true);
-            SeePage();
+            SeeExamplePageWithItsButtonAt("<x>0</x><y>0</y>");
             Tap(GameObject.Find("videoB1"));
             Assert.Single(TestScene.HostCalls, c => c.StartsWith("[host] MsgBtnClick(0, \"B1\""));
 
