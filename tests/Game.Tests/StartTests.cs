@@ -235,7 +235,8 @@ namespace Game.Tests
             Assert.DoesNotContain(TestScene.Logs.Skip(logged), l => l.Contains("Exception"));
         }
 
-        // A12: after a video, keeping the page's centre button in the middle of the view for 1.25 s taps it again.
+        // A12: after a video, keeping the page's centre button in the middle of the view for 1.25 s taps it again; not once
+        // the page is lost.
         [Fact]
         public void GazingAtAButtonTapsIt()
         {
@@ -247,6 +248,13 @@ namespace Game.Tests
             Assert.Single(TestScene.HostCalls, c => c.StartsWith("[host] MsgBtnClick(0, \"B1\""));
             Program.Execute("wait 15");
             Assert.Equal(2, TestScene.HostCalls.Count(c => c.StartsWith("[host] MsgBtnClick(0, \"B1\"")));
+
+            // Tapped again, the host plays the video and the page is lost: its buttons, scaled to nothing, are gazed at no more.
+            Tap(GameObject.Find("videoB1"));
+            Program.Execute("send Game PlayVideo /videos/V1.mp4");
+            Program.Execute("lose");
+            Program.Execute("wait 400");
+            Assert.Equal(3, TestScene.HostCalls.Count(c => c.StartsWith("[host] MsgBtnClick(0, \"B1\"")));
         }
 
         // A13: while a book waits for its page, the scan line sweeps down the screen.

@@ -109,7 +109,8 @@ namespace UnityEngine
         {
             hitInfo = default(RaycastHit);
             float d; Vector3 n;
-            if (!Intersect(ray, out d, out n) || d > maxDistance) return false;
+            // A collider scaled to nothing on every axis is not hit, as in Unity (a flat one is).
+            if (bounds.size == Vector3.zero || !Intersect(ray, out d, out n) || d > maxDistance) return false;
             hitInfo.m_Collider = this;
             hitInfo.distance = d;
             hitInfo.point = ray.GetPoint(d);
