@@ -176,6 +176,13 @@ namespace Game.Tests
             Assert.NotNull(GameGlobal.m_drawbookcontrol.getModel);
         }
 
+        // A colour as a JPEG keeps it, to a few steps.
+        static void Near(Color32 expected, Color actual)
+        {
+            Color32 a = actual;
+            Assert.True(Math.Abs(a.r - expected.r) <= 3 && Math.Abs(a.g - expected.g) <= 3 && Math.Abs(a.b - expected.b) <= 3, expected + " != " + a);
+        }
+
         static Vector2 ImageSize(string path)
         {
             Texture2D t = new Texture2D(2, 2);
@@ -183,8 +190,8 @@ namespace Game.Tests
             return new Vector2(t.width, t.height);
         }
 
-        // B3: the colouring page's model, once the page is photographed, wears the page's picture (its body, and its
-        // head but for the eyes), coloured as the page is, and a tap on its collider plays its dance.
+        // B3: the colouring page's model, once the page (a JPEG) is photographed, wears the page's picture (its body, and its
+        // head but for the eyes), coloured as the page is, as is modelTexture.jpg, and a tap on its collider plays its dance.
         [Fact]
         public void TheColouredModelWearsThePictureAndATapPlaysIt()
         {
@@ -192,12 +199,21 @@ namespace Game.Tests
             string book = OpenWithPack("DrawBooksMode", "ColourBird");
             Texture2D page = new Texture2D(400, 300);
             page.SetPixels(150, 100, 100, 100, Enumerable.Repeat((Color)new Color32(0, 120, 200, 255), 100 * 100).ToArray());
-            File.WriteAllBytes(GameGlobal.appPath + book + "/markers/P0.png", page.EncodeToPNG());
+            page.SetPixels(0, 250, 50, 50, Enumerable.Repeat(Color.red, 50 * 50).ToArray());
+            // The page's file holds a JPEG (its name is the book's).
+            File.WriteAllBytes(GameGlobal.appPath + book + "/markers/P0.png", page.EncodeToJPG());
             See(0, 120);
             Transform body = GameGlobal.m_drawbookcontrol.getModel.transform.GetChild(0);
             Texture picture = body.GetComponent<Renderer>().material.mainTexture;
             Assert.Equal(768, picture.width);
-            Assert.Equal(new Color32(0, 120, 200, 255), (Color32)((Texture2D)picture).GetPixel(384, 384));
+            Texture2D written = new Texture2D(2, 2);
+            written.LoadImage(File.ReadAllBytes(GameGlobal.appPath + book + "/P0/modelTexture.jpg"));
+            foreach (Texture2D t in new[] { (Texture2D)picture, written })
+            {
+                Near(new Color32(0, 120, 200, 255), t.GetPixel(384, 384));
+                Near(new Color32(255, 0, 0, 255), t.GetPixel(20, 747));
+                Near(new Color32(255, 255, 255, 255), t.GetPixel(20, 20));
+            }
             Material[] head = body.Find("Head").GetComponent<Renderer>().materials;
             Assert.Same(picture, head[1].mainTexture);
             Assert.NotSame(picture, head[0].mainTexture);

@@ -1,7 +1,9 @@
-// Stand-in for Unity's image import and export: Unity is not available here; PNG is read and written for real, JPEG is sized from its header and written as a plain baseline file.
+// Stand-in for Unity's image import and export: Unity is not available here; PNG is read and written for real, JPEG is read with the JpegLibrary package and written as a plain baseline file.
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Runtime.CompilerServices;
+using JpegLibrary;
 
 namespace UnityEngine
 {
@@ -122,6 +124,51 @@ namespace UnityEngine
                 return pixels;
             }
             catch (Exception) { return null; }
+        }
+
+        // Decodes a grey or YCbCr JPEG into rows bottom-up (Unity's order). Null when it cannot.
+        public static Color32[] DecodeJpeg(byte[] data, out int width, out int height)
+        {
+            width = height = 0;
+            try
+            {
+                if (data == null || data.Length < 4 || data[0] != 0xFF || data[1] != 0xD8) return null;
+                JpegDecoder decoder = new JpegDecoder();
+                decoder.SetInput(data);
+                decoder.Identify();
+                int w = decoder.Width, h = decoder.Height, n = decoder.NumberOfComponents;
+                if (w <= 0 || h <= 0 || (n != 1 && n != 3)) return null;
+                JpegPlanes planes = new JpegPlanes { Width = w, Height = h, Planes = new byte[n][] };
+                for (int c = 0; c < n; c++) planes.Planes[c] = new byte[w * h];
+                decoder.SetOutputWriter(planes);
+                decoder.Decode();
+                Color32[] pixels = new Color32[w * h];
+                for (int y = 0; y < h; y++)
+                    for (int x = 0; x < w; x++)
+                    {
+                        int i = y * w + x;
+                        float l = planes.Planes[0][i];
+                        float cb = n == 3 ? planes.Planes[1][i] - 128f : 0f, cr = n == 3 ? planes.Planes[2][i] - 128f : 0f;
+                        pixels[(h - 1 - y) * w + x] = new Color32(Byte(l + 1.402f * cr), Byte(l - 0.344136f * cb - 0.714136f * cr), Byte(l + 1.772f * cb), 255);
+                    }
+                width = w; height = h;
+                return pixels;
+            }
+            catch (Exception) { return null; }
+        }
+        static byte Byte(float v) { return (byte)Math.Clamp((int)Math.Round(v), 0, 255); }
+
+        // The decoder's 8x8 blocks of samples (rows top-down), one plane per component.
+        sealed class JpegPlanes : JpegBlockOutputWriter
+        {
+            public int Width, Height;
+            public byte[][] Planes;
+            public override void WriteBlock(ref short block, int component, int x, int y)
+            {
+                for (int j = 0; j < 8 && y + j < Height; j++)
+                    for (int i = 0; i < 8 && x + i < Width; i++)
+                        Planes[component][(y + j) * Width + x + i] = (byte)Math.Clamp((int)Unsafe.Add(ref block, j * 8 + i), 0, 255);
+            }
         }
 
         // A PNG (RGBA, 8 bits) of pixels stored bottom-up.

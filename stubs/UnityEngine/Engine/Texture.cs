@@ -118,13 +118,15 @@ namespace UnityEngine
         }
         public bool Resize(int width, int height, TextureFormat format, bool hasMipMap) { this.format = format; return Resize(width, height); }
 
-        // Loads a PNG (its pixels too) or a JPEG (its size; the pixels stay blank, no JPEG decoder here).
+        // Loads a PNG or a JPEG with its pixels (a JPEG the decoder cannot read keeps its size, the pixels blank).
         public bool LoadImage(byte[] data) { return LoadImage(data, false); }
         public bool LoadImage(byte[] data, bool markNonReadable)
         {
             int w, h;
             Color32[] px = ImageCodec.DecodePng(data, out w, out h);
             if (px != null) { m_Width = w; m_Height = h; m_Pixels = px; format = TextureFormat.RGBA32; return true; }
+            px = ImageCodec.DecodeJpeg(data, out w, out h);
+            if (px != null) { m_Width = w; m_Height = h; m_Pixels = px; format = TextureFormat.RGB24; return true; }
             if (!ImageCodec.ReadSize(data, out w, out h))
             {
                 // Unity shows the red-white "?" texture of 8x8 for data it cannot read.
