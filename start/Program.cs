@@ -69,10 +69,14 @@ namespace DreamBookStart
                     }
                 case "see":
                     {
-                        float[] n = Numbers(rest);
-                        if (n.Length < 1) { Console.WriteLine("usage: see <markerIndex> [fill]"); return true; }
-                        milpcStandIn.See((int)n[0], n.Length > 1 ? n[1] : 0.8);
-                        SeePicture((int)n[0]);
+                        // A loaded marker by its index, or a picture file that is no marker.
+                        string[] w = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                        if (w.Length < 1) { Console.WriteLine("usage: see <markerIndex>|<picture> [fill]"); return true; }
+                        int marker;
+                        bool isMarker = int.TryParse(w[0], NumberStyles.Integer, CultureInfo.InvariantCulture, out marker);
+                        milpcStandIn.See(isMarker ? marker : milpcStandIn.Picture, w.Length > 1 ? double.Parse(w[1], CultureInfo.InvariantCulture) : 0.8);
+                        if (!SeePicture(isMarker ? Marshal.PtrToStringUTF8(MIL_StandIn_MarkerImage(marker)) : w[0]) && !isMarker)
+                            Console.WriteLine("see: cannot read the picture " + w[0]);
                         PlayerLoop.Run(2);
                         return true;
                     }
@@ -144,14 +148,14 @@ namespace DreamBookStart
             }
         }
 
-        // The seen marker's picture, read from its image file as Unity reads a PNG (a JPEG's pixels stay white), for the
-        // tracking stand-in's camera image.
-        static void SeePicture(int markerIndex)
+        // The picture in view, read from its image file as Unity reads a PNG or a JPEG, for the tracking stand-in's camera
+        // image; false when it cannot be read (the page then shows white).
+        static bool SeePicture(string file)
         {
-            string file = Marshal.PtrToStringUTF8(MIL_StandIn_MarkerImage(markerIndex));
             Texture2D picture = new Texture2D(2, 2);
-            if (File.Exists(file) && picture.LoadImage(File.ReadAllBytes(file)))
-                MIL_StandIn_SeePicture(picture.GetRawTextureData(), picture.width, picture.height);
+            if (!File.Exists(file) || !picture.LoadImage(File.ReadAllBytes(file))) return false;
+            MIL_StandIn_SeePicture(picture.GetRawTextureData(), picture.width, picture.height);
+            return true;
         }
 
         [DllImport("milpc")] static extern IntPtr MIL_StandIn_MarkerImage(int markerIndex);

@@ -12,8 +12,11 @@ public static class milpcStandIn {
   [DllImport("milpc", EntryPoint="MIL_StandIn_SeeFace")]
   static extern void MIL_StandIn_SeeFace(float x, float y, float size);
 
-  // The camera sees the loaded marker markerIndex (0 = the first marker image loaded), or nothing (-1); the page
-  // spans this share of the picture's width (0.8 by default).
+  // What See is given for a picture in view that is no marker: the camera shows it, and the tracker never finds it.
+  public const int Picture = -2;
+
+  // The camera sees the loaded marker markerIndex (0 = the first marker image loaded), a Picture, or nothing (-1); the
+  // page spans this share of the picture's width (0.8 by default).
   public static void See(int markerIndex, double fill = 0.8) {
     MIL_StandIn_See(markerIndex, fill);
   }

@@ -414,11 +414,15 @@ static void PoseOf(const Size &s, double fill, Transform &t, Point2D corners[4])
     corners[3] = {cx - hw, cy + hh};
 }
 
+// What MIL_StandIn_See is told for a picture in view that is no marker: it is shown, and never found.
+static const int SEEN_PICTURE = -2;
+
 // The picture on the seen page (RGBA, rows bottom-up as Unity keeps them); none: the page is white.
 static std::vector<unsigned char> g_seenPicture;
 static int g_seenPictureW = 0, g_seenPictureH = 0;
 
-// The camera image: grey, the picture in view (a loaded marker, found or not, shows its picture; else white) on its quad.
+// The camera image: grey, the picture in view (a loaded marker, found or not, or a picture that is no marker; white
+// while none is given) on its quad.
 static void RenderCamera(const Point2D *corners) {
     size_t n = (size_t)g_cam.Width * g_cam.Height * 4;
     g_cam.Image.assign(n, 0);
@@ -484,11 +488,12 @@ static void Track(TrackResults &R) {
     }
 
     int seen = g_seen.load();
+    bool inView = seen >= 0 || seen == SEEN_PICTURE;
     const Seeable *m = (seen >= 0 && seen < (int)markers.size()) ? &markers[seen] : nullptr;
     // the picture in view (a loaded marker or not) where the camera sees it
     Transform pose;
-    Size size = m ? NormalSize(m->Width, m->Height) : NormalSize(0, 0);
-    if (seen >= 0) PoseOf(size, g_seenFill.load(), pose, g_seenCorners);
+    Size size = m ? NormalSize(m->Width, m->Height) : NormalSize(g_seenPictureW, g_seenPictureH);
+    if (inView) PoseOf(size, g_seenFill.load(), pose, g_seenCorners);
     g_seenFound = m && m->Width > 0 && m->Height > 0 && Tracking();
     if (g_seenFound) {
         TrackResult &T = R.Vec[m->Set];
@@ -508,7 +513,7 @@ static void Track(TrackResults &R) {
             g_options.PoseCalibration = false;
         }
     }
-    RenderCamera(seen >= 0 ? g_seenCorners : nullptr);
+    RenderCamera(inView ? g_seenCorners : nullptr);
 
     // recognition of the loaded recognition model's markers
     R.SetRecognitionIDs.clear();
@@ -532,7 +537,7 @@ static void Track(TrackResults &R) {
     if (g_run.BarcodeDecode)
         for (unsigned char c : g_seenBarcode) R.BarcodeID.push(c);
 
-    bool stats = g_run.NFTStats && seen >= 0;
+    bool stats = g_run.NFTStats && inView;
     R.Stats.Matches = R.Stats.Coverage = R.Stats.Overall = stats ? Rating(g_seenCorners) : 0.0f;
     R.Faces.Results.clear();
     R.Face3D.Found = false;
@@ -542,13 +547,15 @@ static void Track(TrackResults &R) {
 }
 
 // ---------------------------------------------------------------------------------------------
-// The stand-in's own entry point: what the camera sees (index into the loaded markers, -1 nothing) and
-// the share of the image width the page fills (0.8 when not above 0); the page is white until its picture is given.
+// The stand-in's own entry point: what the camera sees (index into the loaded markers, -1 nothing, SEEN_PICTURE a
+// picture that is no marker) and the share of the image width the page fills (0.8 when not above 0); the page is white
+// until its picture is given.
 
 EXPORT void MIL_StandIn_See(int markerIndex, double fill) {
     g_seenPicture.clear();
+    g_seenPictureW = g_seenPictureH = 0;
     g_seenFill.store(fill > 0 ? fill : 0.8);
-    g_seen.store(markerIndex < 0 ? -1 : markerIndex);
+    g_seen.store(markerIndex < 0 && markerIndex != SEEN_PICTURE ? -1 : markerIndex);
 }
 // The file of loaded marker markerIndex's image ("" when none), and the picture on the page in view (RGBA, rows
 // bottom-up; null: a white page), which the start reads from that file.

@@ -206,14 +206,19 @@ namespace Game.Tests
         }
 
         // T8/T10: the host enters the DIY "magic lamp" mode; framing a picture lights three stars and the shot button;
-        // the shot saves the framed camera picture, the page, as 1.jpg, tells the host to put the lamp, and makes the picture the
-        // marker: seen again, the lamp stands on it; a tap on the lamp lights it, and the host is asked for the book cover.
+        // the shot saves the framed camera picture, the page with its colour, as 1.jpg, tells the host to put the lamp, and makes
+        // the photo the marker: seen again, the lamp stands on it; a tap on the lamp lights it, and the host is asked for the book cover.
         [Fact]
         public void TheMagicLampPhotographsThePictureAndStandsOnIt()
         {
             Fresh();
             string photo = GameGlobal.appPath + "1.jpg";
             File.Delete(photo);
+            Color32 colour = new Color32(200, 60, 30, 255);
+            Texture2D framed = new Texture2D(300, 200);
+            framed.SetPixels32(Enumerable.Repeat(colour, 300 * 200).ToArray());
+            string picture = Path.Combine(Path.GetTempPath(), "framed-" + Guid.NewGuid().ToString("N") + ".png");
+            File.WriteAllBytes(picture, framed.EncodeToPNG());
             try
             {
                 Program.Execute("send Game EnterDIYType");
@@ -222,7 +227,8 @@ namespace Game.Tests
                 Assert.Same(stars.recEffect[0], stars.GetComponent<Image>().overrideSprite);
                 Assert.False(shot.enabled);
 
-                See(0, (int)(2f / Time.frameStep) + 1);
+                Program.Execute("see " + picture);
+                PlayerLoop.Run((int)(2f / Time.frameStep) - 1);
                 Assert.Same(stars.recEffect[3], stars.GetComponent<Image>().overrideSprite);
                 Assert.True(shot.enabled);
                 Assert.False(milpc.Options.IsColAR);
@@ -232,7 +238,7 @@ namespace Game.Tests
                 Assert.True(TestScene.HostWasAsked("MsgPutMagicLamp"));
                 Texture2D shotPicture = new Texture2D(2, 2);
                 Assert.True(shotPicture.LoadImage(File.ReadAllBytes(photo)));
-                Assert.Equal(Color.white, shotPicture.GetPixel(shotPicture.width / 2, shotPicture.height / 2));
+                Assert.Equal(colour, (Color32)shotPicture.GetPixel(shotPicture.width / 2, shotPicture.height / 2));
                 Assert.Equal(GameObject.Find("NFTBook").GetComponent<TrackerMarker>().Markers[0].Name, photo);
 
                 See(-1, 3);
@@ -255,6 +261,7 @@ namespace Game.Tests
             {
                 milpcStandIn.See(-1);
                 File.Delete(photo);
+                File.Delete(picture);
             }
         }
 
