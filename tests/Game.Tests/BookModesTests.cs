@@ -122,23 +122,29 @@ namespace Game.Tests
             Assert.Equal(Vector3.zero, GameObject.Find("LoadModel").transform.localScale);
         }
 
-        // B1/B2: the first page, filling most of the camera picture, sticks out of the frame the game wants; held farther
-        // away, wholly inside it, it is taken behind the host's training view (a puzzle page is photographed as a new
-        // marker), and the page's model stands on the page, where its floor was; its tapped door spins, and the spin's
-        // event rings the bell.
+        // B1/B2: the first page, wider than the camera picture, sticks out of the frame the game wants; held farther
+        // away, wholly inside the 640x480 picture, it is taken behind the host's training view (a puzzle page is
+        // photographed as a new marker: the white page through), and the page's model stands on the page, where its floor
+        // was; its tapped door spins, and the spin's event rings the bell.
         [Theory]
         [InlineData("PuzzleMode")]
         [InlineData("TaoBaoCardMode")]
         public void APageHeldWhollyInTheFrameIsTakenAndShowsItsModel(string mode)
         {
             Fresh();
-            OpenWithPack(mode, "Maze");
-            Program.Execute("see 0");
+            string book = OpenWithPack(mode, "Maze");
+            Program.Execute("see 0 1.2");
             Program.Execute("wait 30");
             Assert.False(TestScene.HostWasAsked("MsgShowTrainMarkerLoading"));
-            Program.Execute("see 0 0.4");
+            Program.Execute("see 0 0.7");
             Program.Execute("wait 150");
             Assert.True(TestScene.HostWasAsked("MsgShowTrainMarkerLoading"));
+            if (mode == "PuzzleMode")
+            {
+                Texture2D marker = new Texture2D(2, 2);
+                marker.LoadImage(File.ReadAllBytes(GameGlobal.appPath + book + "/markers/markerTemp0.jpg"));
+                Assert.Equal(0, marker.GetPixels(2, 2, marker.width - 4, marker.height - 4).Count(c => c != Color.white));
+            }
             Transform maze = GameObject.Find("LoadModel").transform.Find("Maze(Clone)");
             Assert.Equal(Vector3.zero, maze.localPosition);
             Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgSetCurMarkerIndex(0)"));

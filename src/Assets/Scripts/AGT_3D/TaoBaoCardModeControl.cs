@@ -354,9 +354,9 @@ public class TaoBaoCardModeControl : MonoBehaviour
                 double xTemp = cornersValue[(int)i].x;
                 double yTemp = cornersValue[(int)i].y;
 
-                if (xTemp >= 0 && xTemp <= 480)
+                if (xTemp >= 0 && xTemp <= 640)
                 {
-                    if (yTemp >= 0 && yTemp <= 360)
+                    if (yTemp >= 0 && yTemp <= 480)
                     {
                         isAllInScreen = true;
                     }

@@ -503,9 +503,9 @@ public class PuzzleControl : MonoBehaviour {
 				double xTemp = cornersValue[i].x;
 				double yTemp = cornersValue[i].y;
 
-				if(xTemp >= 0 && xTemp <= 480)
+				if(xTemp >= 0 && xTemp <= 640)
 				{
-					if(yTemp >= 0 && yTemp <= 360)
+					if(yTemp >= 0 && yTemp <= 480)
 					{
 						isAllInScreen = true;
 					}
@@ -660,7 +660,7 @@ public class PuzzleControl : MonoBehaviour {
 		
 		System.IntPtr point = milpc.MILThread_RequestImgPtrDirect();
 		
-		milpc.MILThread_SaveMarker(newMarkerFullPath, cornersValueTemp, point, 480, 360, 595, 403);
+		milpc.MILThread_SaveMarker(newMarkerFullPath, cornersValueTemp, point, 640, 480, 595, 403);
 		
 		yield return new WaitForSeconds(1.0f);
 
