@@ -335,6 +335,8 @@ namespace Game.Tests
             Assert.True(fox.activeSelf);
             Assert.Equal(Vector3.zero, loadModel.localScale);   // buttons shown: the models are hidden, not the scene
             Assert.NotEqual(Vector3.zero, fox.transform.lossyScale);
+            Vector3 onScreen = Camera.main.WorldToScreenPoint(fox.transform.position);   // the fox stands on the page, in view
+            Assert.True(onScreen.z > 0 && onScreen.x >= 0 && onScreen.x <= Screen.width && onScreen.y >= 0 && onScreen.y <= Screen.height, onScreen.ToString());
             Assert.Equal("Talk", fox.GetComponent<Spine.Unity.SkeletonAnimation>().AnimationName);
             Assert.True(fox.GetComponent<AudioSource>().isPlaying);
             Text text = player.GetComponentsInChildren<Text>(true).Single();

@@ -99,7 +99,7 @@ namespace QuaneLor
         private IEnumerator LoadSpine(string spineFolder, string audioFolder, TwoDimensionData.SpineData spineData)
         {
             GameObject spineObj = new GameObject(spineData.spineName, typeof(RectTransform), typeof(AudioSource));
-            spineObj.transform.SetParent(this.transform);
+            spineObj.transform.SetParent(this.transform, false);
             RectTransform rectTransform = spineObj.GetComponent<RectTransform>();
 			rectTransform.anchoredPosition = spineData.spinePos.GetVector();
 			rectTransform.localEulerAngles = Vector3.zero;
