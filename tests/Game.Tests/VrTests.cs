@@ -222,7 +222,8 @@ namespace Game.Tests
                 "<event><event_type>DE_EVENT_TOUCH_BUTTON</event_type><action_id>Button1</action_id><actions><track><row><action><id>S1</id>" +
                 "<action_type>DE_ACTION_360_SCENE_IMAGE</action_type><parameters><image_id>I1</image_id></parameters></action></row></track></actions></event>" +
                 "<event><event_type>DE_EVENT_TOUCH_360_SCENE</event_type><action_id>S1</action_id><parameters><position><x>0.5</x><y>0</y></position>" +
-                "<undone_image>I1</undone_image><image_scale>1</image_scale><loading_sound>A1</loading_sound></parameters><actions><track><row><action><id>H1</id>" +
+                "<undone_image>I1</undone_image><image_scale>1</image_scale><loading_sound>A1</loading_sound><loading_animation>fire.gif</loading_animation></parameters>" +
+                "<actions><track><row><action><id>H1</id>" +
                 "<action_type>DE_ACTION_3D_MODEL</action_type><parameters><model_id>M1</model_id></parameters></action></row></track></actions></event></events></config>";
             byte[] png = new Texture2D(4, 3).EncodeToPNG();
             var files = new List<(string, byte[])> { ("others/config.xml", Encoding.UTF8.GetBytes(config)), ("others/room.png", png), ("others/whoosh.wav", TestScene.Wav(9f)),
@@ -232,10 +233,11 @@ namespace Game.Tests
             return Book("pano", "PanoramaBookMode", files.ToArray());
         }
 
-        // V3: gazing at the hotspot straight ahead plays its loading sound and loads the safety quiz. A wrong answer shows its pages, then its scene in
-        // slow motion, which stands still while the camera circles it; the right answer plays its scene; the summary runs
-        // its pages with the narration; replay starts over; exit leaves the quiz, and the hotspot is where it was. (The
-        // answers spread round the viewer at eye height, the replay below them; looking up looks at none.)
+        // V3: gazing at the hotspot straight ahead plays its loading sound, has the host show its loading picture and
+        // loads the safety quiz. A wrong answer shows its pages, then its scene in slow motion, which stands still
+        // while the camera circles it; the right answer plays its scene; the summary runs its pages with the narration;
+        // replay starts over; exit leaves the quiz, and the hotspot is where it was. (The answers spread round the
+        // viewer at eye height, the replay below them; looking up looks at none.)
         [Fact]
         public void TheSafetyQuizPlaysWrongInSlowMotionRightAndTheSummaryAndReplaysAndExits()
         {
@@ -249,6 +251,7 @@ namespace Game.Tests
             Assert.Equal(SecurityStep.ShowChooseUI, quiz.SecurityStep);
             AudioSource loading = hotspot.GetChild(0).GetComponent<AudioSource>();
             Assert.True(loading.isPlaying && loading.clip.name == "whoosh");
+            Assert.Contains(TestScene.HostCalls, c => c.Contains("SecurityTypeBookLoadingView(\"fire.gif\")"));
 
             Run("gyro 0 -24 0", "wait 45", "gyro -60 0 0", "wait 55");
             Assert.Equal(SecurityStep.RunWrongUI, quiz.SecurityStep);

@@ -175,6 +175,7 @@ public class PanoramaBookControl : MonoBehaviour
             {
                 backSource.Stop();
             }
+            LoadingPicPath = hit.GetComponent<ModelPoint>().loading_animation;
             if (isGlassMode)
             {
                 GameInteraction.MsgShowPanoSecurityTypeBookLoadingView(LoadingPicPath);
@@ -304,7 +305,7 @@ public class PanoramaBookControl : MonoBehaviour
                     bgPath = fbx.undone_image;
                 }
                 yield return StartCoroutine(Instantiate_Model(url, fbx.modelPos, fbx.pointName, bgPath,
-                   fbx.sceneScale, fbx.loading_sound, fbx.loading_caption, fbx.done_image, fbx.imageScale, fbx.modelName));
+                   fbx.sceneScale, fbx.loading_sound, fbx.loading_animation, fbx.done_image, fbx.imageScale, fbx.modelName));
                 yield return 1;
             }
         }
