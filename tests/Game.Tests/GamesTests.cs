@@ -45,7 +45,7 @@ namespace Game.Tests
             File.WriteAllText(Path.Combine(path, "2DAnimJson.txt"),
                 "[{\"x\":\"800\",\"y\":\"600\",\"z\":\"0\"}," +
                 "{\"spineData\":{\"isResLib\":false,\"showName\":\"Fox\",\"spineName\":\"fox\",\"spinePos\":{\"x\":\"10\",\"y\":\"20\",\"z\":\"0\"},\"audioName\":\"fox.wav\"}}," +
-                "{\"dialogData\":{\"dialogImageName\":\"bubble\",\"dialogPos\":{\"x\":\"0\",\"y\":\"0\",\"z\":\"0\"},\"dialogScale\":{\"x\":\"200\",\"y\":\"100\",\"z\":\"0\"},\"dialogContent\":\"Hello\",\"fontSize\":20," +
+                "{\"dialogData\":{\"dialogImageName\":\"bubble\",\"dialogPos\":{\"x\":\"300\",\"y\":\"250\",\"z\":\"0\"},\"dialogScale\":{\"x\":\"200\",\"y\":\"100\",\"z\":\"0\"},\"dialogContent\":\"Hello\",\"fontSize\":20," +
                 "\"contentPos\":{\"x\":\"5\",\"y\":\"5\",\"z\":\"0\"},\"contentScale\":{\"x\":\"190\",\"y\":\"90\",\"z\":\"0\"},\"contentSpeed\":10}}]");
             return path;
         }
@@ -347,6 +347,8 @@ namespace Game.Tests
             GameObject bubble = text.transform.parent.gameObject;
             Assert.False(fox.activeSelf);
             Assert.True(bubble.activeSelf);
+            onScreen = Camera.main.WorldToScreenPoint(bubble.transform.position);   // the dialog box is on the page too
+            Assert.True(onScreen.z > 0 && onScreen.x >= 0 && onScreen.x <= Screen.width && onScreen.y >= 0 && onScreen.y <= Screen.height, onScreen.ToString());
             Assert.InRange(text.text.Length, 1, 4);
             Assert.StartsWith(text.text, "Hello");
             PlayerLoop.Run(30);

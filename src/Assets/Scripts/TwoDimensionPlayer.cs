@@ -132,7 +132,7 @@ namespace QuaneLor
                 yield break;
             }
             GameObject dialogImgObj = new GameObject(dialogData.dialogImageName, typeof(RectTransform), typeof(AudioSource), typeof(Image));
-            dialogImgObj.transform.SetParent(this.transform);
+            dialogImgObj.transform.SetParent(this.transform, false);
             dialogImgObj.transform.localEulerAngles = Vector3.zero;
             dialogImgObj.transform.localScale = Vector3.one;
             RectTransform dialogImgRect = dialogImgObj.GetComponent<RectTransform>();
