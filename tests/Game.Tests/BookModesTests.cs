@@ -497,6 +497,22 @@ namespace Game.Tests
             Assert.True(chambers.Find("Sound1").GetComponent<AudioSource>().isPlaying);
             Assert.True(chambers.Find("Mount1").GetComponent<Animation>().IsPlaying("button"));
             Assert.True(chambers.Find("Ventricle").GetComponent<Animation>().IsPlaying("suface"));
+            // The line runs from the mount to the label on the screen; the fourth label joins its own mount.
+            LineJoins(chambers.Find("Mount1"), label);
+            Controls.Tap(GameObject.Find("modeltag3"));
+            Assert.True(chambers.Find("Sound3").GetComponent<AudioSource>().isPlaying);
+            LineJoins(chambers.Find("Mount3"), GameObject.Find("modeltag3"));
+        }
+
+        // The camera's line, drawn in the next frames, joins the tag mount's place on the screen to the label's (its quads'
+        // first and last points, in viewport coordinates).
+        static void LineJoins(Transform mount, GameObject label)
+        {
+            PlayerLoop.Run(2);
+            Vector3[] line = GL.lastBatch;
+            Assert.Same(mount, GameGlobal.m_drawline.model);
+            Assert.True(Vector2.Distance(Camera.main.WorldToViewportPoint(mount.position), line[3]) < 1e-3f);
+            Assert.True(Vector2.Distance(Controls.Place(label) / new Vector2(Screen.width, Screen.height), line[line.Length - 4]) < 1e-3f);
         }
 
         // The scan-line variants nothing in the app starts, on their own objects: the 3D line sweeps down and back up
