@@ -142,7 +142,13 @@ namespace Game.Tests
             Assert.True(TestScene.HostWasAsked("MsgPlayKnowledageWebview"));
             Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgPlayKnowledageVideo(\"" + book[1] + "/CustomTemplete/Video/v.mp4\")"));
             // The picture stands beside the model, joined to it by its line, drawn each frame.
-            Assert.Contains(manager.GetComponentsInChildren<UnityEngine.UI.Image>(true), i => i.sprite != null && i.GetComponent<CustomTemplet.Line>().m_TargetTrans != null);
+            UnityEngine.UI.Image picture = manager.GetComponentsInChildren<UnityEngine.UI.Image>(true).First(i => i.sprite != null);
+            Transform model = picture.GetComponent<CustomTemplet.Line>().m_TargetTrans;
+            Assert.NotNull(model);
+            // The line's quads run from the picture's place on the screen to the model's (viewport points).
+            Vector3[] line = GL.lastBatch;
+            Assert.True(Vector2.Distance(Controls.Place(picture.gameObject) / new Vector2(Screen.width, Screen.height), line[3]) < 1e-3f);
+            Assert.True(Vector2.Distance(Camera.main.WorldToViewportPoint(model.position), line[line.Length - 4]) < 1e-3f);
             Assert.DoesNotContain(TestScene.Logs.Skip(logged), l => l.Contains("Exception"));
         }
 
