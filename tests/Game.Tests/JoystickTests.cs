@@ -73,7 +73,7 @@ namespace Game.Tests
         [Fact]
         public void HostOpensTheTemplateWithItsDataPicturesAndBornEffect()
         {
-            Started(B_Type.Hand, 50);
+            Started(B_Type.Hand, 60);
             Assert.NotNull(GameObject.Find("Actor").GetComponent<JoystickActor>());
             Assert.NotNull(GameObject.Find("Joystick_Template"));
             JoyStickData data = JoystickTemplet.GameManager._Instance.m_JoyStickData;
@@ -83,6 +83,8 @@ namespace Game.Tests
             Assert.True(TestScene.HostWasAsked("MsgShowModelLoadingView"));
             Assert.True(TestScene.HostWasAsked("MsgRemoveModelLoadingView"));
             Assert.True(TestScene.HostWasAsked("MsgIsJoystickGameModel"));
+            // the Jump clip's effect waits on the actor's effect player
+            Assert.False(GameObject.Find("Actor").transform.Find("EffectPlayer/Dust(Clone)").GetComponent<ParticleSystem>().isPlaying);
 
             // the born effect, played once the model is in: its sparkles on the model with their chime, and the model rises
             Assert.True(Model.Find("Sparkle(Clone)").GetComponent<AudioSource>().isPlaying);
@@ -140,10 +142,17 @@ namespace Game.Tests
             Started(B_Type.Hand);
             Controls.Tap(JoystickTemplet.UIImageManager._Instance.mButton_A);
             Assert.Equal("Jump", Playing);
-            AudioSource dubbing = GameObject.Find("Actor").transform.Find("AudioPlayer").GetComponent<AudioSource>();
+            Transform actor = GameObject.Find("Actor").transform;
+            AudioSource dubbing = actor.Find("AudioPlayer").GetComponent<AudioSource>();
             Assert.True(dubbing.isPlaying);
             Assert.Equal("jump.wav", dubbing.clip.name);
-            PlayerLoop.Run(70);
+            // as it lifts off, its events play its sound and its effect
+            PlayerLoop.Run(3);
+            AudioSource sound = actor.Find("SoundPlayer").GetComponent<AudioSource>();
+            Assert.True(sound.isPlaying);
+            Assert.Equal("thud", sound.clip.name);
+            Assert.True(actor.Find("EffectPlayer/Dust(Clone)").GetComponent<ParticleSystem>().isPlaying);
+            PlayerLoop.Run(67);
             Assert.Equal("Idle", Playing);
             Controls.Tap(JoystickTemplet.UIImageManager._Instance.mButton_A);
             Assert.Equal("Wave", Playing);
