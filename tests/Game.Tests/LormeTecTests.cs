@@ -157,7 +157,8 @@ namespace Game.Tests
             Program.Execute(FormattableString.Invariant($"tap {p.x} {p.y}"));
         }
 
-        // L1: once a pack has decoded (its data stands in for the key's work), StartLormeTec loads its first model and plays its music.
+        // L1: once a pack has decoded (its data stands in for the key's work), StartLormeTec loads its first model and plays its
+        // music, which loops.
         [Fact]
         public void TheClassroomsMusicPlaysOnceItsModelHasLoaded()
         {
@@ -173,6 +174,9 @@ namespace Game.Tests
             Assert.NotNull(manager.m_Actor.GetComponentInChildren<BaseAvatar>());
             AudioSource bgm = (AudioSource)typeof(GameManager).GetField("m_BGMPlayer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manager);
             Assert.Same(data.m_BGM, bgm.clip);
+            Assert.True(bgm.isPlaying);
+            // it loops: still playing after its five seconds
+            PlayerLoop.Run((int)(6f / Time.frameStep));
             Assert.True(bgm.isPlaying);
         }
 
