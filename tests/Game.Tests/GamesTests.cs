@@ -80,6 +80,13 @@ namespace Game.Tests
 
         static void Run(string line) { Program.Execute(line); }
 
+        // In front of the main camera and within the screen.
+        static void OnScreen(Transform t)
+        {
+            Vector3 p = Camera.main.WorldToScreenPoint(t.position);
+            Assert.True(p.z > 0 && p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height, p.ToString());
+        }
+
         // The host opens a page's A/B game; the player, without a gyroscope, drags the view down to aim at the ground
         // (with one, holds the phone forward).
         static T LoadABGame<T>(string stem, bool gyro = false) where T : MonoBehaviour
@@ -335,8 +342,7 @@ namespace Game.Tests
             Assert.True(fox.activeSelf);
             Assert.Equal(Vector3.zero, loadModel.localScale);   // buttons shown: the models are hidden, not the scene
             Assert.NotEqual(Vector3.zero, fox.transform.lossyScale);
-            Vector3 onScreen = Camera.main.WorldToScreenPoint(fox.transform.position);   // the fox stands on the page, in view
-            Assert.True(onScreen.z > 0 && onScreen.x >= 0 && onScreen.x <= Screen.width && onScreen.y >= 0 && onScreen.y <= Screen.height, onScreen.ToString());
+            OnScreen(fox.transform);   // the fox stands on the page, in view
             Assert.Equal("Talk", fox.GetComponent<Spine.Unity.SkeletonAnimation>().AnimationName);
             Assert.True(fox.GetComponent<AudioSource>().isPlaying);
             Text text = player.GetComponentsInChildren<Text>(true).Single();
@@ -347,8 +353,7 @@ namespace Game.Tests
             GameObject bubble = text.transform.parent.gameObject;
             Assert.False(fox.activeSelf);
             Assert.True(bubble.activeSelf);
-            onScreen = Camera.main.WorldToScreenPoint(bubble.transform.position);   // the dialog box is on the page too
-            Assert.True(onScreen.z > 0 && onScreen.x >= 0 && onScreen.x <= Screen.width && onScreen.y >= 0 && onScreen.y <= Screen.height, onScreen.ToString());
+            OnScreen(bubble.transform);   // the dialog box is on the page too
             Assert.InRange(text.text.Length, 1, 4);
             Assert.StartsWith(text.text, "Hello");
             PlayerLoop.Run(30);
