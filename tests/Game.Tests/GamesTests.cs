@@ -33,7 +33,8 @@ namespace Game.Tests
             File.WriteAllBytes(Path.Combine(folder, name + ".atlas.txt"), Xor(Encoding.UTF8.GetBytes("\n" + name + ".png\nsize: 4,4\nformat: RGBA8888\nbody\n  xy: 0, 0\n")));
         }
 
-        // A page with one Spine character speaking, then one dialog box typing its text.
+        // A page with one Spine character speaking, then one dialog box typing its text; the scene is the page's
+        // image size, and the places of the box and of its text are in the scene's units from its corner.
         string WritePage(string page)
         {
             string path = Path.Combine(m_Dir, page);
@@ -43,10 +44,10 @@ namespace Game.Tests
             Directory.CreateDirectory(dialog);
             File.WriteAllBytes(Path.Combine(dialog, "bubble.png"), new Texture2D(8, 4).EncodeToPNG());
             File.WriteAllText(Path.Combine(path, "2DAnimJson.txt"),
-                "[{\"x\":\"800\",\"y\":\"600\",\"z\":\"0\"}," +
+                "[{\"x\":\"400\",\"y\":\"300\",\"z\":\"0\"}," +
                 "{\"spineData\":{\"isResLib\":false,\"showName\":\"Fox\",\"spineName\":\"fox\",\"spinePos\":{\"x\":\"10\",\"y\":\"20\",\"z\":\"0\"},\"audioName\":\"fox.wav\"}}," +
-                "{\"dialogData\":{\"dialogImageName\":\"bubble\",\"dialogPos\":{\"x\":\"300\",\"y\":\"250\",\"z\":\"0\"},\"dialogScale\":{\"x\":\"200\",\"y\":\"100\",\"z\":\"0\"},\"dialogContent\":\"Hello\",\"fontSize\":20," +
-                "\"contentPos\":{\"x\":\"5\",\"y\":\"5\",\"z\":\"0\"},\"contentScale\":{\"x\":\"190\",\"y\":\"90\",\"z\":\"0\"},\"contentSpeed\":10}}]");
+                "{\"dialogData\":{\"dialogImageName\":\"bubble\",\"dialogPos\":{\"x\":\"150\",\"y\":\"150\",\"z\":\"0\"},\"dialogScale\":{\"x\":\"200\",\"y\":\"100\",\"z\":\"0\"},\"dialogContent\":\"Hello\",\"fontSize\":20," +
+                "\"contentPos\":{\"x\":\"155\",\"y\":\"155\",\"z\":\"0\"},\"contentScale\":{\"x\":\"190\",\"y\":\"90\",\"z\":\"0\"},\"contentSpeed\":10}}]");
             return path;
         }
 
@@ -80,11 +81,13 @@ namespace Game.Tests
 
         static void Run(string line) { Program.Execute(line); }
 
-        // In front of the main camera and within the screen.
-        static void OnScreen(Transform t)
+        // The box a rect covers on the screen, seen by the main camera.
+        static Rect ScreenRect(Transform t)
         {
-            Vector3 p = Camera.main.WorldToScreenPoint(t.position);
-            Assert.True(p.z > 0 && p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height, p.ToString());
+            Vector3[] corners = new Vector3[4];
+            ((RectTransform)t).GetWorldCorners(corners);
+            Vector3 a = Camera.main.WorldToScreenPoint(corners[0]), b = Camera.main.WorldToScreenPoint(corners[2]);
+            return Rect.MinMaxRect(Mathf.Min(a.x, b.x), Mathf.Min(a.y, b.y), Mathf.Max(a.x, b.x), Mathf.Max(a.y, b.y));
         }
 
         // The host opens a page's A/B game; the player, without a gyroscope, drags the view down to aim at the ground
@@ -337,12 +340,17 @@ namespace Game.Tests
             Run("wait 18");
             Transform loadModel = GameObject.Find("LoadModel").transform;
             TwoDimensionPlayer player = loadModel.parent.GetComponentInChildren<TwoDimensionPlayer>();
-            Assert.Equal(new Vector3(800, 600, 0), player.markerSize);
+            Assert.Equal(new Vector3(400, 300, 0), player.markerSize);
             GameObject fox = player.transform.Find("fox").gameObject;
             Assert.True(fox.activeSelf);
             Assert.Equal(Vector3.zero, loadModel.localScale);   // buttons shown: the models are hidden, not the scene
             Assert.NotEqual(Vector3.zero, fox.transform.lossyScale);
-            OnScreen(fox.transform);   // the fox stands on the page, in view
+            // The scene lies on the page, facing the viewer: its rect covers an area inside the page's box on the screen
+            // (the 4:3 page spans 0.8 of the camera picture's width), and the fox faces the camera.
+            Rect scene = ScreenRect(player.transform);
+            Rect page = Rect.MinMaxRect(-152, 256, 872, 1024);
+            Assert.True(scene.width > 100 && scene.height > 100 && page.Contains(scene.min) && page.Contains(scene.max), scene.ToString());
+            Assert.True(Vector3.Dot(fox.transform.forward, Camera.main.transform.forward) > 0.99f);
             Assert.Equal("Talk", fox.GetComponent<Spine.Unity.SkeletonAnimation>().AnimationName);
             Assert.True(fox.GetComponent<AudioSource>().isPlaying);
             Text text = player.GetComponentsInChildren<Text>(true).Single();
@@ -353,7 +361,11 @@ namespace Game.Tests
             GameObject bubble = text.transform.parent.gameObject;
             Assert.False(fox.activeSelf);
             Assert.True(bubble.activeSelf);
-            OnScreen(bubble.transform);   // the dialog box is on the page too
+            // The box is its dialogScale at its dialogPos in the scene, and its text stands inside it.
+            Rect box = ScreenRect(bubble.transform), content = ScreenRect(text.transform);
+            float unit = scene.width / 400;
+            Assert.Equal("150 150 200 100", string.Join(" ", new[] { box.x - scene.x, box.y - scene.y, box.width, box.height }.Select(v => Mathf.RoundToInt(v / unit))));
+            Assert.True(box.Contains(content.min) && box.Contains(content.max), content.ToString());
             Assert.InRange(text.text.Length, 1, 4);
             Assert.StartsWith(text.text, "Hello");
             PlayerLoop.Run(30);

@@ -137,7 +137,8 @@ public class SpineAnimationHelper : MonoBehaviour
         player.name = "TwoDimensionPlayer_" + Path.GetFileName(path);
         player.transform.SetParent(parent != null ? parent : transform, false);
         player.transform.localPosition = Vector3.zero;
-        player.transform.localEulerAngles = Vector3.zero;
+        // 平躺在识别图上、朝向观看者（同页面按钮的图标）
+        player.transform.localEulerAngles = new Vector3(270f, 0f, 0f);
         return player;
     }
 

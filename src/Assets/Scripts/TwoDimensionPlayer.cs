@@ -175,7 +175,7 @@ namespace QuaneLor
             }
 
             GameObject dialogTextObj = new GameObject(dialogData.dialogImageName + "_Text", typeof(RectTransform), typeof(Text));
-            dialogTextObj.transform.SetParent(this.transform);
+            dialogTextObj.transform.SetParent(this.transform, false);
             dialogTextObj.transform.localEulerAngles = Vector3.zero;
             dialogTextObj.transform.localScale = Vector3.one;
             RectTransform dialogTextRect = dialogTextObj.GetComponent<RectTransform>();
