@@ -23,6 +23,7 @@ namespace DreamBookStart
             ParticleEffData dustEff = ScriptableObject.CreateInstance<ParticleEffData>();
             dustEff.name = "Dust";
             dustEff.m_ParticlePrefab = dust;
+            dustEff.m_ParentPath = "Model";   // the dust rises at the bear, wherever it walks
             string[] clips = { "Idle", "Walk", "Jump", "Wave", "Eat" };
             RuntimeAnimatorController animCtrl = new RuntimeAnimatorController { name = "AnimCtrl" };
             List<AnimationClip> animationClips = new List<AnimationClip>();

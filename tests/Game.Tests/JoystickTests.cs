@@ -83,8 +83,8 @@ namespace Game.Tests
             Assert.True(TestScene.HostWasAsked("MsgShowModelLoadingView"));
             Assert.True(TestScene.HostWasAsked("MsgRemoveModelLoadingView"));
             Assert.True(TestScene.HostWasAsked("MsgIsJoystickGameModel"));
-            // the Jump clip's effect waits on the actor's effect player
-            Assert.False(GameObject.Find("Actor").transform.Find("EffectPlayer/Dust(Clone)").GetComponent<ParticleSystem>().isPlaying);
+            // the Jump clip's effect waits on the model
+            Assert.False(Model.Find("Dust(Clone)").GetComponent<ParticleSystem>().isPlaying);
 
             // the born effect, played once the model is in: its sparkles on the model with their chime, and the model rises
             Assert.True(Model.Find("Sparkle(Clone)").GetComponent<AudioSource>().isPlaying);
@@ -151,7 +151,12 @@ namespace Game.Tests
             AudioSource sound = actor.Find("SoundPlayer").GetComponent<AudioSource>();
             Assert.True(sound.isPlaying);
             Assert.Equal("thud", sound.clip.name);
-            Assert.True(actor.Find("EffectPlayer/Dust(Clone)").GetComponent<ParticleSystem>().isPlaying);
+            Transform dust = Model.Find("Dust(Clone)");
+            Assert.True(dust.GetComponent<ParticleSystem>().isPlaying);
+            // the dust rises at the bear, on the screen with the view tilted down to it
+            Program.Execute("gyro 25 0 0");
+            Vector3 seen = Camera.main.WorldToScreenPoint(dust.position);
+            Assert.True(seen.z > 0 && new Rect(0, 0, Screen.width, Screen.height).Contains(seen), seen.ToString());
             PlayerLoop.Run(67);
             Assert.Equal("Idle", Playing);
             Controls.Tap(JoystickTemplet.UIImageManager._Instance.mButton_A);

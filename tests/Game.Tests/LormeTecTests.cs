@@ -158,18 +158,23 @@ namespace Game.Tests
         }
 
         // L1: once a pack has decoded (its data stands in for the key's work), StartLormeTec loads its first model and plays its
-        // music, which loops.
+        // music, which loops; leaving the classroom ends it.
         [Fact]
         public void TheClassroomsMusicPlaysOnceItsModelHasLoaded()
         {
-            GameManager manager = Open(Marked(new byte[300]));
             LormeTecData data = ScriptableObject.CreateInstance<LormeTecData>();
             data.m_BGM = Clip("bgm", 5f);
             data.m_BornEffData = new LormeTecData.BornEffData();
             data.m_ModelDatas = new List<Data_Nml> { Heart() };
-            typeof(GameManager).GetProperty("m_LormeTecData").SetValue(manager, data);
-            manager.StartCoroutine(manager.StartLormeTec(Path.Combine(m_Dir, "RensaVex.unity3d")));
-            PlayerLoop.Run(30);
+            Func<GameManager, int> start = opened =>
+            {
+                typeof(GameManager).GetProperty("m_LormeTecData").SetValue(opened, data);
+                opened.StartCoroutine(opened.StartLormeTec(Path.Combine(m_Dir, "RensaVex.unity3d")));
+                PlayerLoop.Run(30);
+                return UnityEngine.Object.FindObjectsOfType<AudioSource>().Count(a => a.isPlaying && a.clip == data.m_BGM);
+            };
+            GameManager manager = Open(Marked(new byte[300]));
+            Assert.Equal(1, start(manager));
 
             Assert.NotNull(manager.m_Actor.GetComponentInChildren<BaseAvatar>());
             AudioSource bgm = (AudioSource)typeof(GameManager).GetField("m_BGMPlayer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manager);
@@ -178,6 +183,14 @@ namespace Game.Tests
             // it loops: still playing after its five seconds
             PlayerLoop.Run((int)(6f / Time.frameStep));
             Assert.True(bgm.isPlaying);
+
+            // The host leaves the classroom: its music ends with it; a second classroom plays its own only.
+            Program.Execute("send Game ResetCWModel");
+            Program.Execute("wait 2");
+            Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<AudioSource>(), a => a.isPlaying && a.clip == data.m_BGM);
+            Program.Execute("send Game ShowJSXFModelForClick " + Path.Combine(m_Dir, "RensaVex.unity3d"));
+            Program.Execute("wait 29");
+            Assert.Equal(1, start(GameManager._Instance));
         }
 
         [Fact]
