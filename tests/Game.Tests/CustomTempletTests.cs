@@ -19,7 +19,7 @@ namespace Game.Tests
         const string CustomDataJson = "{\"wordTagDic\":{\"Idle\":[\"\",\"tail\"]},\"animInteractions\":["
             + "{\"interactionType\":0,\"openTime\":0,\"triggerPos\":{\"x\":0,\"y\":0,\"z\":0},\"triggerScale\":{\"x\":1,\"y\":1,\"z\":1},"
             + "\"interactionDatas\":[{\"type\":\"InteractionData_URLPlay\",\"url\":\"http://example.org/a\"},{\"type\":\"InteractionData_VideoPlay\",\"videoName\":\"v.mp4\"},"
-            + "{\"type\":\"InteractionData_ImagePlay\",\"imageName\":\"p.png\"}]},"
+            + "{\"type\":\"InteractionData_ImagePlay\",\"imageName\":\"p.png\"},{\"type\":\"InteractionData_ImagePlay\",\"imageName\":\"q.png\"}]},"
             + "{\"interactionType\":1,\"openTime\":2,\"triggerPos\":{\"x\":1,\"y\":0,\"z\":0},\"interactionDatas\":[{\"type\":\"InteractionData_AudioPlay\",\"showName\":\"say\",\"clipName\":\"hi.wav\"}]}]}";
 
         static string Write(string path, byte[] bytes)
@@ -80,6 +80,22 @@ namespace Game.Tests
             Program.Execute("tap " + p.x.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + p.y.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
 
+        // A UI control's rectangle on the screen (its canvas lies on the screen in pixels).
+        static Rect OnScreen(GameObject control)
+        {
+            Vector3[] corners = new Vector3[4];
+            ((RectTransform)control.transform).GetWorldCorners(corners);
+            return Rect.MinMaxRect(corners[0].x, corners[0].y, corners[2].x, corners[2].y);
+        }
+
+        // The quads a picture's line draws (viewport points), as its frame's OnGUI draws them.
+        static Vector3[] LineOf(UnityEngine.UI.Image picture)
+        {
+            typeof(CustomTemplet.Line).GetMethod("OnGUI", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(picture.GetComponent<CustomTemplet.Line>(), null);
+            return GL.lastBatch;
+        }
+
         // The model's word labels as the actor makes them for one animation: a point and a text node on the model per label.
         static CustomTemplet.CustomWordTagPlayer Labels(CustomTemplet.GameManager manager, params string[] words)
         {
@@ -132,8 +148,9 @@ namespace Game.Tests
             string[] book = Book();
             CustomTemplet.GameManager manager = Open(book);
             Hotspots(manager);
-            // Its picture, as the template's data names it once the pack has decoded.
+            // Its two pictures, as the template's data names them once the pack has decoded.
             ((CustomTemplet.InteractionData_ImagePlay)manager.m_CustomData.animInteractions[0].interactionDatas[2]).SetImage(new Texture2D(4, 4));
+            ((CustomTemplet.InteractionData_ImagePlay)manager.m_CustomData.animInteractions[0].interactionDatas[3]).SetImage(new Texture2D(4, 4));
             int logged = TestScene.Logs.Count;
 
             Tap(manager.m_Actor.transform.position);
@@ -141,14 +158,34 @@ namespace Game.Tests
 
             Assert.True(TestScene.HostWasAsked("MsgPlayKnowledageWebview"));
             Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgPlayKnowledageVideo(\"" + book[1] + "/CustomTemplete/Video/v.mp4\")"));
-            // The picture stands beside the model, joined to it by its line, drawn each frame.
-            UnityEngine.UI.Image picture = manager.GetComponentsInChildren<UnityEngine.UI.Image>(true).First(i => i.sprite != null);
-            Transform model = picture.GetComponent<CustomTemplet.Line>().m_TargetTrans;
+            // The pictures stand beside the model, the second with the first still there, each joined to the model by
+            // its line, drawn each frame: each wholly on the screen, off the model and apart from the other.
+            UnityEngine.UI.Image[] pictures = manager.GetComponentsInChildren<UnityEngine.UI.Image>(true).Where(i => i.sprite != null).ToArray();
+            Assert.Equal(2, pictures.Length);
+            Transform model = pictures[0].GetComponent<CustomTemplet.Line>().m_TargetTrans;
             Assert.NotNull(model);
-            // The line's quads run from the picture's place on the screen to the model's (viewport points).
-            Vector3[] line = GL.lastBatch;
-            Assert.True(Vector2.Distance(Controls.Place(picture.gameObject) / new Vector2(Screen.width, Screen.height), line[3]) < 1e-3f);
-            Assert.True(Vector2.Distance(Camera.main.WorldToViewportPoint(model.position), line[line.Length - 4]) < 1e-3f);
+            Vector2 onModel = Camera.main.WorldToScreenPoint(model.position);
+            Rect[] places = pictures.Select(p => OnScreen(p.gameObject)).ToArray();
+            foreach (Rect place in places)
+            {
+                Assert.True(place.xMin >= 0f && place.yMin >= 0f && place.xMax <= Screen.width && place.yMax <= Screen.height, "picture at " + place);
+                Assert.False(place.Contains(onModel), "picture at " + place + " on the model at " + onModel);
+            }
+            Assert.False(places[0].Overlaps(places[1]), "pictures at " + places[0] + " and " + places[1]);
+            // The places not in use wait off the screen.
+            foreach (Transform slot in pictures[0].transform.parent)
+                if (slot.GetComponent<UnityEngine.UI.Image>().sprite == null)
+                    Assert.False(OnScreen(slot.gameObject).Overlaps(new Rect(0f, 0f, Screen.width, Screen.height)), slot.name + " at " + OnScreen(slot.gameObject));
+            foreach (UnityEngine.UI.Image picture in pictures)
+            {
+                Assert.Same(model, picture.GetComponent<CustomTemplet.Line>().m_TargetTrans);
+                // The line's quads run from the picture's link point on the screen to the model's (viewport points).
+                Vector3[] line = LineOf(picture);
+                Vector2 from = line[3], to = line[line.Length - 4];
+                Assert.True(Vector2.Distance((Vector2)picture.transform.Find("LinkPoint").position / new Vector2(Screen.width, Screen.height), from) < 1e-3f);
+                Assert.True(Vector2.Distance(Camera.main.WorldToViewportPoint(model.position), to) < 1e-3f);
+                Assert.True(Vector2.Distance(from, to) > 0.05f, "line from " + from + " to " + to);
+            }
             Assert.DoesNotContain(TestScene.Logs.Skip(logged), l => l.Contains("Exception"));
         }
 
