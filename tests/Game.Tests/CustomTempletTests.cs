@@ -20,7 +20,9 @@ namespace Game.Tests
             + "{\"interactionType\":0,\"openTime\":0,\"triggerPos\":{\"x\":0,\"y\":0,\"z\":0},\"triggerScale\":{\"x\":1,\"y\":1,\"z\":1},"
             + "\"interactionDatas\":[{\"type\":\"InteractionData_URLPlay\",\"url\":\"http://example.org/a\"},{\"type\":\"InteractionData_VideoPlay\",\"videoName\":\"v.mp4\"},"
             + "{\"type\":\"InteractionData_ImagePlay\",\"imageName\":\"p.png\"},{\"type\":\"InteractionData_ImagePlay\",\"imageName\":\"q.png\"}]},"
-            + "{\"interactionType\":1,\"openTime\":2,\"triggerPos\":{\"x\":1,\"y\":0,\"z\":0},\"interactionDatas\":[{\"type\":\"InteractionData_AudioPlay\",\"showName\":\"say\",\"clipName\":\"hi.wav\"}]}]}";
+            + "{\"interactionType\":1,\"openTime\":2,\"triggerPos\":{\"x\":1,\"y\":0,\"z\":0},\"interactionDatas\":[{\"type\":\"InteractionData_AudioPlay\",\"showName\":\"say\",\"clipName\":\"hi.wav\"}]},"
+            + "{\"interactionType\":0,\"openTime\":0,\"triggerPos\":{\"x\":-1,\"y\":0,\"z\":0},\"interactionDatas\":[{\"type\":\"InteractionData_ImagePlay\",\"imageName\":\"r.png\"},"
+            + "{\"type\":\"InteractionData_ImagePlay\",\"imageName\":\"s.png\"},{\"type\":\"InteractionData_ImagePlay\",\"imageName\":\"t.png\"},{\"type\":\"InteractionData_ImagePlay\",\"imageName\":\"u.png\"}]}]}";
 
         static string Write(string path, byte[] bytes)
         {
@@ -130,7 +132,7 @@ namespace Game.Tests
             CustomTemplet.GameManager manager = Open(Book());
 
             CustomTemplet.CustomData data = manager.m_CustomData;
-            Assert.Equal(new[] { CustomTemplet.InteractionType.Normal, CustomTemplet.InteractionType.Sub }, data.animInteractions.Select(a => a.interactionType));
+            Assert.Equal(new[] { CustomTemplet.InteractionType.Normal, CustomTemplet.InteractionType.Sub, CustomTemplet.InteractionType.Normal }, data.animInteractions.Select(a => a.interactionType));
             Assert.IsType<CustomTemplet.InteractionData_URLPlay>(data.animInteractions[0].interactionDatas[0]);
             Assert.True(data.animInteractions[0].interactionDatas[1].m_Single);
             Assert.Equal("say", data.animInteractions[1].interactionDatas[0].showName);
@@ -148,9 +150,10 @@ namespace Game.Tests
             string[] book = Book();
             CustomTemplet.GameManager manager = Open(book);
             Hotspots(manager);
-            // Its two pictures, as the template's data names them once the pack has decoded.
-            ((CustomTemplet.InteractionData_ImagePlay)manager.m_CustomData.animInteractions[0].interactionDatas[2]).SetImage(new Texture2D(4, 4));
-            ((CustomTemplet.InteractionData_ImagePlay)manager.m_CustomData.animInteractions[0].interactionDatas[3]).SetImage(new Texture2D(4, 4));
+            // The pictures of both hotspots (two and four), as the template's data names them once the pack has decoded.
+            foreach (CustomTemplet.AnimInteraction hotspot in manager.m_CustomData.animInteractions)
+                foreach (CustomTemplet.InteractionData_ImagePlay image in hotspot.interactionDatas.OfType<CustomTemplet.InteractionData_ImagePlay>())
+                    image.SetImage(new Texture2D(4, 4));
             int logged = TestScene.Logs.Count;
 
             Tap(manager.m_Actor.transform.position);
@@ -158,20 +161,32 @@ namespace Game.Tests
 
             Assert.True(TestScene.HostWasAsked("MsgPlayKnowledageWebview"));
             Assert.Contains(TestScene.HostCalls, c => c.Contains("MsgPlayKnowledageVideo(\"" + book[1] + "/CustomTemplete/Video/v.mp4\")"));
-            // The pictures stand beside the model, the second with the first still there, each joined to the model by
-            // its line, drawn each frame: each wholly on the screen, off the model and apart from the other.
+            Shown(manager, 0);
+            // A tap on the other hotspot while these show: its own four take their places.
+            Tap(manager.m_Actor.transform.TransformPoint(new Vector3(-1, 0, 0)));
+            PlayerLoop.Run(20);
+            Shown(manager, 2);
+            Assert.DoesNotContain(TestScene.Logs.Skip(logged), l => l.Contains("Exception") || l.Contains("Error"));
+        }
+
+        // The hotspot's pictures stand beside the model, each with the others still there, each joined to the model by its
+        // line, drawn each frame: each wholly on the screen, off the model and apart from the others.
+        static void Shown(CustomTemplet.GameManager manager, int hotspot)
+        {
             UnityEngine.UI.Image[] pictures = manager.GetComponentsInChildren<UnityEngine.UI.Image>(true).Where(i => i.sprite != null).ToArray();
-            Assert.Equal(2, pictures.Length);
+            Assert.Equal(manager.m_CustomData.animInteractions[hotspot].interactionDatas.OfType<CustomTemplet.InteractionData_ImagePlay>().Select(i => i.GetImage()),
+                pictures.Select(p => p.sprite));
             Transform model = pictures[0].GetComponent<CustomTemplet.Line>().m_TargetTrans;
             Assert.NotNull(model);
             Vector2 onModel = Camera.main.WorldToScreenPoint(model.position);
             Rect[] places = pictures.Select(p => OnScreen(p.gameObject)).ToArray();
-            foreach (Rect place in places)
+            for (int i = 0; i < places.Length; i++)
             {
+                Rect place = places[i];
                 Assert.True(place.xMin >= 0f && place.yMin >= 0f && place.xMax <= Screen.width && place.yMax <= Screen.height, "picture at " + place);
                 Assert.False(place.Contains(onModel), "picture at " + place + " on the model at " + onModel);
+                for (int j = 0; j < i; j++) Assert.False(places[j].Overlaps(place), "pictures at " + places[j] + " and " + place);
             }
-            Assert.False(places[0].Overlaps(places[1]), "pictures at " + places[0] + " and " + places[1]);
             // The places not in use wait off the screen.
             foreach (Transform slot in pictures[0].transform.parent)
                 if (slot.GetComponent<UnityEngine.UI.Image>().sprite == null)
@@ -186,7 +201,6 @@ namespace Game.Tests
                 Assert.True(Vector2.Distance(Camera.main.WorldToViewportPoint(model.position), to) < 1e-3f);
                 Assert.True(Vector2.Distance(from, to) > 0.05f, "line from " + from + " to " + to);
             }
-            Assert.DoesNotContain(TestScene.Logs.Skip(logged), l => l.Contains("Exception"));
         }
 
         [Fact]

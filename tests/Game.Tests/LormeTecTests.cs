@@ -149,7 +149,10 @@ namespace Game.Tests
             return actor;
         }
 
-        static AudioSource DefaultAudio() { return GameManager._Instance.transform.FindChild("DefaultAudio").GetComponent<AudioSource>(); }
+        static AudioSource DefaultAudio()
+        {
+            return (AudioSource)typeof(GameManager).GetField("m_DefaultAudioPlayer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(GameManager._Instance);
+        }
 
         static void TapOn(Transform part)
         {
@@ -158,7 +161,7 @@ namespace Game.Tests
         }
 
         // L1: once a pack has decoded (its data stands in for the key's work), StartLormeTec loads its first model and plays its
-        // music, which loops; leaving the classroom ends it.
+        // music, which loops; leaving the classroom ends it and the narration.
         [Fact]
         public void TheClassroomsMusicPlaysOnceItsModelHasLoaded()
         {
@@ -166,6 +169,7 @@ namespace Game.Tests
             data.m_BGM = Clip("bgm", 5f);
             data.m_BornEffData = new LormeTecData.BornEffData();
             data.m_ModelDatas = new List<Data_Nml> { Heart() };
+            AudioClip intro = data.m_ModelDatas[0].modelStateDatas[0].defaultAudio = Clip("intro", 10f);
             Func<GameManager, int> start = opened =>
             {
                 typeof(GameManager).GetProperty("m_LormeTecData").SetValue(opened, data);
@@ -184,10 +188,11 @@ namespace Game.Tests
             PlayerLoop.Run((int)(6f / Time.frameStep));
             Assert.True(bgm.isPlaying);
 
-            // The host leaves the classroom: its music ends with it; a second classroom plays its own only.
+            // The host leaves the classroom: its music and narration end with it; a second classroom plays its own only.
+            Assert.True(DefaultAudio().isPlaying);
             Program.Execute("send Game ResetCWModel");
             Program.Execute("wait 2");
-            Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<AudioSource>(), a => a.isPlaying && a.clip == data.m_BGM);
+            Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<AudioSource>(), a => a.isPlaying && (a.clip == data.m_BGM || a.clip == intro));
             Program.Execute("send Game ShowJSXFModelForClick " + Path.Combine(m_Dir, "RensaVex.unity3d"));
             Program.Execute("wait 29");
             Assert.Equal(1, start(GameManager._Instance));

@@ -34,10 +34,7 @@ namespace CustomTemplet
 
         public void Clear()
         {
-            for (int i = 0; i < m_ShowingSprites.Count; i++)
-            {
-                m_UiImageManager.HideImage(m_ShowingSprites[i]);
-            }
+            m_UiImageManager.ClearAll();
             m_ShowingSprites.Clear();
         }
     }
