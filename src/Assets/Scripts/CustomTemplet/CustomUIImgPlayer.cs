@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace CustomTemplet
@@ -9,8 +8,6 @@ namespace CustomTemplet
     public class CustomUIImgPlayer : MonoBehaviour
     {
         UIImageManager m_UiImageManager;
-
-        List<Sprite> m_ShowingSprites = new List<Sprite>();
 
         public void Init(UIImageManager uiImageManager)
         {
@@ -25,17 +22,11 @@ namespace CustomTemplet
             }
 
             m_UiImageManager.ShowImage(sprite, transform);
-
-            if (!m_ShowingSprites.Contains(sprite))
-            {
-                m_ShowingSprites.Add(sprite);
-            }
         }
 
         public void Clear()
         {
             m_UiImageManager.ClearAll();
-            m_ShowingSprites.Clear();
         }
     }
 }
