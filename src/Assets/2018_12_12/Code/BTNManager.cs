@@ -130,6 +130,10 @@ public class BTNManager : MonoBehaviour
                 }
                 else if (m_ObjsNewList.Count > 4)
                 {
+                    for (int i = 0; i < m_ObjsNewList.Count; i++)
+                    {
+                        m_ObjsNewList[i].transform.SetParent(NewPar);
+                    }
                     int dd = m_ObjsNewList.Count / 4;
 
                     if (m_ObjsNewList.Count > dd * 4)
