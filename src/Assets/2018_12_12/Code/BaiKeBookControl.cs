@@ -522,8 +522,9 @@ public class BaiKeBookControl : MonoBehaviour
                 modelGameObject.AddComponent<SetModelTransform>();
                 m_setmodeltransform = modelGameObject.GetComponent<SetModelTransform>();
             }
-            modelGameObject.AddComponent<FourDExperienceModelControl>();
             FourDExperienceModelControl m_fourdexperiencemodelcontrol = modelGameObject.GetComponent<FourDExperienceModelControl>();
+            if (m_fourdexperiencemodelcontrol == null)
+            { m_fourdexperiencemodelcontrol = modelGameObject.AddComponent<FourDExperienceModelControl>(); }
             if (m_fourdexperiencemodelcontrol != null)
             {
                 if (m_gyrogameupdate.gyroBool)
