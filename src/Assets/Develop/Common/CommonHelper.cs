@@ -41,9 +41,11 @@ public static class CommonHelper
 		T comp = gObject.AddComponent<T>();
 		PropertyInfo[] compProperty = GetCustomProperties<T>(comp);
 		
-		for(int i=0; i<resultInfos.Length; i++)
+		for(int i=0; i<compProperty.Length; i++)
 		{
-			object temp = resultInfos[i].GetValue(item, null);
+			if(!compProperty[i].CanRead || !compProperty[i].CanWrite)
+				continue;
+			object temp = compProperty[i].GetValue(item, null);
 			compProperty[i].SetValue(comp, temp, null);
 		}
 	}
