@@ -12,6 +12,9 @@ public static class DeEnCode
 		if(string.IsNullOrEmpty(dataString))
 			return null;
 		
+		if(dataString.EndsWith(";"))
+			dataString = dataString.Substring(0, dataString.Length - 1);
+
 		string[] dataStrings = dataString.Split(';');
 		ViewPointData[] viewDatas = new ViewPointData[dataStrings.Length];
 		
@@ -44,12 +47,12 @@ public static class DeEnCode
 	/// <returns></returns>
 	public static LinkKJName DeCodeKJName(string value)
 	{
-		string[] nameAndUrl = value.Split('_');
+		string[] nameAndUrl = value.Split(new char[] { '_' }, 2);
 		
 		return new LinkKJName
 		{
 			name	= nameAndUrl[0],
-			url		= nameAndUrl[1]
+			url		= nameAndUrl.Length > 1 ? nameAndUrl[1] : string.Empty
 		};
 	}
 	
