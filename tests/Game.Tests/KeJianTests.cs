@@ -136,6 +136,19 @@ namespace Game.Tests
             Assert.NotNull(Model.GetComponent<BaseAvatar>());
         }
 
+        // K1: a lesson whose model bundle is missing is refused the same way: the loading view goes and no actor stays.
+        [Fact]
+        public void LessonWithoutModelBundle_IsNotOpened()
+        {
+            TestScene.Fresh();
+            string book = WriteBook();
+            File.Delete(GameGlobal.appPath + "common/ZiYuanKu/Model/modelAnim.unity3d");
+            Open(book);
+
+            Assert.True(TestScene.HostWasAsked("MsgRemoveModelLoadingView"));
+            Assert.Null(Actor);
+        }
+
         // K4: the point's second view is an entry in the view list; tapped, the model stands where that view puts it.
         [Fact]
         public void KnowledgePoint_ShowsItsPage_ViewEntryMovesModelToItsView()

@@ -119,6 +119,12 @@ namespace KeJian.Manager
 			if (modelBundle == null)
 			{
 				Debug.LogError("Load KeJian Model Error: " + m_ModelPath);
+				// 课件不能打开: 移除加载框和打开时已创建的角色、界面
+				GameInteraction.MsgRemoveModelLoadingView();
+				GameInteraction.MsgSetHeadFooterVisibility(true);
+				NewCourseWareControl courseWare = GetComponent<NewCourseWareControl>();
+				courseWare.NewCourseWareObj = GameObject.Find("Actor");
+				courseWare.StartCoroutine(courseWare.NewCourseWareBookResetParameter());
 				yield break;
 			}
 			GameObject fbx = modelBundle.LoadAsset(GenelDefine.FBXDATANAME, typeof(GameObject)) as GameObject;
