@@ -541,9 +541,12 @@ public class ClassScheduleControl : MonoBehaviour
                 setModelTransform = modelGameObject.GetComponent<SetModelTransform>();
             }
 
-            modelGameObject.AddComponent<FourDExperienceModelControl>();
             FourDExperienceModelControl fourDExperienceModelControl =
                 modelGameObject.GetComponent<FourDExperienceModelControl>();
+            if (fourDExperienceModelControl == null)
+            {
+                fourDExperienceModelControl = modelGameObject.AddComponent<FourDExperienceModelControl>();
+            }
             if (fourDExperienceModelControl != null)
             {
                 if (m_gyrogameupdate.gyroBool)
