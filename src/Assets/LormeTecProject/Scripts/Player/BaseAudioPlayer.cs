@@ -15,6 +15,8 @@ namespace RensaVex.Player
 
         protected float m_ClipLength;
 
+        protected bool m_Paused;
+
         private void Awake()
         {
             m_AudioSource = GetComponent<AudioSource>();
@@ -58,6 +60,7 @@ namespace RensaVex.Player
         protected virtual void OnPlay(AudioClipData data)
         {
             m_CurrentData = data;
+            m_Paused = false;
             m_AudioSource.clip = m_CurrentData.m_Clip;
             m_AudioSource.Play();
             if (m_AudioSource.clip)
@@ -73,12 +76,14 @@ namespace RensaVex.Player
         public virtual void Pause()
         {
             Debug.Log("Pause Clip");
+            m_Paused = true;
             m_AudioSource.Pause();
         }
 
         public virtual void UnPause()
         {
             Debug.Log("UnPause Audio");
+            m_Paused = false;
             if (m_AudioSource.clip)
             {
                 m_AudioSource.UnPause();
@@ -111,7 +116,7 @@ namespace RensaVex.Player
 
         protected virtual void OnPlayEndClear(float delta)
         {
-            if (m_ClipLength > 0)
+            if (m_ClipLength > 0 && !m_Paused)
             {
                 m_ClipLength -= delta;
 

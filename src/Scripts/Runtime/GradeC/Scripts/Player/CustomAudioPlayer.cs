@@ -20,6 +20,7 @@ namespace LormeTec
             m_AudioSource.time = 0.0f;
             m_AudioSource.Play();
             m_ClipLength = clip.length;
+            m_Paused = false;
 
             m_IsPlayingInterClip = true;
             m_Action_PlayEnd = action_PlayEnd;
@@ -31,7 +32,7 @@ namespace LormeTec
         }
         protected override void OnPlayEndClear(float delta)
         {
-            if (m_ClipLength > 0)
+            if (m_ClipLength > 0 && !m_Paused)
             {
                 m_ClipLength -= delta;
                 if (m_ClipLength <= delta)
