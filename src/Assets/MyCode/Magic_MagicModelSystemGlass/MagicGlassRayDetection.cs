@@ -290,6 +290,7 @@ public class MagicGlassRayDetection : MonoBehaviour {
 			ChoosenGM = SearchGM;
 		} else {
 			if(SearchGM.Equals(SearchGM.root.transform)){
+				ChoosenGM = null;
 				return;
 			}
 			SearchParent(SearchGM.parent);
