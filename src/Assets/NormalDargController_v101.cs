@@ -459,6 +459,7 @@ IPointerDownHandler
 		HasDragObj.Clear ();
 		HasChooseAnswer.Clear ();
 		ObjPrePos.Clear ();
+		HasDragnowitem.Clear ();
 		for (int i = 0; i < Levels[levelindex].ItemPs.Count; i++) {
 	    	List<GameObject> tmp = new List<GameObject>();
 	    	HasDragObj.Add (tmp);
