@@ -105,7 +105,7 @@ public class DrawBookModelControl : MonoBehaviour
 	public IEnumerator ListenToAnimationStop()
 	{
 		yield return 10;
-		bool animationAllStop = false;
+		bool animationAllStop = true;
 		for (int i = 0; i < animations.Length; i++)
 		{
 			if (animations[i].isPlaying)
