@@ -365,6 +365,7 @@ public class NormalDargController : MonoBehaviour, IPointerUpHandler, IDragHandl
                     HasDragObj.Clear();
                     HasChooseAnswer.Clear();
                     ObjPrePos.Clear();
+                    gameObject.GetComponent<NormalDargController>().enabled = true;
                     CanSure = true;
                 };
             }
