@@ -283,6 +283,8 @@ public class NormalPaintingController_v201 : MonoBehaviour {
 		int width = texRender.width;
 		int height = texRender.height;
 
+		if (painttu != null)
+			Destroy(painttu);
 		painttu = new Texture2D(width,height,TextureFormat.ARGB32,false);
 		RenderTexture.active = texRender;
 		painttu.ReadPixels(new Rect(0,0,width,height),0,0 );
