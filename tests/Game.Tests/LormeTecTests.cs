@@ -380,5 +380,18 @@ namespace Game.Tests
             Program.Execute("drag 500 500 600 500 2");
             Assert.NotEqual(0f, model.transform.localEulerAngles.y);
         }
+
+        [Fact]
+        public void ADragOfAHundredPixelsTurnsTheModelAHundredDegrees()
+        {
+            TestScene.Fresh();
+            GameObject parent = new GameObject("Turntable");
+            GameObject model = new GameObject("Model");
+            model.transform.SetParent(parent.transform, false);
+            model.AddComponent<ModelRotate>().nowParent = parent.transform;
+            PlayerLoop.Run(1);
+            Program.Execute("drag 500 500 600 500 4");
+            Assert.Equal(260f, model.transform.localEulerAngles.y, 1);
+        }
     }
 }

@@ -52,7 +52,7 @@ public class ModelRotate : MonoBehaviour {
 
 				if (isCanUpDownRotate)
 				{
-					float c = Mathf.Sqrt(radius * radius - x * x-y*y );
+					float c = Mathf.Sqrt(Mathf.Max(0f, radius * radius - x * x-y*y ));
 					Vector3 vec = new Vector3(x, -y, c);
 					float angle = Mathf.Acos(Vector3.Dot(originalDir.normalized, vec.normalized)) * Mathf.Rad2Deg;
 					Vector3 normal = getNormal(nowParent.localPosition, originalDir, vec);
@@ -66,6 +66,7 @@ public class ModelRotate : MonoBehaviour {
 					else
 					     transform.localEulerAngles = new Vector3(0, (currentRotY - x), 0);
 					currentRotY = transform.localEulerAngles.y;
+					startPos = tempPos;
 				}
 			}
 			if (Input.GetTouch(0).phase == TouchPhase.Ended&&isCanUpDownRotate)
