@@ -15,6 +15,7 @@ public class ArrowAnimationControl : MonoBehaviour {
 		GetComponent<UISprite>().enabled = false;
 	}
 	void OnEnable(){
+		GetComponent<UISprite>().enabled = true;
 		InvokeRepeating("PlayUIAnimation", 0 ,animationOnceTime);
 	}
 
