@@ -141,7 +141,7 @@ public class GestureControlForARGyro : MonoBehaviour {
     }
     public void RestRotValue(Transform Item)
     {
-        deltaY = Item.transform.rotation.y;
+        deltaY = 0;
         deltaX = 0;
         TrsBackRot = Item.transform.rotation;
 
@@ -607,8 +607,8 @@ public class GestureControlForARGyro : MonoBehaviour {
             isZooming = true;
             ModelUIControl.Instance.hideUITip();
            
-            scaleValue = transform.localScale.x;
-            idealScaleValue = transform.localScale.x;
+            scaleValue = transform.localScale.x / initialScaleValue.x;
+            idealScaleValue = scaleValue;
         }
     }
 
@@ -799,6 +799,7 @@ public class GestureControlForARGyro : MonoBehaviour {
                        {
                            this.transform.localPosition += GetWorldPos(dragValue) - GetWorldPos(prevValue);
                        }
+                       prevValue = dragValue;
                    }
                }
             else
