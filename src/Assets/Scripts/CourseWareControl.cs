@@ -232,7 +232,7 @@ public class CourseWareControl : MonoBehaviour {
 					courseWareModelGameObject.transform.localEulerAngles = Vector3.zero;
 			}
 		}
-		if(!m_gyrogameupdate.gyroBool){
+		if(courseWareModelGameObject!=null && !m_gyrogameupdate.gyroBool){
 				GestureControlForARGyro m_gesturecontrolforargyro = courseWareModelGameObject.GetComponent<GestureControlForARGyro>();
 				if (m_gesturecontrolforargyro != null)
 					m_gesturecontrolforargyro.isNormalToFourDMode = false;
@@ -287,13 +287,14 @@ public class CourseWareControl : MonoBehaviour {
 	
 	//按钮与模型上的对应信息进行对应
 	public void ModelTagClickEvent(int tagIndex){
+		modelTagMount = null;
 		if(courseWareModelGameObject.GetComponentInChildren<ComboBoxModel>())
 		modelTagMount = courseWareModelGameObject.GetComponentInChildren<ComboBoxModel>().tagObj[tagIndex];//获取当前被点击的
 		GameObject modelClickTag = GameObject.Find("modeltag" + tagIndex);
 		if(modelTagMount!=null && modelClickTag!=null)
 		ModelContactInfoEvent(modelTagMount,modelClickTag);
 		
-		ControlSciencePublishAnimationEvent m_controlsciencepublishanimationevent = modelTagMount.GetComponentInParent<ControlSciencePublishAnimationEvent>();
+		ControlSciencePublishAnimationEvent m_controlsciencepublishanimationevent = modelTagMount!=null ? modelTagMount.GetComponentInParent<ControlSciencePublishAnimationEvent>() : null;
 		if(m_controlsciencepublishanimationevent!=null)
 			StartCoroutine(m_controlsciencepublishanimationevent.GetAniamtionIndex(tagIndex));
 	}
@@ -307,7 +308,7 @@ public class CourseWareControl : MonoBehaviour {
 	
 	public void TouchModelColliderEventMHS(string colliderName){
 		bool isNewModelAnimationMode = CheckIfNewModelAnimationMode();
-		if(courseWareModelGameObject!=null){
+		if(courseWareModelGameObject!=null && courseWareModelGameObject.GetComponentInChildren<ComboBoxModel>()!=null){
 			GameObject model = courseWareModelGameObject.GetComponentInChildren<ComboBoxModel>().childObj[0];
 			if (isNewModelAnimationMode)
 				NewModelAnimationTouchEvent(colliderName);
@@ -339,7 +340,7 @@ public class CourseWareControl : MonoBehaviour {
 
 	public bool CheckIfNewModelAnimationMode(){
 		bool isNewModelAnimationMode = false;
-		if (courseWareModelGameObject != null) {
+		if (courseWareModelGameObject != null && courseWareModelGameObject.GetComponentInChildren<ComboBoxModel> () != null) {
 			GameObject model = courseWareModelGameObject.GetComponentInChildren<ComboBoxModel> ().childObj [0];
 			if (model != null) {
 				ModelAnimationTouchControl_V103 m_modeltoucheventctrl_v103 = model.GetComponent<ModelAnimationTouchControl_V103> ();
@@ -356,6 +357,7 @@ public class CourseWareControl : MonoBehaviour {
 	public IEnumerator resetModel(){
 		if(tag_objs!=null){
 			for(int i=0; i< tag_objs.Length; i++){
+				if(tag_objs[i]==null) continue;
 				ControlModelTransform m_controlmodeltransform = tag_objs[i].GetComponent<ControlModelTransform>();
 				if(m_controlmodeltransform!=null) m_controlmodeltransform.InitModelTransformRotAndScale();
 			}
