@@ -97,6 +97,9 @@ namespace CustomTemplet
                 case LineType.z:
                     m_Positions = calculateZ(from, to);
                     break;
+                case LineType.bezier1:
+                    m_Positions = calculate3P(1, from, to);
+                    break;
                 case LineType.bezier2:
                     m_Positions = calculate3P(2, from, to);
                     break;
