@@ -53,10 +53,14 @@ namespace CustomTemplet
             int posIndex = -1;
             for (int i = 0; i < m_Images.Length; i++)
             {
-                if (m_Images[i].sprite == null || m_Images[i].sprite == sprite)
+                if (m_Images[i].sprite == sprite)
                 {
                     posIndex = i;
                     break;
+                }
+                if (posIndex < 0 && m_Images[i].sprite == null)
+                {
+                    posIndex = i;
                 }
             }
             if (posIndex < 0 || posIndex >= m_Images.Length)
@@ -101,10 +105,14 @@ namespace CustomTemplet
             int posIndex = -1;
             for (int i = 0; i < m_Images.Length; i++)
             {
-                if (m_Images[i].sprite == null || m_Images[i].sprite == sprite)
+                if (m_Images[i].sprite == sprite)
                 {
                     posIndex = i;
                     break;
+                }
+                if (posIndex < 0 && m_Images[i].sprite == null)
+                {
+                    posIndex = i;
                 }
             }
             if (posIndex < 0 || posIndex >= m_Images.Length)
