@@ -102,7 +102,7 @@ namespace JoystickTemplet
         {
             List<BaseAnimClipInfoData> temp = nmldata.animClipInfoDatas;
 
-            Debug.Log("==temp.Count==" + temp.Count);
+            Debug.Log("==temp.Count==" + (temp != null ? temp.Count : 0));
 
             if (temp != null && temp.Count != 0)
             {
