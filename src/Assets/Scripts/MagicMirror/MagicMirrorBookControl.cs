@@ -168,7 +168,7 @@ public class MagicMirrorBookControl: MonoBehaviour {
         SonCamera.parent.GetComponent<MagicGlassRayDetection>().enabled = true;
         SonCamera.parent.GetComponent<MagicGlassRayDetection>().ChangeDoNotRay();
 
-        if (GameObject.Find("CameraObjParent") != null)
+        if (GameObject.Find("CameraObjParent") != null && GameObject.Find("OtherSettings") != null)
         {
             if(GameObject.Find("OtherSettings").GetComponent<MagicGlassOtherSettings>())
             {
