@@ -9,6 +9,7 @@ namespace RensaVex.Effect
         Animator m_Animator;    //新版animator组件
         float m_AnimSpeed;  //动画播放速度
         int m_AnimHash; //动作运算序号
+        [SerializeField] bool m_EnableDebugKeys = false;    //是否启用调试按键
 
         Action PlayEffAction;   //播放特效action
         Action<float> PlayEffAction_Back;   //播放特效action   带时间轴
@@ -25,6 +26,10 @@ namespace RensaVex.Effect
         protected override void OnUpdate(float delta)
         {
             base.OnUpdate(delta);
+            if (!m_EnableDebugKeys)
+            {
+                return;
+            }
 
             if (Input.GetKeyDown(KeyCode.A))
             {
