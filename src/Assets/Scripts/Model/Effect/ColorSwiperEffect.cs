@@ -55,7 +55,7 @@ namespace RensaVex.Effect
         public override void PlayEff(float startTime)
         {
             base.PlayEff(startTime);
-            m_TweenColor.tweenFactor = startTime;
+            m_TweenColor.tweenFactor = m_TweenColor.duration > 0f ? startTime / m_TweenColor.duration : 1f;
             m_TweenColor.enabled = true;
         }
     }
