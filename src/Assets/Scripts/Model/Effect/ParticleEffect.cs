@@ -21,7 +21,7 @@ namespace RensaVex.Effect
            Local=1
         }
 
-        private static Queue<ParticleEffect> s_ParticleEffectQueue = new Queue<ParticleEffect>();
+        private Queue<ParticleEffect> s_ParticleEffectQueue = new Queue<ParticleEffect>();
 
         public override string m_ChineseName
         {
