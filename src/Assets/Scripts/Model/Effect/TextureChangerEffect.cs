@@ -106,6 +106,7 @@ namespace RensaVex.Effect
             }
             Debug.Log("StopTexTureChangeEff");
             StopCoroutine("SetTexture");
+            StopCoroutine("SetTexture_Index");
             StopCoroutine("OnChange");
             Debug.Log(m_Material);
             m_Material.mainTexture = m_Textures[m_DefultTexIndex];
