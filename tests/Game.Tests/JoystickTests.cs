@@ -163,6 +163,19 @@ namespace Game.Tests
             Assert.Equal("Wave", Playing);
         }
 
+        // J3: A pressed again while the first action still plays: the next action is not cut short by the first one's end.
+        [Fact]
+        public void ButtonAAgainDuringAnActionLetsTheNextOnePlay()
+        {
+            Started(B_Type.Hand);
+            Controls.Tap(JoystickTemplet.UIImageManager._Instance.mButton_A);
+            PlayerLoop.Run(30);
+            Controls.Tap(JoystickTemplet.UIImageManager._Instance.mButton_A);
+            Assert.Equal("Wave", Playing);
+            PlayerLoop.Run(10);
+            Assert.Equal("Wave", Playing);
+        }
+
         [Fact]
         public void ButtonBPutsThePropAtTheAimPointAndTheModelWalksToIt()
         {

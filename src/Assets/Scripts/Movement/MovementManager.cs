@@ -541,6 +541,7 @@ namespace JoystickTemplet
 					case BehaviorMode.Animation_A:
 							GameManager._Instance.PlayAnimByName(true, GameManager._Instance.m_JoyStickData.animNames_A[animA_CurrentIndex]);
 					    GameManager._Instance.PlayDubbingByAnimAIndex(animA_CurrentIndex);
+					    StopCoroutine("WaitForIntroduceAudioPlayOver");
 					    StartCoroutine("WaitForIntroduceAudioPlayOver");
 							canResetModel = false;
 							canDetLineRenderer = false;
