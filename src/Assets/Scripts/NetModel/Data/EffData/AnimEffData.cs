@@ -24,7 +24,10 @@ namespace NetModel.Data
             RensaVex.Effect.AnimEffect animEff = actorTrans.FindChild(m_AnimObjPath).gameObject.GetComponent<RensaVex.Effect.AnimEffect>();
 
             if (animEff)
+            {
+                m_Eff = animEff;
                 return;
+            }
 
             animEff = actorTrans.FindChild(m_AnimObjPath).gameObject.AddComponent<RensaVex.Effect.AnimEffect>();
             UnityEngine.Animator animator = animEff.gameObject.AddComponent<UnityEngine.Animator>();
