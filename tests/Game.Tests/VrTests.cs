@@ -154,6 +154,17 @@ namespace Game.Tests
             Assert.Equal(new[] { "ImagePoint" }, points.Cast<Transform>().Select(t => t.name));
         }
 
+        // A scene hotspot whose config gives no image scale takes the default one and still jumps.
+        [Fact]
+        public void ASceneHotspotWithoutAnImageScaleStillJumpsToTheNextScene()
+        {
+            Open(PanoramaBook(PanoramaConfig.Replace("</events>", SceneJump.Replace("<image_scale>1</image_scale>", ""))), "pano");
+            PlayerLoop.Run(170);
+            TurnTo(Hotspot("ScenePoint").position);
+            PlayerLoop.Run(75);
+            Assert.Equal(8, GameObject.Find("PointParent").transform.parent.GetComponent<MeshRenderer>().material.mainTexture.width);
+        }
+
         // A magic-mirror book: its config's one page holds the scene bundle, one of the start's packs (or none).
         string MirrorBook(string pack)
         {

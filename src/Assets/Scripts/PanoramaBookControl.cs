@@ -227,7 +227,7 @@ public class PanoramaBookControl : MonoBehaviour
                 GameObject.Destroy(child.gameObject);
             }
         }
-        if (backSource.clip == null)
+        if (backSource.clip == null || !tempAudio.Equals(infoData.backAudio))
         {
             if (infoData.backAudio != null && !infoData.backAudio.Equals(string.Empty))
             {
@@ -252,6 +252,7 @@ public class PanoramaBookControl : MonoBehaviour
             else
             {
                 backSource.clip = null;
+                tempAudio = string.Empty;
             }
         }
 
@@ -719,7 +720,7 @@ public class PanoramaBookControl : MonoBehaviour
                             string loadingtype = string.Empty;
                             string loading_animation = string.Empty;
                             string loading_sound = string.Empty;
-                            string imageScale = "1.0f";
+                            string imageScale = "1.0";
                             string description = string.Empty;
 
                             foreach (XmlNode parameterNode in parent.ChildNodes)
@@ -1237,7 +1238,12 @@ public class PanoramaBookControl : MonoBehaviour
         bool isNewModelAnimationMode = false;
         if (gameObject != null)
         {
-            gameObject.AddComponent<ModelAnimationTouchControl_V103>();
+            if (gameObject.GetComponent<ModelAnimationTouchControl_V103>() == null &&
+                gameObject.GetComponent<ModelAnimationTouchControl>() == null &&
+                gameObject.GetComponent<MHS_TOUCHEVENT>() == null)
+            {
+                gameObject.AddComponent<ModelAnimationTouchControl_V103>();
+            }
             ModelAnimationTouchControl_V103 node_1 = gameObject.GetComponent<ModelAnimationTouchControl_V103>();
             ModelAnimationTouchControl node_2 = gameObject.GetComponent<ModelAnimationTouchControl>();
             ADLog.Log("qqqqqqqqqqqqq");
