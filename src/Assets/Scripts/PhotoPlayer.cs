@@ -29,6 +29,8 @@ public class PhotoPlayer : MonoBehaviour
 
     private List<GameObject> _listAudioObjects = new List<GameObject>();
 
+    private Texture2D _pLoadedTexture;
+
     public bool isOpenDoubleCamera = false;
 
     //初始化
@@ -238,6 +240,8 @@ public class PhotoPlayer : MonoBehaviour
 		}
 		Texture2D img = new Texture2D(4096, 2048, TextureFormat.ARGB32, false);
 		www.LoadImageIntoTexture(img);
+		if (_pLoadedTexture) Destroy(_pLoadedTexture);
+		_pLoadedTexture = img;
 		if (_pSphere) _pSphere.GetComponent<Renderer>().material.mainTexture = img;
 	}
 
