@@ -626,8 +626,8 @@ public class DPPXMLParseControl : MonoBehaviour {
 				//判断节点是否相同  
 				if(xmlnode.InnerText ==  buttonName) {
 					XmlNode parentNode = xmlnode.ParentNode;
-					//清空节点  
-					parentNode.RemoveAll();
+					//删除节点  
+					parentNode.ParentNode.RemoveChild(parentNode);
 				}
 			}
 
@@ -655,8 +655,8 @@ public class DPPXMLParseControl : MonoBehaviour {
 									foreach(XmlNode xmlnode3 in nodeList3.Cast<XmlNode>().ToArray()) {
 										//判断节点是否相同  
 										if(xmlnode3.InnerText ==  searchName) {
-											//清空节点  
-											xmlnode3.ParentNode.RemoveAll();
+											//删除节点  
+											xmlnode3.ParentNode.ParentNode.RemoveChild(xmlnode3.ParentNode);
 										}
 									}
 								}
@@ -664,8 +664,8 @@ public class DPPXMLParseControl : MonoBehaviour {
 						}
 					}
 					
-					//清空节点  
-					parentNode.RemoveAll();
+					//删除节点  
+					parentNode.ParentNode.RemoveChild(parentNode);
 				}
 			}
 			
