@@ -918,7 +918,12 @@ public class PointControl : MonoBehaviour
 		
 		if (gameObject != null)
 		{
-			gameObject.AddComponent<ModelAnimationTouchControl_V103>();
+			if (gameObject.GetComponent<ModelAnimationTouchControl_V103>() == null &&
+				gameObject.GetComponent<ModelAnimationTouchControl>() == null &&
+				gameObject.GetComponent<MHS_TOUCHEVENT>() == null)
+			{
+				gameObject.AddComponent<ModelAnimationTouchControl_V103>();
+			}
 			ModelAnimationTouchControl_V103 nmatc = gameObject.GetComponent<ModelAnimationTouchControl_V103>();
 			ModelAnimationTouchControl nmatc1 = gameObject.GetComponent<ModelAnimationTouchControl>();
 			ADLog.Log("qqqqqqqqqqqqq");
