@@ -86,8 +86,8 @@ public class ScanCoverToBookControl:MonoBehaviour
             t = temp.Substring(0, 6).Substring(2);
             temp = temp.Substring(6);
             byte[] bytes = new byte[2];
-            bytes[1] = byte.Parse(int.Parse(t.Substring(0, 2), System.Globalization.NumberStyles.HexNumber).ToString());
-            bytes[0] = byte.Parse(int.Parse(t.Substring(2, 2), System.Globalization.NumberStyles.HexNumber).ToString());
+            bytes[0] = byte.Parse(int.Parse(t.Substring(0, 2), System.Globalization.NumberStyles.HexNumber).ToString());
+            bytes[1] = byte.Parse(int.Parse(t.Substring(2, 2), System.Globalization.NumberStyles.HexNumber).ToString());
             dst += Encoding.BigEndianUnicode.GetString(bytes);
         }
         return dst;
