@@ -34,12 +34,14 @@ namespace QuaneLor
                 }
                 return null;
             }
+            Atlas[] atlasArray = new Atlas[atlasAssets.Length];
             for (int i = 0; i < atlasAssets.Length; i++)
             {
                 if (atlasAssets[i] == null || atlasAssets[i].GetAtlas() == null)
                 {
                     return null;
                 }
+                atlasArray[i] = atlasAssets[i].GetAtlas();
             }
             try
             {
@@ -47,14 +49,14 @@ namespace QuaneLor
                 {
                     using (MemoryStream input = new MemoryStream(m_SkeletonJsonBytes))
                     {
-                        skeletonData = new SkeletonBinary().ReadSkeletonData(input);
+                        skeletonData = new SkeletonBinary(atlasArray).ReadSkeletonData(input);
                     }
                 }
                 else if (!string.IsNullOrEmpty(m_SkeletonJsonString))
                 {
                     using (StringReader reader = new StringReader(m_SkeletonJsonString))
                     {
-                        skeletonData = new SkeletonJson().ReadSkeletonData(reader);
+                        skeletonData = new SkeletonJson(atlasArray).ReadSkeletonData(reader);
                     }
                 }
                 else

@@ -17,6 +17,9 @@ namespace Spine
         Stream input;
         bool v35;
 
+        // Region attachments are found in these atlases; this stand-in reads no attachments.
+        public SkeletonBinary(params Atlas[] atlasArray) { }
+
         public SkeletonData ReadSkeletonData(Stream input)
         {
             if (input == null) throw new ArgumentNullException("input", "input cannot be null.");

@@ -122,6 +122,9 @@ namespace Spine
     // Reads a skeleton's animations (names, and lengths from the last key time) from Spine's JSON export.
     public partial class SkeletonJson
     {
+        // Region attachments are found in these atlases; this stand-in reads no attachments.
+        public SkeletonJson(params Atlas[] atlasArray) { }
+
         public SkeletonData ReadSkeletonData(TextReader reader)
         {
             if (reader == null) throw new ArgumentNullException("reader", "reader cannot be null.");
