@@ -384,6 +384,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ADialogWhosePictureFailsToLoadStillTypesItsTextAndStopsWhenLost()
+        {
+            TestScene.Fresh();
+            AndroidJavaObject.SetAnswer("MsgGetMarkerIsLocked", false);
+            string book = WriteBookWithScene();
+            File.Delete(GameGlobal.appPath + GameGlobal.defaultResourcePath + book + "/P0/DialogReource/bubble/bubble.png");
+            Run("send Game LoadBookMarker {\"book_id\":\"" + book + "\"}");
+            Run("see 0");
+            Run("wait 18");
+            PlayerLoop.Run(45);
+            Text text = GameObject.Find("LoadModel").transform.parent.GetComponentInChildren<TwoDimensionPlayer>().GetComponentsInChildren<Text>(true).Single();
+            Assert.Equal("Hello", text.text);
+
+            Run("lose");
+            Run("wait 8");
+            Assert.Equal(string.Empty, text.text);
+        }
+
+        [Fact]
         public void ASpineFolderWithoutSkeletonDataLogsTheErrorAndBuildsNoCharacter()
         {
             TestScene.Fresh();

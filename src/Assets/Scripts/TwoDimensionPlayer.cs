@@ -153,11 +153,12 @@ namespace QuaneLor
             if (!string.IsNullOrEmpty(dialogTexWWW.error))
             {
                 Debug.LogError("Load Dialog Image Error: " + dialogTexWWW.error);
-                dialogTexWWW.Dispose();
-                yield break;
             }
-            Texture2D dialogTexture = dialogTexWWW.www.texture;
-            dialogImgObj.GetComponent<Image>().sprite = Sprite.Create(dialogTexture, new Rect(0, 0, dialogTexture.width, dialogTexture.height), Vector2.zero);
+            else
+            {
+                Texture2D dialogTexture = dialogTexWWW.www.texture;
+                dialogImgObj.GetComponent<Image>().sprite = Sprite.Create(dialogTexture, new Rect(0, 0, dialogTexture.width, dialogTexture.height), Vector2.zero);
+            }
             dialogData.SetDialogImgObj(dialogImgObj);
             dialogTexWWW.Dispose();
             if (!string.IsNullOrEmpty(dialogData.audioName))
@@ -167,10 +168,11 @@ namespace QuaneLor
                 if (!string.IsNullOrEmpty(dialogAudioWWW.error))
                 {
                     Debug.LogError("Load Dialog Audio Error : " + dialogAudioWWW.error);
-                    dialogAudioWWW.Dispose();
-                    yield break;
                 }
-                dialogData.SetAudioClip(dialogAudioWWW.www.audioClip);
+                else
+                {
+                    dialogData.SetAudioClip(dialogAudioWWW.www.audioClip);
+                }
                 dialogAudioWWW.Dispose();
             }
 
