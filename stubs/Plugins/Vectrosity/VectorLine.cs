@@ -1,5 +1,4 @@
 // Stand-in for Vectrosity's VectorLine: Vectrosity is a paid Unity plug-in that is not in the repository; a line here keeps its points, material and width, and drawing it makes (once) its line object in the scene; it puts nothing on a screen.
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace Vectrosity
@@ -10,7 +9,7 @@ namespace Vectrosity
     public partial class VectorLine
     {
         public string name;
-        public List<Vector3> points3;
+        public Vector3[] points3;
         public Material material;
         public float lineWidth;
         public LineType lineType;
@@ -21,7 +20,7 @@ namespace Vectrosity
         public VectorLine(string name, Vector3[] points, Material material, float width, LineType lineType, Joins joins)
         {
             this.name = name;
-            points3 = new List<Vector3>(points ?? new Vector3[0]);
+            points3 = points ?? new Vector3[0];
             this.material = material;
             lineWidth = width;
             this.lineType = lineType;

@@ -132,6 +132,10 @@ public class MainUIRoot : MonoBehaviour
 
     void DrawLine(Vector3[] postions,VectorLine vl)
     {
+        for (int i = 0; i < postions.Length && i < vl.points3.Length; i++)
+        {
+            vl.points3[i] = postions[i];
+        }
         vl.Draw3D();
     }
 
