@@ -209,16 +209,17 @@ public partial class UIImageManager : BaseMono
 
     public void ShowFrame(KeJian.Data.UIImageData_FrameAnim.UIImage[] uiImages)
     {
+        int offset = isVertical ? 0 : m_Images.Length / 2;
         for (int i = 0; i < uiImages.Length; i++)
         {
             if (uiImages[i].m_PosType == ImgPosType.Default)
             {
-                OnShowFrame(i, m_Images[i], uiImages[i].m_Images);
-                MoveImg(m_Images[i], m_TargetPos[i],  uiImages[i].m_LinkTrans);
+                OnShowFrame(i + offset, m_Images[i + offset], uiImages[i].m_Images);
+                MoveImg(m_Images[i + offset], m_TargetPos[i + offset],  uiImages[i].m_LinkTrans);
             }
             else
             {
-                int index = (int) uiImages[i].m_PosType;
+                int index = (int) uiImages[i].m_PosType + offset;
                 OnShowFrame(index, m_Images[index], uiImages[i].m_Images);
                 MoveImg(m_Images[index], m_TargetPos[index], uiImages[i].m_LinkTrans);
             }
@@ -256,16 +257,17 @@ public partial class UIImageManager : BaseMono
 
     public void HideFrame(KeJian.Data.UIImageData_FrameAnim.UIImage[] uiImages)
     {
+        int offset = isVertical ? 0 : m_Images.Length / 2;
         for (int i = 0; i < uiImages.Length; i++)
         {
             if (uiImages[i].m_PosType == ImgPosType.Default)
             {
-                StopCoroutine(m_Ienumerators_Frame[i]);
-                HideImg(m_Images[i], m_HidePos[i]);
+                StopCoroutine(m_Ienumerators_Frame[i + offset]);
+                HideImg(m_Images[i + offset], m_HidePos[i + offset]);
             }
             else
             {
-                int index = (int)uiImages[i].m_PosType;
+                int index = (int)uiImages[i].m_PosType + offset;
                 StopCoroutine(m_Ienumerators_Frame[index]);
                 HideImg(m_Images[index], m_HidePos[index]);
             }
