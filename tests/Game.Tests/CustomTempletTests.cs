@@ -143,6 +143,29 @@ namespace Game.Tests
             Assert.False(TestScene.HostWasAsked("MsgRemoveCWModelLoadingView"));
         }
 
+        // CT2: a template with no born effect (as Book()'s) still ends the actor's start: tracking runs again.
+        [Fact]
+        public void WithoutABornEffectTheActorsStartEndsAndTrackingRunsAgain()
+        {
+            TestScene.Fresh();
+            CustomTemplet.GameManager manager = Open(Book());
+            GameObject model = GameObject.CreatePrefab("Cat");
+            model.AddComponent<Animator>();
+            NetModel.Data.Data_Nml nml = ScriptableObject.CreateInstance<NetModel.Data.Data_Nml>();
+            typeof(NetModel.Data.Data_Nml).GetField("m_Prefab_Model", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(nml, model);
+            nml.animClipInfoDatas.Add(new NetModel.Data.BaseAnimClipInfoData("Idle"));
+            nml.animClipNum = 1;
+            manager.StartCoroutine(NetModel.Resource.ResourcesManager._Instance.LoadNetworkResources<CustomTemplet.CustomAvatar>(nml, manager.m_Actor));
+            PlayerLoop.Run(10);
+            typeof(CustomTemplet.GameManager).GetProperty("m_PreProcessorData").SetValue(manager, GloBalScript.PreProcessData.GetPreProcessData());
+            Globals.TrackMgr.RunFrameTrack = false;
+
+            manager.StartCoroutine((System.Collections.IEnumerator)typeof(CustomTemplet.GameManager).GetMethod("InitActor_New", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(manager, null));
+            PlayerLoop.Run(5);
+
+            Assert.True(Globals.TrackMgr.RunFrameTrack);
+        }
+
         [Fact]
         public void TappingAHotspotOpensItsWebPageAndVideoInTheHostAndShowsItsPicture()
         {

@@ -118,6 +118,12 @@ namespace CustomTemplet
 						ReplaceWordTags ();
 					}
 				}
+			if (nmlBundle == null)
+			{
+				nmlDataWWW.Dispose();
+				Debug.Log("Load Data_Nml Error: bundle not created");
+				yield break;
+			}
 
 			nmlDataWWW.Dispose();
 			nmlBundle.Unload(false);
@@ -152,7 +158,7 @@ namespace CustomTemplet
 				if(m_CustomData.wordTagDic.ContainsKey(key))
 				{
 					List<string> replaceTag = m_CustomData.wordTagDic[key];
-					for(int j = 0; j < animClipInfo.wordTags.Count; j++)
+					for(int j = 0; j < animClipInfo.wordTags.Count && j < replaceTag.Count; j++)
 					{
 						WordTag wordTag = animClipInfo.wordTags[j];
 						wordTag.textString = string.IsNullOrEmpty(replaceTag[j]) ? wordTag.textString : replaceTag[j];
@@ -189,6 +195,12 @@ namespace CustomTemplet
 					nmlBundle = abcr.assetBundle;
 					m_Data_Nml = nmlBundle.mainAsset as Data_Nml;
 			}}
+			if (nmlBundle == null)
+			{
+				nmlDataWWW.Dispose();
+				Debug.Log("Load Data_Nml Error: bundle not created");
+				yield break;
+			}
 			
 			nmlDataWWW.Dispose();
 			nmlBundle.Unload(false); 
@@ -328,6 +340,12 @@ namespace CustomTemplet
 				}
 			}
 
+			if (clip == null)
+			{
+				Debug.LogError("Load Audio Clip of Interaction is Error: unsupported type " + interaction.clipName);
+				www.Dispose();
+				yield break;
+			}
 			Debug.Log("=interaction.clipName="+interaction.clipName);
 			clip.name = interaction.clipName;
 			Debug.Log("=clip.length="+clip.length);
@@ -419,6 +437,13 @@ namespace CustomTemplet
 		
 			Debug.Log ("==InitActor_New==1=" + actorParent.transform.eulerAngles + "==" + actorParent.transform.position + "==" + m_Actor.transform.localEulerAngles + "==" + Camera.main.transform.position);
 			yield return 1;
+
+			if (m_PreProcessorData.bornEffData.GetBornEffect() == null)
+			{
+				m_Actor.BackToIdle_Custom(false);
+				Globals.TrackMgr.RunFrameTrack = true;
+				yield break;
+			}
 
 			GameObject effInstance = (GameObject)Instantiate (m_PreProcessorData.bornEffData.GetBornEffect().m_EffectObj, 
 				actorParent.transform.position,
