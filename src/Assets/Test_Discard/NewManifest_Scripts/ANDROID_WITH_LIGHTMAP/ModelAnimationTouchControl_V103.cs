@@ -205,6 +205,11 @@ public class ModelAnimationTouchControl_V103 : MonoBehaviour
             objPathAnimation.ani.Stop(objPathAnimation.name);
         }
 
+        if (animationsCount != 2)
+        {
+            isAddIndex = true;
+        }
+
         int i;
         if (isAddIndex)
         {
