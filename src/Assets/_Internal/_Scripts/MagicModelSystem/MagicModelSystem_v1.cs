@@ -589,7 +589,7 @@ public class MagicModelSystem_v1 : MonoBehaviour
 		}
 		
 		//如果動物不是車且狀態為事件中且教學音檔已播完
-		if(AnimalSystem_v1.IsCar == false && MyEventState.Equals(EventState_v1.EventState_v1) && AnimationSystem_v1.TeachAudio.isPlaying == false)
+		if(AnimalSystem_v1.IsCar == false && MyEventState.Equals(EventState_v1.EventState_v1) && (AnimationSystem_v1.TeachAudio == null || AnimationSystem_v1.TeachAudio.isPlaying == false))
 		{
 			EventEnd();
 		}
