@@ -33,7 +33,7 @@ namespace Common
                 if (m_ContainCHS)
                 {
                     string ext = temp.Substring(temp.LastIndexOf('.') + 1);
-                    string filename = ext + "-" + System.DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss") + "." + ext;
+                    string filename = ext + "-" + System.DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss") + "-" + Guid.NewGuid().ToString("N") + "." + ext;
                     m_TargetPath = Application.persistentDataPath + "/" + filename;
                     File.Copy(temp, m_TargetPath);
                     m_TargetPath = "file:///" + m_TargetPath;

@@ -146,7 +146,7 @@ namespace TaltaVel
                 if (m_ContainCHS)
                 {
                     string file = localPath.Substring(localPath.LastIndexOf('.') + 1);
-                    string testname = file + "-" + System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + "."
+                    string testname = file + "-" + System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + "-" + System.Guid.NewGuid().ToString("N") + "."
                         + file;
                     m_TargetPath = Application.persistentDataPath + "/" + testname;
                     File.Copy(localPath, m_TargetPath);
