@@ -85,6 +85,11 @@ public class WordTagDragControl : MonoBehaviour, IPointerUpHandler, IDragHandler
                 m_GameParent.SetActive(true);
                 foreach (Transform tran in m_GameParent.transform)
                 {
+                    if (hadWord.Count == 0)
+                    {
+                        tran.gameObject.SetActive(false);
+                        continue;
+                    }
                     tran.gameObject.SetActive(true);
                     int rd = (Random.Range(0, hadWord.Count * 100) / 100);
                     tran.GetComponent<CanvasGroup>().blocksRaycasts = true;
