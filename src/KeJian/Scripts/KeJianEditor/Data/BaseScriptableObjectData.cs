@@ -283,7 +283,7 @@ namespace KeJian.Data
 
             CamAnglePosValue anglaPos = CamAnglePosValue.Convert(allValues[0]);
 
-            string[] actorViews = allValues[1].Split('\t');
+            string[] actorViews = allValues[1].Split(new[] { '\t' }, System.StringSplitOptions.RemoveEmptyEntries);
 
             ViewPointData[] viewdatas = new ViewPointData[actorViews.Length];
 
