@@ -41,6 +41,7 @@ public class SecuritySystem_v1 : MonoBehaviour {
 
 	public SecurityModelUI[] ChooseUIs;
 	private bool isCanHideSightUI = true;
+	private HashSet<SecurityModelUI> openingColliderUIs = new HashSet<SecurityModelUI> ();
 
 	void Start () {
 		MainCamera = GameObject.Find ("Main Camera").transform;
@@ -383,7 +384,7 @@ public class SecuritySystem_v1 : MonoBehaviour {
 		}
 			
 		if (tempSecurityModelUI.MeshRenderer.transform.GetComponent<MeshCollider>()) {
-			if (!tempSecurityModelUI.MeshRenderer.transform.GetComponent<MeshCollider>().isTrigger) {
+			if (!tempSecurityModelUI.MeshRenderer.transform.GetComponent<MeshCollider>().isTrigger && openingColliderUIs.Add (tempSecurityModelUI)) {
 				StartCoroutine (setMeshCollider (tempSecurityModelUI));
 			}
 		}
@@ -398,10 +399,13 @@ public class SecuritySystem_v1 : MonoBehaviour {
 	IEnumerator setMeshCollider (SecurityModelUI tempSecurityModelUI)
 	{		
 		yield return new WaitForSeconds (tempSecurityModelUI.OpenColliderTime);
-		tempSecurityModelUI.MeshRenderer.transform.GetComponent<MeshCollider> ().enabled = true;
+		if (openingColliderUIs.Contains (tempSecurityModelUI)) {
+			tempSecurityModelUI.MeshRenderer.transform.GetComponent<MeshCollider> ().enabled = true;
+		}
 	}
 
 	public void DoGradientDownPlaneUI(SecurityModelUI tempSecurityModelUI){
+		openingColliderUIs.Remove (tempSecurityModelUI);
 		if (tempSecurityModelUI.MeshRenderer.transform.GetComponent<MeshCollider>()) {
 			if (!tempSecurityModelUI.MeshRenderer.transform.GetComponent<MeshCollider>().isTrigger) {
 				tempSecurityModelUI.MeshRenderer.transform.GetComponent<MeshCollider>().enabled = false;
@@ -421,6 +425,7 @@ public class SecuritySystem_v1 : MonoBehaviour {
 			MainCamera.GetComponent<MagicGlassRayDetection> ().AllUIAlphaDown ();
 		}
 
+		openingColliderUIs.Remove (tempSecurityModelUI);
 		if (tempSecurityModelUI.MeshRenderer.transform.GetComponent<MeshCollider>()) {
 			if (!tempSecurityModelUI.MeshRenderer.transform.GetComponent<MeshCollider>().isTrigger) {
 				tempSecurityModelUI.MeshRenderer.transform.GetComponent<MeshCollider>().enabled = false;
