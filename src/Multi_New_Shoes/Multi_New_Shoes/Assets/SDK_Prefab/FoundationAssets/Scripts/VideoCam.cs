@@ -324,7 +324,7 @@ public class VideoCam : MonoBehaviour
                             {
                                 if (GameGlobal.m_gamecontrol.dreamBookMode.Equals(DreamBookModes.ClassScheduleMode))
                                 {
-                                    GameGlobal.m_classschedulecontrol.ShowAimAtUI(1, recognitionIDTemp);
+                                    GameGlobal.m_classschedulecontrol.ShowAimAtUI(0, recognitionIDTemp);
                                 }
                                 else
                                 {
