@@ -52,6 +52,8 @@ public class YaoyiyaoScript : MonoBehaviour {
 					
 					temphit = hit.transform;
 
+					HasClick = false;
+
 					tempMarkerPosition = this.TrackerManager.MarkerPosition;
 				}else{
 					GetSameAim = true;
