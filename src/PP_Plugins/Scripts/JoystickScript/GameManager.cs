@@ -147,9 +147,11 @@ namespace JoystickTemplet
 
 			actor.transform.localScale = Vector3.one;
 			Animation anim_Actor = actor.gameObject.GetComponent<Animation>(); 
+			bool addedAnim = false;
 			if(!anim_Actor)
 			{
 				anim_Actor = actor.gameObject.AddComponent<Animation>(); 
+				addedAnim = true;
 			}
 			AnimationClip bornEffAnim = PreProcessData.GetPreProcessData().bornEffData.GetBornEffect().m_ActorAnim;
 			anim_Actor.AddClip(bornEffAnim,bornEffAnim.name);
@@ -167,7 +169,10 @@ namespace JoystickTemplet
 
 			float bornTime = PreProcessData.GetPreProcessData().bornEffData.GetBornEffect().bornTime;
 			yield return new WaitForSeconds(Mathf.Clamp(bornTime - animTime,0,float.PositiveInfinity));
-			Destroy(anim_Actor);
+			if (addedAnim)
+			{
+				Destroy(anim_Actor);
+			}
 			Destroy (effInstance);
 		}
 
