@@ -21,7 +21,7 @@ public class Singleton<T>:MonoBehaviour where T : MonoBehaviour{
 		DontDestroyOnLoad(this.gameObject);
 		if (null == s_Instance){
 			s_Instance = this as T;
-		}else {
+		}else if (s_Instance != this) {
 			Destroy(this.gameObject);
 		}
 	}
