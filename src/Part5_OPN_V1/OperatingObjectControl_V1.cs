@@ -227,6 +227,16 @@ public class OperatingObjectControl_V1 : MonoBehaviour
         ae.functionName = (ooe.eventName).ToString();
         ae.objectReferenceParameter = (GameObject)m_OperatingObjectContent;
         ae.time = ooe.eventTime;
+        AnimationEvent[] events = ooe.animationClip.events;
+        for (int i = 0; i < events.Length; i++)
+        {
+            if (events[i].functionName == ae.functionName && events[i].time == ae.time)
+            {
+                events[i] = ae;
+                ooe.animationClip.events = events;
+                return;
+            }
+        }
         ooe.animationClip.AddEvent(ae);
     }
 

@@ -278,6 +278,16 @@ public class OperatingObjectControl : MonoBehaviour
         evt.functionName = ooe.eventName.ToString();
         evt.objectReferenceParameter = m_OperatingObjectContent;
         evt.time = ooe.eventTime;
+        AnimationEvent[] events = ooe.animationClip.events;
+        for (int i = 0; i < events.Length; i++)
+        {
+            if (events[i].functionName == evt.functionName && events[i].time == evt.time)
+            {
+                events[i] = evt;
+                ooe.animationClip.events = events;
+                return;
+            }
+        }
         ooe.animationClip.AddEvent(evt); //将事件添加到动画的任意秒数上
     }
 
