@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using KeJian.Effect;
 
@@ -371,9 +372,9 @@ namespace KeJian.Data
             string[] allValues = dataString.Split('/');
 
             Vector3 camangle = ToV3(allValues[0]);
-            float camdis = float.Parse(allValues[1]);
+            float camdis = float.Parse(allValues[1], CultureInfo.InvariantCulture);
             Vector3 modelpos = ToV3(allValues[2]);
-            float movetime = float.Parse(allValues[3]);
+            float movetime = float.Parse(allValues[3], CultureInfo.InvariantCulture);
             ViewPointData data = new ViewPointData(camangle, camdis, modelpos, movetime);
             return data;
         }
@@ -383,9 +384,9 @@ namespace KeJian.Data
             value = value.Remove(0, 1);
             value = value.Remove(value.Length - 1, 1);
             string[] values = value.Split(',');
-            float x = float.Parse(values[0]);
-            float y = float.Parse(values[1]);
-            float z = float.Parse(values[2]);
+            float x = float.Parse(values[0], CultureInfo.InvariantCulture);
+            float y = float.Parse(values[1], CultureInfo.InvariantCulture);
+            float z = float.Parse(values[2], CultureInfo.InvariantCulture);
 
             Vector3 v3 = new Vector3(x, y, z);
             return v3;
@@ -467,7 +468,7 @@ namespace KeJian.Data
             {
                 string[] tempArray = stringValue.Split('/');
 
-                return new FloatRange(float.Parse(tempArray[0]), float.Parse(tempArray[1]));
+                return new FloatRange(float.Parse(tempArray[0], CultureInfo.InvariantCulture), float.Parse(tempArray[1], CultureInfo.InvariantCulture));
             }
         }
     }

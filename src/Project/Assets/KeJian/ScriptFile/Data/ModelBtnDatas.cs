@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using KeJian.Effect;
 using System;
+using System.Globalization;
 
 namespace KeJian.Data
 {
@@ -103,7 +104,7 @@ namespace KeJian.Data
                 posData = posData.Remove(posData.Length - 1, 1);
                 string[] posDataArr = posData.Split(',');
                 // 弹出按钮位置
-                Vector3 btnLocalPos = new Vector3(float.Parse(posDataArr[0]), float.Parse(posDataArr[1]), float.Parse(posDataArr[2]));
+                Vector3 btnLocalPos = new Vector3(float.Parse(posDataArr[0], CultureInfo.InvariantCulture), float.Parse(posDataArr[1], CultureInfo.InvariantCulture), float.Parse(posDataArr[2], CultureInfo.InvariantCulture));
                 Vector3 btnLocalScale = Vector3.one * 0.3f;
                 
                 if (posDatas.Length == 2)
@@ -113,7 +114,7 @@ namespace KeJian.Data
                     btnScaleData = btnScaleData.Remove(btnScaleData.Length - 1, 1);
                     string[] btnScaleDataArr = btnScaleData.Split(',');
 
-                    btnLocalScale = new Vector3(float.Parse(btnScaleDataArr[0]), float.Parse(btnScaleDataArr[1]), float.Parse(btnScaleDataArr[2]));
+                    btnLocalScale = new Vector3(float.Parse(btnScaleDataArr[0], CultureInfo.InvariantCulture), float.Parse(btnScaleDataArr[1], CultureInfo.InvariantCulture), float.Parse(btnScaleDataArr[2], CultureInfo.InvariantCulture));
                 }
 
                 // 判断是否单项按钮
