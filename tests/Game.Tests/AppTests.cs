@@ -266,6 +266,17 @@ namespace Game.Tests
             Assert.Equal(10, GameGlobal.faceUI.layer);
         }
 
+        // A14: the host's mute mode silences the app, and leaving it brings the sound back.
+        [Fact]
+        public void TheHostsMuteModeSilencesTheAppUntilItIsLeft()
+        {
+            Start();
+            Program.Execute("send Game MsgIsMuteMode 1");
+            Assert.Equal(0f, AudioListener.volume);
+            Program.Execute("send Game MsgIsMuteMode 0");
+            Assert.Equal(1f, AudioListener.volume);
+        }
+
         // A16: a model with ground: the host is told so (to show its ground button); its message hides the ground, then shows it again.
         [Fact]
         public void TheHostsGroundButtonHidesAndShowsTheModelsGround()

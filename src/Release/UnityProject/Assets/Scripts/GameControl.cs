@@ -4129,6 +4129,7 @@ public class GameControl : MonoBehaviour
         {
             isMuteMode = false;
             Debug.Log("==MsgIsMuteMode==false");
+            AudioListener.volume = 1;
         }
         else if (str.Equals("1"))
         {
