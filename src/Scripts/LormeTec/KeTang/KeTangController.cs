@@ -425,8 +425,10 @@ namespace LormeTec
         public void PauseBiaoZhu()
         {
             GameManager._Instance.ToggleBiaoZhu(false);
-            m_BiaoZhuIsOn = m_Toggle_BiaoZhu.isOn;
+            bool biaoZhuIsOn = m_Toggle_BiaoZhu.isOn;
+            m_BiaoZhuAvalible = m_Toggle_BiaoZhu.interactable;
             m_Toggle_BiaoZhu.isOn = false;
+            m_BiaoZhuIsOn = biaoZhuIsOn;
             m_Toggle_BiaoZhu.targetGraphic.color = Color.white;
             m_Toggle_BiaoZhu.interactable = false;
         }
