@@ -199,7 +199,7 @@ public class MagicModelSystem : MonoBehaviour
         {
             if (MyEventState.Equals(EventState.EventState))
             {
-                if (!AnimationSystem.TeachAudio.isPlaying)
+                if (AnimationSystem.TeachAudio == null || !AnimationSystem.TeachAudio.isPlaying)
                 {
                     EventEnd();
                 }
@@ -317,6 +317,10 @@ public class MagicModelSystem : MonoBehaviour
         if (PathSystem.IsAlwaysRun)
         {
             PathSystem.Path.Play();
+            if (MyMoveingState.Equals(MoveingState.Pauseing))
+            {
+                MyMoveingState = MoveingState.Moveing;
+            }
         }
 
         #region 非车点击生物回车
@@ -479,6 +483,10 @@ public class MagicModelSystem : MonoBehaviour
             GetCurrentPlayingAnimationClip(AnimationSystem.Model.gameObject) == AnimationSystem.EventAniName)
         {
             PathSystem.Path.Pause();
+            if (MyMoveingState.Equals(MoveingState.Moveing))
+            {
+                MyMoveingState = MoveingState.Pauseing;
+            }
             PlayIdleAni();
         }
         /*由idle动画进入时要跳转到loop动画**/
@@ -486,6 +494,10 @@ public class MagicModelSystem : MonoBehaviour
             GetCurrentPlayingAnimationClip(AnimationSystem.Model.gameObject) == AnimationSystem.IdelAniName)
         {
             PathSystem.Path.Pause();
+            if (MyMoveingState.Equals(MoveingState.Moveing))
+            {
+                MyMoveingState = MoveingState.Pauseing;
+            }
             AnimationSystem.Model.CrossFade("Idle");
         }
 

@@ -737,6 +737,10 @@ public class MagicModelSystem_v1 : MonoBehaviour
 		if(PathSystem_v1.IsAlwaysRun == true)
 		{
 			PathSystem_v1.Path.Play();
+			if(MyMoveingState.Equals(MoveingState_v1.Pauseing))
+			{
+				MyMoveingState = MoveingState_v1.Moveing;
+			}
 		}
 		
 		//非車物件時開始返回
@@ -979,6 +983,10 @@ public class MagicModelSystem_v1 : MonoBehaviour
 		if(PathSystem_v1.IsAlwaysRun == true && GetCurrentPlayingAnimationClip(AnimationSystem_v1.Model.gameObject) == AnimationSystem_v1.EventAniName)
 		{
 			PathSystem_v1.Path.Pause();
+			if(MyMoveingState.Equals(MoveingState_v1.Moveing))
+			{
+				MyMoveingState = MoveingState_v1.Pauseing;
+			}
 
 			PlayIdleAni();
 		}
@@ -987,6 +995,10 @@ public class MagicModelSystem_v1 : MonoBehaviour
 		if(PathSystem_v1.IsAlwaysRun == true && GetCurrentPlayingAnimationClip(AnimationSystem_v1.Model.gameObject) == AnimationSystem_v1.IdelAniName)
 		{
 			PathSystem_v1.Path.Pause();
+			if(MyMoveingState.Equals(MoveingState_v1.Moveing))
+			{
+				MyMoveingState = MoveingState_v1.Pauseing;
+			}
 			
 			AnimationSystem_v1.Model.CrossFade("Idle");
 		}
@@ -1080,6 +1092,10 @@ public class MagicModelSystem_v1 : MonoBehaviour
 		if(PathSystem_v1.IsAlwaysRun == true && GetCurrentPlayingAnimationClip(AnimationSystem_v1.Model.gameObject) == AnimationSystem_v1.EventAniName)
 		{
 			PathSystem_v1.Path.Pause();
+			if(MyMoveingState.Equals(MoveingState_v1.Moveing))
+			{
+				MyMoveingState = MoveingState_v1.Pauseing;
+			}
 			
 			PlayIdleAni();
 		}
@@ -1088,6 +1104,10 @@ public class MagicModelSystem_v1 : MonoBehaviour
 		if(PathSystem_v1.IsAlwaysRun == true && GetCurrentPlayingAnimationClip(AnimationSystem_v1.Model.gameObject) == AnimationSystem_v1.IdelAniName)
 		{
 			PathSystem_v1.Path.Pause();
+			if(MyMoveingState.Equals(MoveingState_v1.Moveing))
+			{
+				MyMoveingState = MoveingState_v1.Pauseing;
+			}
 			
 			AnimationSystem_v1.Model.CrossFade("Idle");
 		}
