@@ -155,6 +155,8 @@ public class ModelAnimationTouchSetting : MonoBehaviour {
                 processAnimationIndex = 0;
             }
 
+        } else if (enablePathAnimation) {
+            PlayPathAnimation();
         }
 
 

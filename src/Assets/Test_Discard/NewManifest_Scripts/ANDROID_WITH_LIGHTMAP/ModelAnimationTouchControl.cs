@@ -198,6 +198,10 @@ public class ModelAnimationTouchControl : MonoBehaviour
                 processAnimationIndex = 0;
             }
         }
+        else if (enablePathAnimation)
+        {
+            PlayPathAnimation();
+        }
 
     }
 

@@ -262,6 +262,10 @@ public class ModelAnimationTouchControl_V103 : MonoBehaviour
                 }
             }
         }
+        else if (enablePathAnimation)
+        {
+            PlayPathAnimation();
+        }
 
     }
 
