@@ -25,6 +25,7 @@ namespace LormeTec
         }
         public void PlayStop(bool isPlaying)
         {
+            m_IsPlaying = isPlaying;
             if (isPlaying)
             {
                 m_AudioSource.Play();
