@@ -189,7 +189,7 @@ public class NormalGameController_v201 : MonoBehaviour
                 {
                     foreach (GameObject g in base.GetComponent<NormalDargController>().HasDragObj)
                     {
-                        g.GetComponent<PlayFlash>().stop();
+                        g.GetComponentInChildren<PlayFlash>().stop();
                     }
                 }
                 else
@@ -452,6 +452,7 @@ public class NormalGameController_v201 : MonoBehaviour
     {
         this.PyObj.GetComponent<AudioSource>().clip = operation.PeiYin;
         this.PyObj.GetComponent<AudioSource>().Play();
+        base.StartCoroutine(this.DoNextOperation(operation));
         yield return null;
     }
 
@@ -459,12 +460,14 @@ public class NormalGameController_v201 : MonoBehaviour
     {
         this.YxObj.GetComponent<AudioSource>().clip = operation.YinXiao;
         this.YxObj.GetComponent<AudioSource>().Play();
+        base.StartCoroutine(this.DoNextOperation(operation));
         yield return null;
     }
 
     public IEnumerator Clearpint(NormalGameController_v201.OneOperation operation)
     {
         base.GetComponent<NormalPaintingController_v201>().Clear();
+        base.StartCoroutine(this.DoNextOperation(operation));
         yield return null;
     }
 
