@@ -39,7 +39,7 @@ namespace DreamBookStart
             loadingText.transform.SetParent(Camera.main.transform, false);
             loadingText.transform.localPosition = new Vector3(0f, 0f, 1f);
             loadingText.AddComponent<TextMesh>().text = "Loading...";
-            loadingText.AddComponent<MeshRenderer>().enabled = false;
+            loadingText.GetComponent<MeshRenderer>().enabled = false;
             loadingText.AddComponent<LoadingText>();
         }
     }

@@ -14,6 +14,7 @@ namespace UnityEngine
         public static LightmapData[] lightmaps { get { return s_Lightmaps; } set { s_Lightmaps = value ?? new LightmapData[0]; } }
     }
 
+    [RequireComponent(typeof(MeshRenderer))]
     public sealed partial class TextMesh : Component
     {
         public string text { get; set; } = string.Empty;
