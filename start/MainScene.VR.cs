@@ -255,7 +255,7 @@ namespace DreamBookStart
                 for (int c = 0; c < columns; c++)
                 {
                     int a = r * (columns + 1) + c, b = a + columns + 1;
-                    triangles.AddRange(new[] { a, a + 1, b, b, a + 1, b + 1 });
+                    triangles.AddRange(new[] { a, b, a + 1, b, b + 1, a + 1 });
                 }
             Mesh mesh = new Mesh();
             mesh.name = "PanoSphere";
