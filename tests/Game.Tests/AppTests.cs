@@ -88,7 +88,7 @@ namespace Game.Tests
 
         static T Find<T>(GameObject model, string path) where T : Component { return model.transform.Find(path).GetComponent<T>(); }
 
-        // A6: the parrot's tapped wing opens its touch-event group (MHS_TOUCHEVENT): it flaps, feathers fly, it glows and
+        // The parrot's tapped wing opens its touch-event group (MHS_TOUCHEVENT): it flaps, feathers fly, it glows and
         // chirps, and the host is told the touch event; the tail's smoke stays off.
         [Fact]
         public void TappingAModelPartPlaysItsAnimationEffectsAndSoundAndTellsTheHost()
@@ -103,7 +103,7 @@ namespace Game.Tests
             Assert.Contains("[host] MsgModelColliderTouchEvent(\"T1\", \"Collider_Wing\")", TestScene.HostCalls);
         }
 
-        // A6: the dragon's tapped head roars (ModelAnimationTouchSetting_V103); the roar's events open the fire group
+        // The dragon's tapped head roars (ModelAnimationTouchSetting_V103); the roar's events open the fire group
         // (AnimationEventWL_V103: the fire flickers, the lava scrolls, the lights dim), then switch to the sparks.
         [Fact]
         public void AModelsAnimationEventsSwitchItsEffectGroups()
@@ -126,7 +126,7 @@ namespace Game.Tests
             Assert.Equal(1f, Find<Light>(dragon, "Lights/Lamp").intensity, 3);
         }
 
-        // A3/A8: the parrot, set to lock when its page is lost, stays in front of the camera, and is back on the page when it returns.
+        // The parrot, set to lock when its page is lost, stays in front of the camera, and is back on the page when it returns.
         [Fact]
         public void APlainBooksModelStaysWhenItsPageIsLostAndReturns()
         {
@@ -141,7 +141,7 @@ namespace Game.Tests
             Assert.Equal("LoadModel", model.transform.parent.name);
         }
 
-        // A7: one finger turns the model, two fingers pinched apart make it bigger, pinched together smaller but not below half.
+        // One finger turns the model, two fingers pinched apart make it bigger, pinched together smaller but not below half.
         [Fact]
         public void DraggingTurnsTheModelAndPinchingScalesItWithinItsLimits()
         {
@@ -161,7 +161,7 @@ namespace Game.Tests
             Assert.InRange(model.localScale.x, 0.5f, 0.99f);
         }
 
-        // A7: a 4D item (the phone held up): two fingers moved together carry the model; off the screen's left
+        // A 4D item (the phone held up): two fingers moved together carry the model; off the screen's left
         // edge, the left arrow points to it.
         [Fact]
         public void TwoFingersMoveTheModelAndAnArrowPointsToItOffScreen()
@@ -197,7 +197,7 @@ namespace Game.Tests
             return model;
         }
 
-        // A9/A8: a 4D item from the host stands in front of the camera where its settings put it, and stays there
+        // A 4D item from the host stands in front of the camera where its settings put it, and stays there
         // in space when the camera turns away; the host's reset button is on.
         [Fact]
         public void AFourDItemStandsInFrontOfTheCameraAndStaysInSpace()
@@ -215,7 +215,7 @@ namespace Game.Tests
             Assert.Equal(where, model.position);
         }
 
-        // A9: the host opens an item of its resource store with no book open: it stands before the camera, and no book's config is looked for.
+        // The host opens an item of its resource store with no book open: it stands before the camera, and no book's config is looked for.
         [Fact]
         public void AStoreItemOpensWithNoBookAndNoError()
         {
@@ -227,7 +227,7 @@ namespace Game.Tests
             Assert.DoesNotContain(TestScene.Logs, l => l.Contains("VXMLParse"));
         }
 
-        // A9: the garden's photo frame is taken off the model (ImageFrame); a tap on its ground sends the walker there
+        // The garden's photo frame is taken off the model (ImageFrame); a tap on its ground sends the walker there
         // walking (ObjGoToRayPoint_v1); its coins, each tapped, are collected (CollectPoint).
         [Fact]
         public void AFourDItemsFrameRayPointAndCollectedPointsAnswer()
@@ -252,7 +252,7 @@ namespace Game.Tests
             Assert.True(coins.m_IsSuccessCollect);
         }
 
-        // A11: a 4D item with viewpoints inside it, on a phone with a gyroscope: the host is told how many, to show its
+        // A 4D item with viewpoints inside it, on a phone with a gyroscope: the host is told how many, to show its
         // multi-view buttons; its message moves the camera to the first, hiding what that view leaves out.
         [Fact]
         public void AModelsViewpointsMoveTheCamera()
@@ -266,7 +266,7 @@ namespace Game.Tests
             Assert.Equal(10, GameGlobal.faceUI.layer);
         }
 
-        // A14: the host's mute mode silences the app, and leaving it brings the sound back.
+        // The host's mute mode silences the app, and leaving it brings the sound back.
         [Fact]
         public void TheHostsMuteModeSilencesTheAppUntilItIsLeft()
         {
@@ -277,7 +277,7 @@ namespace Game.Tests
             Assert.Equal(1f, AudioListener.volume);
         }
 
-        // A16: a model with ground: the host is told so (to show its ground button); its message hides the ground, then shows it again.
+        // A model with ground: the host is told so (to show its ground button); its message hides the ground, then shows it again.
         [Fact]
         public void TheHostsGroundButtonHidesAndShowsTheModelsGround()
         {
@@ -289,7 +289,7 @@ namespace Game.Tests
             Assert.True(ground.activeSelf);
         }
 
-        // A18: on a phone in English, the hints and the stars show their English pictures.
+        // On a phone in English, the hints and the stars show their English pictures.
         [Fact]
         public void AnEnglishPhoneGetsTheEnglishPictures()
         {

@@ -102,7 +102,7 @@ namespace Game.Tests
         static int Asked(string method) { return TestScene.HostCalls.Count(c => c.Contains(method + "(")); }
         static Renderer Pin { get { return GameObject.Find("AimATUI").GetComponent<Renderer>(); } }
 
-        // B1/B2: the first page is free; a later page of a book that is not activated stops tracking, hides the page model
+        // The first page is free; a later page of a book that is not activated stops tracking, hides the page model
         // and asks for the activation screen.
         [Theory]
         [InlineData("PuzzleMode")]
@@ -122,7 +122,7 @@ namespace Game.Tests
             Assert.Equal(Vector3.zero, GameObject.Find("LoadModel").transform.localScale);
         }
 
-        // B1/B2: the first page, wider than the camera picture, sticks out of the frame the game wants; held farther
+        // The first page, wider than the camera picture, sticks out of the frame the game wants; held farther
         // away, wholly inside the 640x480 picture, it is taken behind the host's training view (a puzzle page is
         // photographed as a new marker: the white page through), and the page's model stands on the page, where its floor
         // was; its tapped door spins, and the spin's event rings the bell.
@@ -154,7 +154,7 @@ namespace Game.Tests
             Assert.True(maze.Find("Bell").GetComponent<AudioSource>().isPlaying);
         }
 
-        // B2: a second card of an activated TaoBao book, shown while the first card's model stands, loads its own model.
+        // A second card of an activated TaoBao book, shown while the first card's model stands, loads its own model.
         [Fact]
         public void ASecondTaoBaoCardShownWhileTheFirstCardsModelStandsLoadsItsModel()
         {
@@ -166,7 +166,7 @@ namespace Game.Tests
             Assert.DoesNotContain(TestScene.Logs, l => l.Contains("Exception"));
         }
 
-        // B3: a colouring page held fully in view is photographed: the page texture for the model and the new marker are
+        // A colouring page held fully in view is photographed: the page texture for the model and the new marker are
         // written, the host is told it is a wire-frame page, and the page's model is loaded.
         [Fact]
         public void AColouringPageInViewIsPhotographedForItsModel()
@@ -196,7 +196,7 @@ namespace Game.Tests
             return new Vector2(t.width, t.height);
         }
 
-        // B3: the colouring page's model, once the page (a JPEG) is photographed, wears the page's picture (its body, and its
+        // The colouring page's model, once the page (a JPEG) is photographed, wears the page's picture (its body, and its
         // head but for the eyes), coloured as the page is, as is modelTexture.jpg, and a tap on its collider plays its dance.
         [Fact]
         public void TheColouredModelWearsThePictureAndATapPlaysIt()
@@ -231,7 +231,7 @@ namespace Game.Tests
             Assert.False(dance.isPlaying);
         }
 
-        // B4/B10: an encyclopedia page recognised for long enough: recognition stops, the cognition-card pin shows its
+        // An encyclopedia page recognised for long enough: recognition stops, the cognition-card pin shows its
         // picture 2 (also in the uGUI twin), the host is told the page and the camera picture is hidden; then the page's model shows.
         [Fact]
         public void AnEncyclopediaPageRecognisedShowsThePinAndTellsTheHost()
@@ -257,7 +257,7 @@ namespace Game.Tests
             Assert.Same(ModelOperate.Instance.modelGameObject, GameGlobal.m_baikebookcontrol.getModel);
         }
 
-        // B4: the encyclopedia page's model is locked before the camera where
+        // The encyclopedia page's model is locked before the camera where
         // its LockModelState puts it, the page being lost while it loads.
         [Fact]
         public void AnEncyclopediaModelLocksBeforeTheCameraWhenLost()
@@ -272,7 +272,7 @@ namespace Game.Tests
             Assert.Equal(Vector3.one * 0.5f, lion.localScale);
         }
 
-        // B4/B8: a recognised page without a model lost once scanning is on again: the pin goes back to picture 0, and five seconds later
+        // A recognised page without a model lost once scanning is on again: the pin goes back to picture 0, and five seconds later
         // the hint overlay plays instead, from the other prompt's pictures when the book asks for them.
         [Fact]
         public void AnEncyclopediaPageLostShowsTheHintOverlayFiveSecondsLater()
@@ -297,7 +297,7 @@ namespace Game.Tests
             Assert.False(Pin.enabled);
         }
 
-        // B5: a class-schedule card on a locked book: the host is asked once, no model is picked, the pin shows picture 0.
+        // A class-schedule card on a locked book: the host is asked once, no model is picked, the pin shows picture 0.
         [Fact]
         public void AClassScheduleCardOfALockedBookShowsNoModel()
         {
@@ -310,7 +310,7 @@ namespace Game.Tests
             Assert.Same(RenZhiKaAimAtControl.instance.aimAtUITexs[0], Pin.material.mainTexture);
         }
 
-        // B5: on an unlocked book the host picks the card's model, which shows; the unlock question is asked again only after the host's
+        // On an unlocked book the host picks the card's model, which shows; the unlock question is asked again only after the host's
         // unlock call-back (two seconds later); choosing a card moves the progress bar.
         [Fact]
         public void AClassScheduleCardPicksARandomModelAndMovesTheProgressBar()
@@ -338,7 +338,7 @@ namespace Game.Tests
             Assert.True(bar.fillAmount > 0f);
         }
 
-        // B5: the class-schedule card's model brings its stars to collect;
+        // The class-schedule card's model brings its stars to collect;
         // each tapped is collected, and all collected open the host's quiz.
         [Fact]
         public void CollectingAClassScheduleModelsStarsOpensTheQuiz()
@@ -356,7 +356,7 @@ namespace Game.Tests
             Assert.True(TestScene.HostWasAsked("MsgShowAnserView"));
         }
 
-        // B6: "scan" trains the covers in the host's cover folder; a recognised cover is sent to the host as JSON and
+        // "scan" trains the covers in the host's cover folder; a recognised cover is sent to the host as JSON and
         // scanning stops; a QR code or a barcode in view is sent the same way, with its own type.
         [Fact]
         public void AScannedBookCoverIsSentToTheHostAndScanningStops()
@@ -402,7 +402,7 @@ namespace Game.Tests
             }
         }
 
-        // B6: a cover folder the host names but that does not exist yet is made; scanning opens with nothing trained,
+        // A cover folder the host names but that does not exist yet is made; scanning opens with nothing trained,
         // and a page seen sends nothing.
         [Fact]
         public void ScanningWithoutCoversOpensAndSendsNothing()
@@ -427,7 +427,7 @@ namespace Game.Tests
             }
         }
 
-        // B7: a word card that is locked shows nothing (the host handles the purchase); once unlocked and scanning again,
+        // A word card that is locked shows nothing (the host handles the purchase); once unlocked and scanning again,
         // a card shows the tip and its item buttons, and the next card's buttons replace them.
         [Fact]
         public void AWordCardShowsItsTipAndButtonsOnlyWhenNotLocked()
@@ -455,7 +455,7 @@ namespace Game.Tests
             Assert.Equal(new[] { "audioB0" }, GameObject.Find("ARUI").transform.Cast<Transform>().Select(t => t.name));
         }
 
-        // B7: the button-list variant puts a card's item buttons in the list, without the tip.
+        // The button-list variant puts a card's item buttons in the list, without the tip.
         [Fact]
         public void TheButtonListVariantShowsTheButtonsWithoutTheTip()
         {
@@ -470,7 +470,7 @@ namespace Game.Tests
             Assert.False(TestScene.HostWasAsked("MsgShowWordRecognitionTip"));
         }
 
-        // B8: the host's guide request plays the class-schedule hint overlay step by step; stopping the sound tips hides it.
+        // The host's guide request plays the class-schedule hint overlay step by step; stopping the sound tips hides it.
         [Fact]
         public void TheGuideRequestPlaysTheClassScheduleHintOverlay()
         {
@@ -488,7 +488,7 @@ namespace Game.Tests
             Assert.False(overlay.enabled);
         }
 
-        // B9: on a courseware page (the phone held upright) the host asks for the page's model by click: it loads behind
+        // On a courseware page (the phone held upright) the host asks for the page's model by click: it loads behind
         // the host's model-loading view into the gyro view, and its opening action shows the point's label and model;
         // tapping a knowledge-point label then joins it to its tag mount on the model by the line and plays that tag's
         // sound and animations.

@@ -100,7 +100,7 @@ namespace Game.Tests
             Assert.Null(DeEnCode.DeCodeKJNames(null));
         }
 
-        // C1: ADLog and Debuger speak only in debug mode; DebugLogger always.
+        // ADLog and Debuger speak only in debug mode; DebugLogger always.
         [Fact]
         public void DebugLinesPrintOnlyInDebugModeExceptDebugLoggers()
         {
@@ -120,7 +120,7 @@ namespace Game.Tests
             Assert.Contains("loud error", TestScene.Logs);
         }
 
-        // C5: a callout's label shows its picture while the model point is on screen and hides while it is not.
+        // A callout's label shows its picture while the model point is on screen and hides while it is not.
         [Fact]
         public void ACalloutLabelHidesWhileItsModelPointIsOffScreen()
         {
@@ -157,7 +157,7 @@ namespace Game.Tests
             return r;
         }
 
-        // C6: a part with Queue takes its queue, QueueControl puts the model's other parts first, SetREnderQueue adds.
+        // A part with Queue takes its queue, QueueControl puts the model's other parts first, SetREnderQueue adds.
         [Fact]
         public void RenderOrderScriptsSetTheQueuesOfTheirParts()
         {
@@ -175,7 +175,7 @@ namespace Game.Tests
             Assert.Equal(2005, halo.material.renderQueue);
         }
 
-        // C6: ReverseNormals turns a mesh inside out (normals, winding) and mirrors its picture.
+        // ReverseNormals turns a mesh inside out (normals, winding) and mirrors its picture.
         [Fact]
         public void ReverseNormalsTurnsTheMeshInsideOut()
         {
@@ -193,7 +193,7 @@ namespace Game.Tests
             Assert.Equal(new Vector2(-1f, 1f), r.material.GetTextureScale("_MainTex"));
         }
 
-        // C6: the UI root is scaled so that the screen's height is 2 units.
+        // The UI root is scaled so that the screen's height is 2 units.
         [Fact]
         public void TheUIRootIsScaledToTheScreenHeight()
         {

@@ -143,7 +143,7 @@ namespace Game.Tests
             Assert.False(TestScene.HostWasAsked("MsgRemoveCWModelLoadingView"));
         }
 
-        // CT2: a template with no born effect (as Book()'s) still ends the actor's start: tracking runs again.
+        // A template with no born effect (as Book()'s) still ends the actor's start: tracking runs again.
         [Fact]
         public void WithoutABornEffectTheActorsStartEndsAndTrackingRunsAgain()
         {
@@ -322,7 +322,7 @@ namespace Game.Tests
             Assert.False(TestScene.HostWasAsked("MsgRemoveCWModelLoadingView"));
         }
 
-        // CT4: once the previewed pack has decoded and its model is on the actor, the preview has one button per
+        // Once the previewed pack has decoded and its model is on the actor, the preview has one button per
         // animation, and a tap on one plays it.
         [Fact]
         public void APreviewHasOneButtonPerAnimationAndATapPlaysIt()

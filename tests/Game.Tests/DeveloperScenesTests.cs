@@ -43,7 +43,7 @@ namespace Game.Tests
             File.WriteAllBytes(path, bytes);
         }
 
-        // T4: the tracker's debug scene runs the face trackers; a face in view poses the 3D face, which goes with it.
+        // The tracker's debug scene runs the face trackers; a face in view poses the 3D face, which goes with it.
         [Fact]
         public void TheTrackerDebugSceneFollowsAFaceInView()
         {
@@ -65,7 +65,7 @@ namespace Game.Tests
             Assert.False(head.GetComponent<Renderer>().enabled);
         }
 
-        // T14/T12: its buttons run a test marker, which the camera then finds (and the app asks the host about), and take
+        // Its buttons run a test marker, which the camera then finds (and the app asks the host about), and take
         // a screenshot; it counts the frame rate.
         [Fact]
         public void TheTrackerDebugButtonsRunAMarkerAndTakeAScreenshot()
@@ -90,7 +90,7 @@ namespace Game.Tests
             Assert.InRange((double)typeof(Fps).GetField("FPS", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fps), 25.0, 35.0);
         }
 
-        // J4: the joystick test loads the template from Joy_Test without the host; its left stick walks the bear, which
+        // The joystick test loads the template from Joy_Test without the host; its left stick walks the bear, which
         // stops when let go.
         [Fact]
         public void TheJoystickTestLoadsTheTemplateFromItsFolderAndTheStickWalksTheActor()
@@ -113,7 +113,7 @@ namespace Game.Tests
             Assert.Equal("Idle", bear.GetComponent<JoystickAvatar>().m_CurrentTrigger);
         }
 
-        // S3: the tool's keys add a button to config.xml (A) and move the page's button (H); Q reads the buttons back; J removes
+        // The tool's keys add a button to config.xml (A) and move the page's button (H); Q reads the buttons back; J removes
         // the page's button with its video.
         [Fact]
         public void ThePageConfigKeysWriteAndEditConfigXmlAndQReadsItBack()
@@ -197,7 +197,7 @@ namespace Game.Tests
             Assert.Equal(0.6f, face.GetFloat("_Amount"), 3);
         }
 
-        // V7: the viewer (as in the editor) draws its LoadImg button, which puts the photo, its music and two sound spots
+        // The viewer (as in the editor) draws its LoadImg button, which puts the photo, its music and two sound spots
         // on the sphere; a spot gazed at for a second plays; the lifting of a tap splits the view for glasses (the
         // button's tap too) or joins it.
         [Fact]

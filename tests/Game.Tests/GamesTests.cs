@@ -64,7 +64,7 @@ namespace Game.Tests
             return id;
         }
 
-        // ---- M1: AB-button AR game ----
+        // ---- AB-button AR game ----
 
         // A book page in the app's folder holding a game pack's bundle file; its path as the host names it.
         static string GameBook(string bundle, params string[] others)
@@ -193,7 +193,7 @@ namespace Game.Tests
             Assert.False(TestScene.HostWasAsked("MsgHideHeadViews"));
         }
 
-        // ---- M2 / M3: level game with drag, choose and paint levels ----
+        // ---- level game with drag, choose and paint levels ----
 
         [Fact]
         public void TheLevelGameTakesARightAndAWrongAnswerOnEachLevelAndEndsOnItsLinkedModel()
@@ -240,7 +240,7 @@ namespace Game.Tests
             Assert.Equal("gamemodel" + GameGlobal.unityVersionInt + "x_android(Clone)", GameGlobal.m_mxrsdkfunction.modelGameObject.name);
         }
 
-        // ---- M4: texture cross-fade ----
+        // ---- texture cross-fade ----
 
         [Fact]
         public void KeyAFadesTheMaterialToTheNextTextureAndIgnoresItselfWhileFading()
@@ -273,7 +273,7 @@ namespace Game.Tests
             Assert.Same(texs[2], material.GetTexture("_Tex"));
         }
 
-        // ---- S3: DreamPaiPai config authoring ----
+        // ---- DreamPaiPai config authoring ----
 
         [Fact]
         public void TheAuthoringKeysWriteAVideoButtonForPageFiveIntoTheConfig()
@@ -300,7 +300,7 @@ namespace Game.Tests
             finally { File.Delete(dir + "/config.xml"); }
         }
 
-        // ---- S4: streaming movie ----
+        // ---- streaming movie ----
 
         [Fact]
         public void TheMovieControlPlaysPausesAndLoadsTheNextMovieOnItsPlayer()
@@ -328,7 +328,7 @@ namespace Game.Tests
             Assert.Equal(VideoStatus.VID_STATUS_STOPPED, milpc.MIL_MoviePlayerGetStatus());
         }
 
-        // ---- S1 / S2: 2D Spine scene ----
+        // ---- 2D Spine scene ----
 
         [Fact]
         public void ThePageInViewPlaysIts2DSceneCharacterThenDialogStopsWhenLostAndReplaysWhenSeenAgain()

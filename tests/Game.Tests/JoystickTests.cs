@@ -163,7 +163,7 @@ namespace Game.Tests
             Assert.Equal("Wave", Playing);
         }
 
-        // J3: A pressed again while the first action still plays: the next action is not cut short by the first one's end.
+        // A pressed again while the first action still plays: the next action is not cut short by the first one's end.
         [Fact]
         public void ButtonAAgainDuringAnActionLetsTheNextOnePlay()
         {

@@ -118,7 +118,7 @@ namespace Game.Tests
             Assert.False(Camera.main.GetComponent<TrackerManager>().RunRecognition);
         }
 
-        // K1: a lesson without action data is refused: the host's loading view goes, and the next lesson opens with one actor.
+        // A lesson without action data is refused: the host's loading view goes, and the next lesson opens with one actor.
         [Fact]
         public void LessonWithoutActionData_IsNotOpened()
         {
@@ -136,7 +136,7 @@ namespace Game.Tests
             Assert.NotNull(Model.GetComponent<BaseAvatar>());
         }
 
-        // K1: a lesson whose model bundle is missing is refused the same way: the loading view goes and no actor stays.
+        // A lesson whose model bundle is missing is refused the same way: the loading view goes and no actor stays.
         [Fact]
         public void LessonWithoutModelBundle_IsNotOpened()
         {
@@ -149,7 +149,7 @@ namespace Game.Tests
             Assert.Null(Actor);
         }
 
-        // K4: the point's second view is an entry in the view list; tapped, the model stands where that view puts it.
+        // The point's second view is an entry in the view list; tapped, the model stands where that view puts it.
         [Fact]
         public void KnowledgePoint_ShowsItsPage_ViewEntryMovesModelToItsView()
         {
@@ -169,7 +169,7 @@ namespace Game.Tests
             Assert.Equal(6f, Camera.main.transform.InverseTransformPoint(Actor.transform.position).z, 3);
         }
 
-        // K3: the first point's action clip (the lesson model pack's Act0) narrates, slides its picture callout in and out,
+        // The first point's action clip (the lesson model pack's Act0) narrates, slides its picture callout in and out,
         // plays its effect, draws its word label's line; when the narration and the clip have ended, the player bar offers replay.
         [Fact]
         public void ActionClip_NarratesShowsCalloutAndEffect_ThenPlayerBarOffersReplay()
@@ -234,7 +234,7 @@ namespace Game.Tests
             Assert.NotEqual("已经没有了", Find("Rate/Text").GetComponent<Text>().text);
         }
 
-        // K5: the model button the action clip opens, tapped on the model, plays its sound and hides.
+        // The model button the action clip opens, tapped on the model, plays its sound and hides.
         [Fact]
         public void ModelButton_OpenedByTheClip_TappedPlaysItsSoundAndHides()
         {
@@ -251,7 +251,7 @@ namespace Game.Tests
             Assert.False(button.activeSelf);
         }
 
-        // K6: after Switch the desk is the landscape one, and the first point's picture callout slides in at a landscape place.
+        // After Switch the desk is the landscape one, and the first point's picture callout slides in at a landscape place.
         [Fact]
         public void SwitchScreen_MovesDeskAndCalloutsToLandscapeLayout()
         {
@@ -301,7 +301,7 @@ namespace Game.Tests
             Assert.Equal(0f, Time.timeScale);
         }
 
-        // K7: with the phone's gyro on, the host opens a 4D model: its model stands under the actor, placed at its home view and held there, and the loading view goes.
+        // With the phone's gyro on, the host opens a 4D model: its model stands under the actor, placed at its home view and held there, and the loading view goes.
         // Its UI's mask is gone from over the model, no control of the lesson's desk (answering nothing here) is on its screen, and the host's back leaves it.
         [Fact]
         public void HostOpensFourDModel_ModelUnderActorInSpace_UncoveredUntilHostGoesBack()

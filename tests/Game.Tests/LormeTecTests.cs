@@ -160,7 +160,7 @@ namespace Game.Tests
             Program.Execute(FormattableString.Invariant($"tap {p.x} {p.y}"));
         }
 
-        // L1: once a pack has decoded (its data stands in for the key's work), StartLormeTec loads its first model and plays its
+        // Once a pack has decoded (its data stands in for the key's work), StartLormeTec loads its first model and plays its
         // music, which loops; leaving the classroom ends it and the narration.
         [Fact]
         public void TheClassroomsMusicPlaysOnceItsModelHasLoaded()
@@ -313,7 +313,7 @@ namespace Game.Tests
             Assert.Equal("Heart", actor.m_Data_Nml.modelName);
         }
 
-        // L5: settings opens the play controls: pause stops the animation, and a tap or a drag along the seek slider
+        // Settings opens the play controls: pause stops the animation, and a tap or a drag along the seek slider
         // moves it to that point.
         [Fact]
         public void PlayControlsPauseAndSeekTheAnimation()

@@ -97,7 +97,7 @@ namespace Game.Tests
             Assert.True(ScanLineOn());
         }
 
-        // A1: the book's marker goes to the tracker, the scan line is on, the host is told.
+        // The book's marker goes to the tracker, the scan line is on, the host is told.
         [Fact]
         public void OpeningABookLoadsItsMarkerIntoTheTrackerAndStartsTheScan()
         {
@@ -111,7 +111,7 @@ namespace Game.Tests
             Assert.Contains("[host] MsgIsNewResetModel(false)", TestScene.HostCalls);
         }
 
-        // A1: the mode comes from the book's config, for GameControl and the mode controllers alike.
+        // The mode comes from the book's config, for GameControl and the mode controllers alike.
         [Fact]
         public void TheBooksConfigDecidesItsMode()
         {
@@ -122,7 +122,7 @@ namespace Game.Tests
             Assert.False(GameGlobal.m_linemove.enabled);
         }
 
-        // A1: a book whose config is missing opens in the plain mode with nothing to track.
+        // A book whose config is missing opens in the plain mode with nothing to track.
         [Fact]
         public void ABookWithoutItsConfigLoadsNoMarker()
         {
@@ -132,7 +132,7 @@ namespace Game.Tests
             Assert.Contains(TestScene.Logs, l => l.StartsWith("VXMLParse: no config"));
         }
 
-        // A2: the host's answer "locked" (its own): nothing shown, the scan line and the tracking stop.
+        // The host's answer "locked" (its own): nothing shown, the scan line and the tracking stop.
         [Fact]
         public void ALockedPageShowsNothing()
         {
@@ -147,7 +147,7 @@ namespace Game.Tests
             Assert.Empty(PageButtons());
         }
 
-        // A2: a page the host has no data for: the host shows its "no data" view, the app nothing.
+        // A page the host has no data for: the host shows its "no data" view, the app nothing.
         [Fact]
         public void APageTheHostHasNoDataForShowsNothing()
         {
@@ -158,7 +158,7 @@ namespace Game.Tests
             Assert.Empty(PageButtons());
         }
 
-        // A2/A3: the same page found again shows its buttons again, not a second set.
+        // The same page found again shows its buttons again, not a second set.
         [Fact]
         public void APageFoundAgainShowsTheSameButtons()
         {
@@ -170,7 +170,7 @@ namespace Game.Tests
             Assert.Equal(2, PageButtons().Length);
         }
 
-        // A4: a tapped hotspot hands its resource to the host; a video also shows the gaze hint.
+        // A tapped hotspot hands its resource to the host; a video also shows the gaze hint.
         [Fact]
         public void TappingAPageButtonHandsItsResourceToTheHost()
         {
@@ -188,7 +188,7 @@ namespace Game.Tests
             Assert.True(GameObject.Find("audioB2").transform.GetChild(0).GetComponentInChildren<UIAnimation>().enabled);
         }
 
-        // A4/A5: a model button loads the model's downloaded bundle onto the page, in place of the buttons.
+        // A model button loads the model's downloaded bundle onto the page, in place of the buttons.
         [Fact]
         public void TappingAModelButtonShowsItsModelOnThePage()
         {
@@ -222,7 +222,7 @@ namespace Game.Tests
             SeePage();
         }
 
-        // A4: a page button in the screen's left column, where the courseware labels stand, is the page's alone: the
+        // A page button in the screen's left column, where the courseware labels stand, is the page's alone: the
         // labels are hidden until a courseware model loads.
         [Fact]
         public void APageButtonWhereTheCoursewareLabelsStandHandsOnlyItsResource()
@@ -235,7 +235,7 @@ namespace Game.Tests
             Assert.DoesNotContain(TestScene.Logs.Skip(logged), l => l.Contains("Exception"));
         }
 
-        // A12: after a video, keeping the page's centre button in the middle of the view for 1.25 s taps it again; not once
+        // After a video, keeping the page's centre button in the middle of the view for 1.25 s taps it again; not once
         // the page is lost.
         [Fact]
         public void GazingAtAButtonTapsIt()
@@ -257,7 +257,7 @@ namespace Game.Tests
             Assert.Equal(3, TestScene.HostCalls.Count(c => c.StartsWith("[host] MsgBtnClick(0, \"B1\"")));
         }
 
-        // A13: while a book waits for its page, the scan line sweeps down the screen.
+        // While a book waits for its page, the scan line sweeps down the screen.
         [Fact]
         public void TheScanLineSweepsWhileTheBookWaitsForItsPage()
         {
@@ -268,7 +268,7 @@ namespace Game.Tests
             Assert.True(line.localPosition.y < top);
         }
 
-        // A14: back from a found page goes back to scanning; back while scanning leaves the book.
+        // Back from a found page goes back to scanning; back while scanning leaves the book.
         [Fact]
         public void BackFromAPageResumesTheScanAndBackAgainLeavesTheBook()
         {
@@ -285,7 +285,7 @@ namespace Game.Tests
             Assert.True(TestScene.HostWasAsked("MsgClickBackBtnWhenCustomBooksMode"));
         }
 
-        // A15: the host's "take a picture": the screen is written where the host keeps shared pictures, and the host told.
+        // The host's "take a picture": the screen is written where the host keeps shared pictures, and the host told.
         [Fact]
         public void APictureOfTheScreenIsHandedToTheHost()
         {
@@ -299,7 +299,7 @@ namespace Game.Tests
             Assert.True(TestScene.HostWasAsked("MsgOnFinishCapture"));
         }
 
-        // A17: a page video from the host plays on the page's plane; losing the page hides it and resumes the scan.
+        // A page video from the host plays on the page's plane; losing the page hides it and resumes the scan.
         [Fact]
         public void APageVideoPlaysOnThePageAndGoesWithIt()
         {

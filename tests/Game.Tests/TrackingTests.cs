@@ -12,7 +12,7 @@ namespace Game.Tests
     [Collection("Scene")]
     public class TrackingTests
     {
-        // T1/T9: a book whose first page's marker image is missing: that page is never found, the next one is.
+        // A book whose first page's marker image is missing: that page is never found, the next one is.
         [Fact]
         public void APageWhoseMarkerImageIsMissingIsNeverFound()
         {
@@ -45,7 +45,7 @@ namespace Game.Tests
             }
         }
 
-        // T11: the scene's Watermark copies the APK's pass file to the external files folder and hands it to the licence
+        // The scene's Watermark copies the APK's pass file to the external files folder and hands it to the licence
         // check, which refuses this copy.
         [Fact]
         public void TheWatermarkCheckRefusesThePassFile()
@@ -97,7 +97,7 @@ namespace Game.Tests
 
         static int HostCount(string call) { return TestScene.HostCalls.Count(c => c.Contains(call)); }
 
-        // T2: a card held in view is reported once it has been recognised on seven frames in a row (a glimpse is not);
+        // A card held in view is reported once it has been recognised on seven frames in a row (a glimpse is not);
         // once it has been out of view for six frames, its loss is reported.
         [Fact]
         public void ARecognisedCardIsReportedAfterItsDebounceAndItsLossAfterSixEmptyFrames()
@@ -139,7 +139,7 @@ namespace Game.Tests
             }
         }
 
-        // T2, the encyclopedia book: a card wavering with another for three seconds makes the host show both as similar
+        // The encyclopedia book: a card wavering with another for three seconds makes the host show both as similar
         // cards ([a,b,-1]); a card held steadily is reported after 37 frames (not 7) and the hint is hidden.
         [Fact]
         public void TheEncyclopediaBookShowsSimilarCardsAndWaitsLongerForOne()
@@ -176,7 +176,7 @@ namespace Game.Tests
             }
         }
 
-        // T3: the host opens "scan"; a barcode in view goes to the host as scanning data and scanning stops, so the code
+        // The host opens "scan"; a barcode in view goes to the host as scanning data and scanning stops, so the code
         // still in view is not sent again; scanning again, a QR code goes the same way.
         [Fact]
         public void AQRCodeOrBarcodeInViewIsSentToTheHostOnce()
@@ -205,7 +205,7 @@ namespace Game.Tests
             }
         }
 
-        // T8/T10: the host enters the DIY "magic lamp" mode; framing a picture lights three stars and the shot button;
+        // The host enters the DIY "magic lamp" mode; framing a picture lights three stars and the shot button;
         // the shot saves the framed camera picture, the page with its colour, as 1.jpg, tells the host to put the lamp, and makes
         // the photo the marker: seen again, the lamp stands on it; a tap on the lamp lights it, and the host is asked for the book cover.
         [Fact]
@@ -265,7 +265,7 @@ namespace Game.Tests
             }
         }
 
-        // T10: the stars and the shot button follow the tracker's rating of the framed picture, the part of the middle of
+        // The stars and the shot button follow the tracker's rating of the framed picture, the part of the middle of
         // the camera picture it covers: a small picture lights none, a bigger one one star, then two and the button works,
         // then three.
         [Fact]
@@ -296,7 +296,7 @@ namespace Game.Tests
             return picture;
         }
 
-        // T9: a freshly made page marker is registered in place of the book's and found when seen; registered while a
+        // A freshly made page marker is registered in place of the book's and found when seen; registered while a
         // courseware model loads, tracking goes on and the host's loading view is removed.
         [Fact]
         public void AFreshlyRegisteredMarkerIsFoundWhenSeen()
@@ -325,7 +325,7 @@ namespace Game.Tests
             }
         }
 
-        // T7: with the camera picture closed, the picture is hidden and a page in view is not tracked; reopened with the
+        // With the camera picture closed, the picture is hidden and a page in view is not tracked; reopened with the
         // delay, tracking comes back two seconds later.
         [Fact]
         public void ClosingTheCameraPictureStopsTrackingUntilItIsReopened()
@@ -364,7 +364,7 @@ namespace Game.Tests
             }
         }
 
-        // T6: the tracker options follow the scene's switches each frame and keep the tracking kind the tracker set;
+        // The tracker options follow the scene's switches each frame and keep the tracking kind the tracker set;
         // colour AR is turned off by the DIY mode and on again by a book mode's switch.
         [Fact]
         public void TrackerOptionsFollowTheSwitchesAndKeepTheTrackingKind()
@@ -390,7 +390,7 @@ namespace Game.Tests
             Assert.True(milpc.Options.IsColAR);
         }
 
-        // T5: with gyro stabilisation running, the camera turns with the phone's gyro; without it, it does not.
+        // With gyro stabilisation running, the camera turns with the phone's gyro; without it, it does not.
         [Fact]
         public void TheGyroStabilisedCameraTurnsWithThePhone()
         {
@@ -412,7 +412,7 @@ namespace Game.Tests
             Assert.True(Quaternion.Angle(turned, camera.localRotation) < 0.01f);
         }
 
-        // T12: a screenshot is written once as a PNG of the screen's size to the external files folder, and copied to
+        // A screenshot is written once as a PNG of the screen's size to the external files folder, and copied to
         // the photo album when asked.
         [Fact]
         public void AScreenshotIsSavedOnceAndCopiedToTheAlbum()

@@ -90,7 +90,7 @@ namespace Game.Tests
             return GameObject.Find("PointParent").GetComponentsInChildren<Transform>().First(t => t.name == name);
         }
 
-        // V1: the host opens a panorama book: the sphere shows the start scene's picture and music, its hotspots wait
+        // The host opens a panorama book: the sphere shows the start scene's picture and music, its hotspots wait
         // around the viewer, the glasses view counts down; turning the phone onto a hotspot for a second opens it.
         [Fact]
         public void APanoramaBookShowsItsSphereAndGazingAtAHotspotPlaysIt()
@@ -177,7 +177,7 @@ namespace Game.Tests
             return root;
         }
 
-        // V4: the host opens a magic-mirror book: its scene is loaded, the gyroscope drives the view, the glasses view
+        // The host opens a magic-mirror book: its scene is loaded, the gyroscope drives the view, the glasses view
         // counts down under the top UI; Back tears it down and tells the host.
         [Fact]
         public void AMagicMirrorBookLoadsItsSceneIntoTheGlassesViewAndBackTellsTheHost()
@@ -244,7 +244,7 @@ namespace Game.Tests
             return Book("pano", "PanoramaBookMode", files.ToArray());
         }
 
-        // V3: gazing at the hotspot straight ahead plays its loading sound, has the host show its loading picture and
+        // Gazing at the hotspot straight ahead plays its loading sound, has the host show its loading picture and
         // loads the safety quiz. A wrong answer shows its pages, then its scene in slow motion, which stands still
         // while the camera circles it; the right answer plays its scene; the summary runs its pages with the narration;
         // replay starts over; exit leaves the quiz, and the hotspot is where it was. (The answers spread round the
@@ -286,7 +286,7 @@ namespace Game.Tests
             Assert.True(Vector3.Distance(seen, hotspot.position - cam.position) < 0.01f);
         }
 
-        // V5, each safari version: the camera rides car A; gazing at the lion flies it there, the lion's narration plays
+        // Each safari version: the camera rides car A; gazing at the lion flies it there, the lion's narration plays
         // while the camera circles it, then it flies back to the seat. Gazing at the bonnet starts car A (the lion goes on
         // moving), gazing again stops it; gazing at car C flies the camera over, and car C drives on while car A's animation stops.
         [Theory]
@@ -317,7 +317,7 @@ namespace Game.Tests
             Assert.True(Vector3.Distance(carC.Find("CarCamera").position, cam.position) < 0.01f);
         }
 
-        // V6: the trial edition's tutorial: the switch tip, the glasses countdown, then the guide's voice and the arrows
+        // The trial edition's tutorial: the switch tip, the glasses countdown, then the guide's voice and the arrows
         // pointing at car A, and gazing at it goes on to the next step.
         [Fact]
         public void TheTrialEditionsTutorialShowsInTheGlassesView()
