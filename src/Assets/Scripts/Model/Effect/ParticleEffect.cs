@@ -21,7 +21,7 @@ namespace RensaVex.Effect
            Local=1
         }
 
-        private Queue<ParticleEffect> s_ParticleEffectQueue = new Queue<ParticleEffect>();
+        private Queue<ParticleEffect> m_ParticleEffectQueue = new Queue<ParticleEffect>();
 
         public override string m_ChineseName
         {
@@ -57,15 +57,15 @@ namespace RensaVex.Effect
             if (m_IsMuti)
             {
                 ParticleEffect getParticleEffect = null;
-                if (s_ParticleEffectQueue.Count > 0)
+                if (m_ParticleEffectQueue.Count > 0)
                 {
-                    if (s_ParticleEffectQueue.First().m_Particle.isPlaying)
+                    if (m_ParticleEffectQueue.First().m_Particle.isPlaying)
                     {
                         StartCoroutine(OnPlay(gameObject));
                     }
                     else
                     {
-                        getParticleEffect = s_ParticleEffectQueue.Dequeue();
+                        getParticleEffect = m_ParticleEffectQueue.Dequeue();
                         getParticleEffect.transform.SetParent(m_Parent);
                         getParticleEffect.transform.localPosition = m_Position;
                         getParticleEffect.transform.localScale = m_Scale;
@@ -75,7 +75,7 @@ namespace RensaVex.Effect
                             getParticleEffect.transform.SetParent(null);
                         }
                         getParticleEffect.m_Particle.Play(true);
-                        s_ParticleEffectQueue.Enqueue(getParticleEffect);
+                        m_ParticleEffectQueue.Enqueue(getParticleEffect);
                     }
                 }
                 else
@@ -112,7 +112,7 @@ namespace RensaVex.Effect
                 particleEff.transform.SetParent(null);
             }
             particleEff.m_Particle.Play(true);
-            s_ParticleEffectQueue.Enqueue(particleEff);
+            m_ParticleEffectQueue.Enqueue(particleEff);
         }
 
         public override void StopEff()
