@@ -178,7 +178,7 @@ public class ClassScheduleControl : MonoBehaviour
                 if (dreamBookMode.Equals(DreamBookModes.ClassScheduleMode))
                 {
                     isRecognizing = false;
-                    GameGlobal.m_soundcontrol.soundStopByIndex(13);
+                    GameGlobal.m_soundcontrol.soundStopByIndex((int)(soundIndex.soundAimSame));
                     if (!isShowModel)
                     {
                         RenZhiKaAimAtControl.instance.SetAimAtUITex(0);
@@ -204,7 +204,7 @@ public class ClassScheduleControl : MonoBehaviour
         if (dreamBookMode.Equals(DreamBookModes.ClassScheduleMode))
         {
             isRecognizing = false;
-            GameGlobal.m_soundcontrol.soundStopByIndex(13);
+            GameGlobal.m_soundcontrol.soundStopByIndex((int)(soundIndex.soundAimSame));
             if (!isShowModel)
             {
                 RenZhiKaAimAtControl.instance.SetAimAtUITex(0);
@@ -250,7 +250,7 @@ public class ClassScheduleControl : MonoBehaviour
         yield return 20;
         if (VideoCam.instance.getRecognitionIDValue == recognitionIndex)
         {
-            GameGlobal.m_soundcontrol.soundStopByIndex(13);
+            GameGlobal.m_soundcontrol.soundStopByIndex((int)(soundIndex.soundAimSame));
             RenZhiKaAimAtControl.instance.SetAimAtUITex(2);
             Globals.TrackMgr.RunRecognition = false;
         }
@@ -298,15 +298,15 @@ public class ClassScheduleControl : MonoBehaviour
             if (index == 0)
             {
                 RenZhiKaAimAtControl.instance.SetAimAtUITex(0);
-                GameGlobal.m_soundcontrol.soundStopByIndex(13);
+                GameGlobal.m_soundcontrol.soundStopByIndex((int)(soundIndex.soundAimSame));
             }
             else if (index == 1)
             {
                 RenZhiKaAimAtControl.instance.SetAimAtUITex(1);
                 if (unActivation == true)   //未激活状态才播放音效
                 {
-                    GameGlobal.m_soundcontrol.setSoundLoopByIndex(13, true);
-                    GameGlobal.m_soundcontrol.soundPlayByIndex(13);
+                    GameGlobal.m_soundcontrol.setSoundLoopByIndex((int)(soundIndex.soundAimSame), true);
+                    GameGlobal.m_soundcontrol.soundPlayByIndex((int)(soundIndex.soundAimSame));
                 }
             }
         }
