@@ -441,18 +441,18 @@ public class SecuritySystem_v1 : MonoBehaviour {
 
 	void GradientChooseUI (MeshRenderer tempMeshRenderer, int IsAdd, float ChangeTo, float ChangeSpeed, bool IsDoEventEnd)
 	{
-		string aaaa = "_Color";
-		Color bbbb = tempMeshRenderer.materials [0].GetColor (aaaa);
+		string colorProperty = "_Color";
+		Color color = tempMeshRenderer.materials [0].GetColor (colorProperty);
 
 		if (IsAdd > 0) {
-			if (bbbb.a < ChangeTo) {
-				bbbb = new Color (bbbb.r, bbbb.g, bbbb.b, bbbb.a + IsAdd * ChangeSpeed);
-				tempMeshRenderer.material.SetColor (aaaa, bbbb);
+			if (color.a < ChangeTo) {
+				color = new Color (color.r, color.g, color.b, color.a + IsAdd * ChangeSpeed);
+				tempMeshRenderer.material.SetColor (colorProperty, color);
 			}
 		} else {
-			if (bbbb.a > ChangeTo) {
-				bbbb = new Color (bbbb.r, bbbb.g, bbbb.b, bbbb.a + IsAdd * ChangeSpeed);
-				tempMeshRenderer.material.SetColor (aaaa, bbbb);
+			if (color.a > ChangeTo) {
+				color = new Color (color.r, color.g, color.b, color.a + IsAdd * ChangeSpeed);
+				tempMeshRenderer.material.SetColor (colorProperty, color);
 			}
 		}
 	}
@@ -463,28 +463,28 @@ public class SecuritySystem_v1 : MonoBehaviour {
 		float ChangeSpeed, 
 		bool IsDoEventEnd)
 	{
-		string aaaa = "_Color";
-		Color bbbb = tempMeshRenderer.materials [0].GetColor (aaaa);
+		string colorProperty = "_Color";
+		Color color = tempMeshRenderer.materials [0].GetColor (colorProperty);
 
 		if (IsAdd > 0) {
-			if (bbbb.a >= ChangeTo) {
+			if (color.a >= ChangeTo) {
 				IsCanUpdate = false;
 				if (IsDoEventEnd) {
 					EventEnd (false);
 				}
 			} else {
-				bbbb = new Color (bbbb.r, bbbb.g, bbbb.b, bbbb.a + IsAdd * ChangeSpeed);
-				tempMeshRenderer.material.SetColor (aaaa, bbbb);
+				color = new Color (color.r, color.g, color.b, color.a + IsAdd * ChangeSpeed);
+				tempMeshRenderer.material.SetColor (colorProperty, color);
 			}
 		} else {
-			if (bbbb.a <= ChangeTo) {
+			if (color.a <= ChangeTo) {
 				IsCanUpdate = false;
 				if (IsDoEventEnd) {
 					EventEnd (false);
 				}
 			} else {
-				bbbb = new Color (bbbb.r, bbbb.g, bbbb.b, bbbb.a + IsAdd * ChangeSpeed);
-				tempMeshRenderer.material.SetColor (aaaa, bbbb);
+				color = new Color (color.r, color.g, color.b, color.a + IsAdd * ChangeSpeed);
+				tempMeshRenderer.material.SetColor (colorProperty, color);
 			}
 		}
 	}
