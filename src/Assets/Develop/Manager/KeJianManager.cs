@@ -97,12 +97,7 @@ namespace KeJian.Manager
 			if (actionData == null || camViewData == null || uiBtnData == null)
 			{
 				Debug.LogError("KeJian Data Error: " + u3dPath);
-				// 课件不能打开: 移除加载框和打开时已创建的角色、界面
-				GameInteraction.MsgRemoveModelLoadingView();
-				GameInteraction.MsgSetHeadFooterVisibility(true);
-				NewCourseWareControl courseWare = GetComponent<NewCourseWareControl>();
-				courseWare.NewCourseWareObj = GameObject.Find("Actor");
-				courseWare.StartCoroutine(courseWare.NewCourseWareBookResetParameter());
+				CannotOpen();
 				yield break;
 			}
 			AudioClipData audioData = AudioClipData.Convert(texts[GenelDefine.AudioBundleName]);
@@ -119,12 +114,7 @@ namespace KeJian.Manager
 			if (modelBundle == null)
 			{
 				Debug.LogError("Load KeJian Model Error: " + m_ModelPath);
-				// 课件不能打开: 移除加载框和打开时已创建的角色、界面
-				GameInteraction.MsgRemoveModelLoadingView();
-				GameInteraction.MsgSetHeadFooterVisibility(true);
-				NewCourseWareControl courseWare = GetComponent<NewCourseWareControl>();
-				courseWare.NewCourseWareObj = GameObject.Find("Actor");
-				courseWare.StartCoroutine(courseWare.NewCourseWareBookResetParameter());
+				CannotOpen();
 				yield break;
 			}
 			GameObject fbx = modelBundle.LoadAsset(GenelDefine.FBXDATANAME, typeof(GameObject)) as GameObject;
@@ -257,6 +247,18 @@ namespace KeJian.Manager
 					datas[i] = new UIImageData_FrameAnim();
 			}
 			return datas;
+		}
+
+		/// <summary>
+		/// 课件不能打开: 移除加载框和打开时已创建的角色、界面
+		/// </summary>
+		void CannotOpen()
+		{
+			GameInteraction.MsgRemoveModelLoadingView();
+			GameInteraction.MsgSetHeadFooterVisibility(true);
+			NewCourseWareControl courseWare = GetComponent<NewCourseWareControl>();
+			courseWare.NewCourseWareObj = GameObject.Find("Actor");
+			courseWare.StartCoroutine(courseWare.NewCourseWareBookResetParameter());
 		}
 
 		#region 加载
