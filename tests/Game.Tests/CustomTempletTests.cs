@@ -61,6 +61,20 @@ namespace Game.Tests
             return model;
         }
 
+        // What a decoded model pack brings (a model with these animations), loaded onto the template's actor.
+        static NetModel.Data.Data_Nml LoadDecodedModel(CustomTemplet.GameManager manager, params string[] clips)
+        {
+            GameObject model = GameObject.CreatePrefab("Cat");
+            model.AddComponent<Animator>();
+            NetModel.Data.Data_Nml nml = ScriptableObject.CreateInstance<NetModel.Data.Data_Nml>();
+            typeof(NetModel.Data.Data_Nml).GetField("m_Prefab_Model", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(nml, model);
+            foreach (string clip in clips) nml.animClipInfoDatas.Add(new NetModel.Data.BaseAnimClipInfoData(clip));
+            nml.animClipNum = clips.Length;
+            manager.StartCoroutine(NetModel.Resource.ResourcesManager._Instance.LoadNetworkResources<CustomTemplet.CustomAvatar>(nml, manager.m_Actor));
+            PlayerLoop.Run(10);
+            return nml;
+        }
+
         static void Hotspots(CustomTemplet.GameManager manager)
         {
             typeof(CustomTemplet.GameManager).GetMethod("InitTriggers", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
@@ -149,14 +163,7 @@ namespace Game.Tests
         {
             TestScene.Fresh();
             CustomTemplet.GameManager manager = Open(Book());
-            GameObject model = GameObject.CreatePrefab("Cat");
-            model.AddComponent<Animator>();
-            NetModel.Data.Data_Nml nml = ScriptableObject.CreateInstance<NetModel.Data.Data_Nml>();
-            typeof(NetModel.Data.Data_Nml).GetField("m_Prefab_Model", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(nml, model);
-            nml.animClipInfoDatas.Add(new NetModel.Data.BaseAnimClipInfoData("Idle"));
-            nml.animClipNum = 1;
-            manager.StartCoroutine(NetModel.Resource.ResourcesManager._Instance.LoadNetworkResources<CustomTemplet.CustomAvatar>(nml, manager.m_Actor));
-            PlayerLoop.Run(10);
+            LoadDecodedModel(manager, "Idle");
             typeof(CustomTemplet.GameManager).GetProperty("m_PreProcessorData").SetValue(manager, GloBalScript.PreProcessData.GetPreProcessData());
             Globals.TrackMgr.RunFrameTrack = false;
 
@@ -331,15 +338,7 @@ namespace Game.Tests
             Program.Execute("send Game ShowCustom4DCourseWareByPreviewModel file://" + Book()[0] + "/NMLBundle/NmlBundle.unity3d");
             Program.Execute("wait 20");
             CustomTemplet.GameManager manager = CustomTemplet.GameManager._Instance;
-            GameObject model = GameObject.CreatePrefab("Cat");
-            model.AddComponent<Animator>();
-            NetModel.Data.Data_Nml nml = ScriptableObject.CreateInstance<NetModel.Data.Data_Nml>();
-            typeof(NetModel.Data.Data_Nml).GetField("m_Prefab_Model", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(nml, model);
-            foreach (string clip in new[] { "Idle", "Run" }) nml.animClipInfoDatas.Add(new NetModel.Data.BaseAnimClipInfoData(clip));
-            nml.animClipNum = 2;
-            typeof(CustomTemplet.GameManager).GetProperty("m_Data_Nml").SetValue(manager, nml);
-            manager.StartCoroutine(NetModel.Resource.ResourcesManager._Instance.LoadNetworkResources<CustomTemplet.CustomAvatar>(nml, manager.m_Actor));
-            PlayerLoop.Run(10);
+            typeof(CustomTemplet.GameManager).GetProperty("m_Data_Nml").SetValue(manager, LoadDecodedModel(manager, "Idle", "Run"));
 
             manager.BuildBtn();
             Transform preview = GameObject.Find("CanvasPreview").transform;
