@@ -364,34 +364,36 @@ namespace Game.Tests
 
         // ---- touch rotation ----
 
+        // A model on a turntable (its parent) that one finger turns once the turntable is set.
+        static ModelRotate OnTurntable()
+        {
+            TestScene.Fresh();
+            GameObject model = new GameObject("Model");
+            model.transform.SetParent(new GameObject("Turntable").transform, false);
+            ModelRotate rotate = model.AddComponent<ModelRotate>();
+            PlayerLoop.Run(1);
+            return rotate;
+        }
+
         [Fact]
         public void OneFingerDragTurnsTheModelAroundItsParent()
         {
-            TestScene.Fresh();
-            GameObject parent = new GameObject("Turntable");
-            GameObject model = new GameObject("Model");
-            model.transform.SetParent(parent.transform, false);
-            ModelRotate rotate = model.AddComponent<ModelRotate>();
-            PlayerLoop.Run(1);
+            ModelRotate rotate = OnTurntable();
             Program.Execute("drag 500 500 600 500 2");
-            Assert.Equal(0f, model.transform.localEulerAngles.y);
+            Assert.Equal(0f, rotate.transform.localEulerAngles.y);
 
-            rotate.nowParent = parent.transform;
+            rotate.nowParent = rotate.transform.parent;
             Program.Execute("drag 500 500 600 500 2");
-            Assert.NotEqual(0f, model.transform.localEulerAngles.y);
+            Assert.NotEqual(0f, rotate.transform.localEulerAngles.y);
         }
 
         [Fact]
         public void ADragOfAHundredPixelsTurnsTheModelAHundredDegrees()
         {
-            TestScene.Fresh();
-            GameObject parent = new GameObject("Turntable");
-            GameObject model = new GameObject("Model");
-            model.transform.SetParent(parent.transform, false);
-            model.AddComponent<ModelRotate>().nowParent = parent.transform;
-            PlayerLoop.Run(1);
+            ModelRotate rotate = OnTurntable();
+            rotate.nowParent = rotate.transform.parent;
             Program.Execute("drag 500 500 600 500 4");
-            Assert.Equal(260f, model.transform.localEulerAngles.y, 1);
+            Assert.Equal(260f, rotate.transform.localEulerAngles.y, 1);
         }
     }
 }
