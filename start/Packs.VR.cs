@@ -64,8 +64,10 @@ namespace DreamBookStart
             system.ChooseBackUI = VrPackPlane(replay.MeshRenderer.gameObject);
             system.ChooseBackUI.LowestAlpha = 1f;
 
+            // The backdrop behind the answers darkens the kitchen by half.
             system.BlackUI = VrPackPlane(VrPackPage(ui, "Black", 14f, new Vector3(40f, 30f, 1f)));
             system.BlackUI.ToLowestAlphaSpeed = 0.2f;
+            system.BlackUI.HighestAlpha = 0.5f;
             system.WrongUI = VrPackPages(ui, "WrongPages", 2, 3f);
             system.CorrectUI = VrPackPages(ui, "CorrectPages", 2, 3f);
             system.FinalUI = VrPackPages(ui, "SummaryPages", 13, 0f);

@@ -260,6 +260,7 @@ namespace Game.Tests
             SecuritySystem_v1 quiz = GameObject.Find("SecuritySystem").GetComponent<SecuritySystem_v1>();
             Animation kitchen = GameObject.Find("Kitchen").GetComponent<Animation>();
             Assert.Equal(SecurityStep.ShowChooseUI, quiz.SecurityStep);
+            Assert.All(quiz.ChooseUIs, answer => Assert.Equal(1f, answer.MeshRenderer.material.color.a, 3));
             AudioSource loading = hotspot.GetChild(0).GetComponent<AudioSource>();
             Assert.True(loading.isPlaying && loading.clip.name == "whoosh");
             Assert.Contains(TestScene.HostCalls, c => c.Contains("SecurityTypeBookLoadingView(\"fire.gif\")"));

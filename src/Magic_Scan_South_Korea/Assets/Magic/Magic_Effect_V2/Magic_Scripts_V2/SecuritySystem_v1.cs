@@ -468,8 +468,8 @@ public class SecuritySystem_v1 : MonoBehaviour {
 
 		if (IsAdd > 0) {
 			if (color.a >= ChangeTo) {
-				IsCanUpdate = false;
 				if (IsDoEventEnd) {
+					IsCanUpdate = false;
 					EventEnd (false);
 				}
 			} else {
@@ -478,8 +478,8 @@ public class SecuritySystem_v1 : MonoBehaviour {
 			}
 		} else {
 			if (color.a <= ChangeTo) {
-				IsCanUpdate = false;
 				if (IsDoEventEnd) {
+					IsCanUpdate = false;
 					EventEnd (false);
 				}
 			} else {
